@@ -1,0 +1,17 @@
+using System;
+using Protocol.Frame.Mid;
+
+namespace svcManagerService
+{
+    [Serializable]
+    public class FrameItem
+    {
+        public string Name { get; set; }
+        public TypeServiceOperation ServiceOperation { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Name} {ServiceOperation}";
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace brilavio
+{
+    public class DeviceSetting
+    {
+        public int InfoViewNoShowVersion { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace brilavio
+{
+    public class Style
+    {
+        public Color BackColor { get; set; }
+        public Color FontColor { get; set; }
+    }
+}
