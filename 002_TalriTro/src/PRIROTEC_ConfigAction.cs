@@ -19,7 +19,7 @@ namespace TalriTro
         private static string manufacturer = "PRIROTEC";
         private static string FactoryTS = "DradaLia";
 
-        private static readonly string WinRootPath = Path.GetPathRoot(Environment.SystemDirectory);
+        private static readonly string WinRootPath = Path.GetPathRoot(Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory : "/");
         private static string FolderPathFmt = Path.Combine(WinRootPath, "{0}\\{0} Config");
         private static string ProductNameFmt = "{0} Config";
         private static string ProductName;

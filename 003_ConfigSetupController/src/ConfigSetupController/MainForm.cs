@@ -16,7 +16,7 @@ namespace ConfigSetupController
     {
         private const string txtCaption = "ConfigBoxSetup";
 
-        private static readonly string WinRootPath = Path.GetPathRoot(Environment.SystemDirectory);
+        private static readonly string WinRootPath = Path.GetPathRoot(Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory : "/");
 
         /// <summary>
         /// The path comes from the assembly's CodeBase URI, so the MSI, redistributable and
@@ -183,8 +183,7 @@ namespace ConfigSetupController
             using (RegistryKey registryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view))
             {
                 RegistryKey registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", writable: false);
-                // OpenSubKey returns null if the key is missing, and this line would then throw.
-                string[] subKeyNames = registryKey2.GetSubKeyNames();
+                string[] subKeyNames = registryKey2?.GetSubKeyNames() ?? new string[0];
                 foreach (string name in subKeyNames)
                 {
                     using (RegistryKey registryKey3 = registryKey2.OpenSubKey(name))
@@ -200,7 +199,7 @@ namespace ConfigSetupController
                 if (Environment.Is64BitOperatingSystem)
                 {
                     registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", writable: false);
-                    subKeyNames = registryKey2.GetSubKeyNames();
+                    subKeyNames = registryKey2?.GetSubKeyNames() ?? new string[0];
                     foreach (string text in subKeyNames)
                     {
                         using (RegistryKey registryKey4 = registryKey2.OpenSubKey(text))
@@ -655,7 +654,7 @@ namespace ConfigSetupController
             using (RegistryKey registryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view))
             {
                 RegistryKey registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", writable: false);
-                string[] subKeyNames = registryKey2.GetSubKeyNames();
+                string[] subKeyNames = registryKey2?.GetSubKeyNames() ?? new string[0];
                 foreach (string name in subKeyNames)
                 {
                     using (RegistryKey registryKey3 = registryKey2.OpenSubKey(name))
@@ -669,9 +668,9 @@ namespace ConfigSetupController
                 }
 
                 // Unlike GetInstalledProduct, this also reads Wow6432Node on 32-bit Windows, where
-                // the key may be missing.
+                // the key may be missing and then adds no names.
                 registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", writable: false);
-                subKeyNames = registryKey2.GetSubKeyNames();
+                subKeyNames = registryKey2?.GetSubKeyNames() ?? new string[0];
                 foreach (string text in subKeyNames)
                 {
                     using (RegistryKey registryKey4 = registryKey2.OpenSubKey(text))
