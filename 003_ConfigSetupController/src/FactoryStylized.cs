@@ -1,4 +1,4 @@
-public class FactoryStylized
+public static partial class FactoryStylized
 {
     public const string Factory = "PRIROTEC";
 

@@ -11,6 +11,12 @@ namespace MaskedTextBox
 		None,
 		Text,
 		Decimal,
-		HexDigit
+		HexDigit,
+		Digit,
+		Float,
+		UFloat,
+		Integer,
+		IntegerNeg,
+		ForceSigned
 	}
 }

@@ -13,7 +13,7 @@ namespace OptProgressControl
     /// Rotation is shown by moving which spoke gets the highest alpha on each timer tick. The spoke
     /// positions stay fixed until a resize or a direction change.
     /// </summary>
-    public class OptimizedCircularProgressControl : UserControl
+    public class CircularProgressControl : UserControl
     {
         #region Constants
         
@@ -117,7 +117,7 @@ namespace OptProgressControl
         #endregion
         #region Constructor
 
-        public OptimizedCircularProgressControl()
+        public CircularProgressControl()
         {
             DoubleBuffered = true;
             BackColor = Color.Transparent;

@@ -61,10 +61,15 @@ namespace NamedPipes
             {
                 try
                 {
-                    PipeSecurity pSecurity = new PipeSecurity();
-                    var sid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
-                    var account = sid.Translate(typeof(NTAccount));
-                    pSecurity.SetAccessRule(new PipeAccessRule(account, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    // Pipe ACLs exist on Windows only; elsewhere (Mono) the pipe is created without one.
+                    PipeSecurity pSecurity = null;
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        pSecurity = new PipeSecurity();
+                        var sid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
+                        var account = sid.Translate(typeof(NTAccount));
+                        pSecurity.SetAccessRule(new PipeAccessRule(account, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    }
 
                     //ждём соединение
                     pipeServer = new NamedPipeServerStream(

@@ -6,7 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
-using svcManagerService.DataBase;
+using DataBase;
+using brilavio.Controls.RegSettings;
 using System.Data.Common;
 using System.Data.SqlClient;
 

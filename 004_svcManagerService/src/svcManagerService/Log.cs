@@ -10,7 +10,7 @@ namespace svcManagerService
 
         static Log()
         {
-            WinRootPath = Path.GetPathRoot(Environment.SystemDirectory);
+            WinRootPath = Path.GetPathRoot(Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory : "/");
             LogPath = Path.Combine(WinRootPath, "ServiceLogs\\ManagerService");
             if (SvcSettings.logLvl < 4) return;
 

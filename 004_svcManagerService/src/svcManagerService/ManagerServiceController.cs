@@ -11,6 +11,7 @@ using Protocol.Frame;
 using Protocol.Frame.Mid;
 using Util;
 using Microsoft.Win32;
+using brilavio.Controls.RegSettings;
 
 namespace svcManagerService
 {

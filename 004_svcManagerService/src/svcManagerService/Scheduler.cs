@@ -1,4 +1,5 @@
 using System;
+using brilavio.Controls.RegSettings;
 
 namespace svcManagerService {
     public class Scheduler {

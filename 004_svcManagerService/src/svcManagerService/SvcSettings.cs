@@ -16,7 +16,7 @@ namespace svcManagerService {
         /// <summary>
         /// All fixed paths hang off the system drive root, e.g. C:\.
         /// </summary>
-        public static readonly String WinRootPath = Path.GetPathRoot(Environment.SystemDirectory);
+        public static readonly String WinRootPath = Path.GetPathRoot(Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory : "/");
         public static readonly String LoggerServiceSetupPath = Path.Combine(WinRootPath, "LoggerServiceSetup");
         public static readonly String LoggerDBPath = Path.Combine(LoggerServiceSetupPath, "SQLConfig");
         public static readonly String dbconnCfgPath = Path.Combine(LoggerServiceSetupPath,"dbconn.config");

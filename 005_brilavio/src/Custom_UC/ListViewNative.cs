@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace Custom_UC
 {
@@ -30,6 +31,7 @@ namespace Custom_UC
         COLLAPSIBLE = 8,
         COLLAPSED = 1,
         EXPANDED = 0,
+        NORMAL = EXPANDED,
     }
 
     /// <summary>
@@ -66,5 +68,65 @@ namespace Custom_UC
         public int iItem;
         public int iSubItem;
         public int iGroup;
+    }
+
+    /// <summary>
+    /// List-view messages: LVM_FIRST (0x1000) plus the message offset.
+    /// </summary>
+    public enum LVM : uint
+    {
+        FIRST = 0x1000,
+        HITTEST = FIRST + 18,
+        SETGROUPINFO = FIRST + 147,
+        GETGROUPINFOBYINDEX = FIRST + 153,
+    }
+
+    [Flags]
+    public enum LVHT : uint
+    {
+        NOWHERE = 0x00000001,
+        ONITEMICON = 0x00000002,
+        ONITEMLABEL = 0x00000004,
+        ONITEMSTATEICON = 0x00000008,
+        ABOVE = 0x00000008,
+        BELOW = 0x00000010,
+        TORIGHT = 0x00000020,
+        TOLEFT = 0x00000040,
+        EX_GROUP_HEADER = 0x10000000,
+        EX_GROUP_FOOTER = 0x20000000,
+        EX_GROUP_COLLAPSE = 0x40000000,
+        EX_GROUP_BACKGROUND = 0x80000000,
+    }
+
+    /// <summary>
+    /// The Win32 LVGROUP (Vista layout); the text fields are left as pointers.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct LVGROUP
+    {
+        public int cbSize;
+        public LVGF mask;
+        public IntPtr pszHeader;
+        public int cchHeader;
+        public IntPtr pszFooter;
+        public int cchFooter;
+        public int iGroupId;
+        public uint stateMask;
+        public int state;
+        public uint uAlign;
+        public IntPtr pszSubtitle;
+        public uint cchSubtitle;
+        public IntPtr pszTask;
+        public uint cchTask;
+        public IntPtr pszDescriptionTop;
+        public uint cchDescriptionTop;
+        public IntPtr pszDescriptionBottom;
+        public uint cchDescriptionBottom;
+        public int iTitleImage;
+        public int iExtendedImage;
+        public int iFirstItem;
+        public uint cItems;
+        public IntPtr pszSubsetTitle;
+        public uint cchSubsetTitle;
     }
 }

@@ -15,6 +15,7 @@ using System.Text.RegularExpressions;
 using brilavio.Controls;
 using brilavio.Util.Crypt;
 using System.Runtime.InteropServices;
+using Util;
 
 namespace brilavio
 {
@@ -563,7 +564,7 @@ WITH uin_id(uin, id) AS
         /// true - the last configuration version will be found, otherwise 
         /// configuration last saved version will be obtained.
         /// </param>
-        public Registrator[] GetRg(string uin, bool refresh, bool colDayOutOfWork, bool colLimitDbData)
+        public Registrator[] GetRg(string uin, bool refresh, bool colDayOutOfWork, bool colLimitDbData = false)
         {
             if (!OpenConnection()) return null;
 
@@ -642,7 +643,7 @@ WITH uin_id(uin, id) AS
                                         pas.active = (byte)((active.Equals("1") || active.Equals("true")) ? 1 : 0);
                                     }
                                     else if (nam.Equals("constructive") && !reader.IsDBNull(i))
-                                        pas.constructive = reader.GetByte(i);
+                                        pas.constructive = (byte)(MSSqlServer ? reader.GetByte(i) : reader.GetInt16(i));
                                     else if (nam.Equals("dt_last_replacement") && !reader.IsDBNull(i))
                                         pas.dt_last_rep = Date.Parse(reader.GetValue(i).ToString());
                                     else if (nam.Equals("dt_next_replacement") && !reader.IsDBNull(i))
@@ -825,7 +826,7 @@ WITH uin_id(uin, id) AS
             return rgCons.ToArray();
         }
 
-        public RgConfig GetRgConfig(string uin, int cfg_id)
+        public RgConfig GetRgConfig(string uin, int cfg_id = -1)
         {
             if (!OpenConnection()) return null;
 
@@ -1870,7 +1871,7 @@ LEFT JOIN rg_service_base rsb1 ON psp.uin=rsb1.uin AND rsb1.param_id = 1";
                     pas.DbCntResultStorageDuration = -2;
 
                     rg.Name = pas.name;
-                    var regCfg = new Registrator(pas, rg.IsModem ? RemoteCfgTemplateTypeDevice.Modem : RemoteCfgTemplateTypeDevice.Rtu, rg);
+                    var regCfg = new Registrator(pas, rg.IsModem ? RemoteCfgTemplateTypeDevice.Modem : RemoteCfgTemplateTypeDevice.Logger, rg);
                     regCfg.AllowMap = null;
                     regCfg.LastPeriod = null;
 
@@ -2229,6 +2230,7 @@ WHERE rg_template.name = EXCLUDED.name";
                                 {
                                     cfgId = listCfg[i].id;
                                     up = listCfg[i].up;
+                                    break;
                                 }
                             }
 
@@ -2250,7 +2252,8 @@ WHERE rg_template.name = EXCLUDED.name";
                                 }
                                 else
                                 {
-                                    string queryString = string.Format("SELECT name, value FROM rg_config_dict WHERE cfg_id={0}  AND (name LIKE 'dsc[[]%].%Desc' OR name LIKE 'dsc[[]%].alarm')", cfgId);
+                                    string queryString = string.Format(MSSqlServer ? "SELECT name, value FROM rg_config_dict WHERE cfg_id={0}  AND (name LIKE 'dsc[[]%].%Desc' OR name LIKE 'dsc[[]%].alarm')" :
+                                        "SELECT name, value FROM rg_config_dict WHERE cfg_id={0}  AND (name LIKE 'dsc[%].%Desc' OR name LIKE 'dsc[%].alarm')", cfgId);
                                     OdbcDataReader reader2 = new OdbcCommand(queryString, mOdbcConnection).ExecuteReader();
                                     while (reader2.Read())
                                     {
@@ -2293,6 +2296,7 @@ WHERE rg_template.name = EXCLUDED.name";
 
                                     string queryString = string.Format("UPDATE rg_config_base SET up=1,  dt_up= {1} WHERE id={0}", cfgId, MSSqlServer ? string.Format("{{ts '{0:yyyy-MM-dd HH:mm:ss}'}}", arcBlock.BuildTimeUTC) : string.Format("'{0:yyyy-MM-dd HH:mm:ss}'", arcBlock.BuildTimeUTC));
                                     new OdbcCommand(queryString, mOdbcConnection).ExecuteNonQuery();
+                                    action?.DynamicInvoke("up", arcBlock.Id);
                                 }
 
                                 index = arcBlock.Index;
@@ -2463,7 +2467,7 @@ WHERE rg_template.name = EXCLUDED.name";
                     for (int i = 0; i < queries.Count; i++)
                     {
                         queryString.Append(queries[i]);
-                        queryString.Append(" ");
+                        queryString.Append(MSSqlServer ? " " : "; "); // PostgreSQL needs the separator
                         runCount++;
                         if (runCount > 50)
                         {

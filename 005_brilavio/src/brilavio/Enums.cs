@@ -54,6 +54,32 @@ namespace brilavio
         Selected,
     }
 
+    /// <summary>
+    /// The styled element kinds; Settings.GetObjectStyle gives each its colours.
+    /// </summary>
+    public enum ObjectStyleEnum
+    {
+        caption_window = 0,
+        caption_level1,
+        caption_level2,
+        panel_com_port,
+        panel_configuration,
+        template_selected_label,
+        toggle_switch,
+    }
+
+    /// <summary>
+    /// What the progress window of an upload or a delete is showing.
+    /// </summary>
+    public enum ProgressState
+    {
+        UploadConfig = 0,
+        UploadFw,
+        ApplyUploadFw,
+        DeleteConfig,
+        ErrorUploadConnect,
+    }
+
     public enum TypeUserChangeState
     {
         Auto = 0,

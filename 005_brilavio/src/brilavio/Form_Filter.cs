@@ -20,7 +20,7 @@ namespace brilavio
             InitializeComponent();
             SetStyle();
 
-            if (filtersTypeDevice != RegSettings.FiltersTypeDevice.Device)
+            if (filtersTypeDevice != RegSettings.FiltersTypeDevice.All)
             {
                 // Disabling only blocks the user. Load can still tick these boxes, and Save still
                 // adds them to the list when ticked.

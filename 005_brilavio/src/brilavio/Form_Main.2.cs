@@ -22,6 +22,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Telegram;
 using Timer = System.Timers.Timer;
+using Util;
 
 namespace brilavio
 {

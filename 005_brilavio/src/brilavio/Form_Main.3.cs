@@ -24,9 +24,8 @@ using GlobalDataContractV1;
 using GlobalDataContractV2;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using CefSharp;
-using CefSharp.WinForms;
 using brilavio.Util.DBF;
+using Util;
 
 namespace brilavio
 {

@@ -11,6 +11,7 @@ using System.Drawing;
 using INTouchNet;
 using System.Threading;
 using brilavio.Controls;
+using Util;
 
 namespace brilavio
 {

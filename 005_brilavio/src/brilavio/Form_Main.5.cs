@@ -13,10 +13,9 @@ using brilavio.Util;
 using System.Linq;
 using INIFileParser;
 using System.ServiceProcess;
-using CefSharp.DevTools.Network;
 using brilavio.Properties;
-using CefSharp.DevTools.Debugger;
 using System.Drawing.Design;
+using Util;
 
 namespace brilavio
 {

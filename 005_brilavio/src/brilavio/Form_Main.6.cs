@@ -6,8 +6,6 @@ using belvovik.Log4;
 using belvovik.Reports;
 using brilavio.Common;
 using brilavio.DataTableRoutine;
-using CefSharp;
-using CefSharp.WinForms;
 using INIFileParser;
 using INIFileParser.Model;
 using Newtonsoft.Json;
@@ -30,6 +28,7 @@ using static brilavio.Common.ExtractArchiveReports;
 using static brilavio.DataTableRoutine.DataTableOperations;
 using static Protocol.N2.ModuleRf.FileFw;
 using static Protocol.N2.ModuleRf.FileFwAck;
+using Util;
 
 namespace brilavio
 {

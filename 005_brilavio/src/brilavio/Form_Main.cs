@@ -25,6 +25,7 @@ using Protocol.Frame.Mid;
 using Protocol.Frame;
 using brilavio.Db;
 using Microsoft.Win32;
+using Util;
 
 namespace brilavio
 {

@@ -1,5 +1,4 @@
 using TALLENEX.CustomControls;
-using TALLENEX.CustomControls.Helpers;
 
 using Newtonsoft.Json;
 using System;
@@ -21,6 +20,7 @@ using System.Data;
 using Newtonsoft.Json.Linq;
 using System.IO;
 using brilavio.Controls;
+using Util;
 
 namespace brilavio
 {
@@ -376,7 +376,7 @@ namespace brilavio
             int parsedvalue;
             if (Int32.TryParse(substr, out parsedvalue))
             {
-                mCtlId.Text = string.Format("{0}{1:000000}{2}", str.Substring(0, 5), parsedvalue + 1, str.Substring(outD, 2));
+                mCtlId.Text = string.Format("{0}{1:000000}{2}", str.Substring(0, 5), parsedvalue + 1, str.Substring(11, 2));
             }
         }
         private void mCtlArcLoadFile_Click(object sender, EventArgs e)

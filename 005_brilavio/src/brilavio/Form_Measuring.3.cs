@@ -105,7 +105,7 @@ namespace brilavio
                 cellReg.OnClicked += GraphSettElementRemove;
                 // The title row swaps in a button cell that removes the whole device. Its header
                 // row comes before its RIn and parameter rows.
-                mCtlMeasureGraphSett.Rows[rowIdx].Cells[0] = cellReg;
+                mCtlMeasureGraphSett.Rows[row].Cells[0] = cellReg;
                 rowIdx++;
 
                 foreach (var item in uin.Value)
@@ -156,7 +156,7 @@ namespace brilavio
                     var active = oldSetts.ContainsKey(key) ? oldSetts[key].Active :
                         (Settings.GraphSetts.ContainsKey(key) ? Settings.GraphSetts[key].Active : 0);
 
-                    var cell = (mCtlMeasureGraphSett.Rows[rowIdx].Cells[0] as CustomCheckBoxCell.CustomCheckBoxCell);
+                    var cell = (mCtlMeasureGraphSett.Rows[row].Cells[0] as CustomCheckBoxCell.CustomCheckBoxCell);
                     cell.Info = uin.Key;
                     cell.Label = _paramName;
                     cell.Value = active;
@@ -185,7 +185,7 @@ namespace brilavio
                     // parameters can be placed before or after the RIn block by index.
                     if (paramName == GlobalParam.RInNameList[0])
                     {
-                        idxR = rowIdx;
+                        idxR = row;
                         idxP = paramIndex;
                     }
 

@@ -1,6 +1,4 @@
 using TALLENEX.CustomControls;
-using CefSharp;
-using CefSharp.WinForms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

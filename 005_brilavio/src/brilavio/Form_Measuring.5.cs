@@ -1,5 +1,3 @@
-using AC.Modbus;
-using INIFileParser.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
@@ -10,7 +8,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using AC.Common;
 
 namespace brilavio
 {

@@ -1,11 +1,9 @@
 using TALLENEX.CustomControls;
 using brilavio.Controls;
-using Bravalia_ModernUI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Protocol;
 using Protocol.Frame.Mux;
-using Protocol.NodeGraphTree;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,11 +12,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Text;
-using static brilavio.Controls.Configurator;
-using static brilavio.Controls.RegSettings;
+using brilavio.Controls.RegSettings;
 using static Protocol.Frame.Mux.ModbusResFrame;
-using static brilavio.Custom_UC.ModbusTableControl;
-using static brilavio.Controls.NavigatorControl;
 
 namespace brilavio
 {

@@ -201,8 +201,8 @@ namespace brilavio
 			{
 				// Each click on the sort column flips between asc and desc and updates the header
 				// arrow.
-				GraphTableColSortType = GraphTableColSortType == ColSortTypeEnum.asc ? ColSortTypeEnum.desc : ColSortTypeEnum.asc;
-				mCtlMeasureGraphTable.Columns[e.ColumnIndex].HeaderText = String.Format("{0} дата время", GraphTableColSortType == ColSortTypeEnum.asc ? ">> " : "<< ");
+				GraphTableColSortType = GraphTableColSortType == ColSortTypeEnum.Asc ? ColSortTypeEnum.Desc : ColSortTypeEnum.Asc;
+				mCtlMeasureGraphTable.Columns[e.ColumnIndex].HeaderText = String.Format("{0} дата время", GraphTableColSortType == ColSortTypeEnum.Asc ? ">> " : "<< ");
 				// The refresh reads dictMeasureValues under ObjLock.
 				lock (ObjLock)
 				{

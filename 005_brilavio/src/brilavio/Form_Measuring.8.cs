@@ -21,8 +21,8 @@ namespace brilavio
             }
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrDimA12, 5, 6);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrDimA11, 5, 5);
-            mCtlMsrAngCntTable.Controls.Add(mCtlMsrValA9, 4, outD);
-            mCtlMsrAngCntTable.Controls.Add(mCtlMsrA9_N, 3, outD);
+            mCtlMsrAngCntTable.Controls.Add(mCtlMsrValA9, 4, 11);
+            mCtlMsrAngCntTable.Controls.Add(mCtlMsrA9_N, 3, 11);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrValA12, 4, 6);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrA12_N, 3, 6);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrValA11, 4, 5);
@@ -36,7 +36,7 @@ namespace brilavio
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrValC4, 1, 4);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrValC3, 1, 3);
             mCtlMsrAngCntTable.Controls.Add(mCtlMeasViewMode, 2, 0);
-            mCtlMsrAngCntTable.Controls.Add(mCtlMsrDimA9, 5, outD);
+            mCtlMsrAngCntTable.Controls.Add(mCtlMsrDimA9, 5, 11);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrA8_N, 3, 10);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrA5_N, 3, 9);
             mCtlMsrAngCntTable.Controls.Add(mCtlMsrA4_N, 3, 8);
@@ -206,7 +206,7 @@ namespace brilavio
             SetupCell(mCtlMsrValA5, "mCtlMsrValA5", new Point(98, 217), new Size(20, 22), 7, ContentAlignment.MiddleRight);
             SetupCell(mCtlMsrValA8, "mCtlMsrValA8", new Point(98, 241), new Size(20, 22), 8, ContentAlignment.MiddleRight);
             SetupCell(mCtlMsrDimA3, "mCtlMsrDimA3", new Point(120, 169), new Size(1, 22), 10, ContentAlignment.MiddleLeft);
-            SetupCell(mCtlMsrDimA4, "mCtlMsrDimA4", new Point(120, 193), new Size(1, 22), outD, ContentAlignment.MiddleLeft);
+            SetupCell(mCtlMsrDimA4, "mCtlMsrDimA4", new Point(120, 193), new Size(1, 22), 11, ContentAlignment.MiddleLeft);
             SetupCell(mCtlMsrDimA5, "mCtlMsrDimA5", new Point(120, 217), new Size(1, 22), 12, ContentAlignment.MiddleLeft);
             SetupCell(mCtlMsrDimA8, "mCtlMsrDimA8", new Point(120, 241), new Size(1, 22), 13, ContentAlignment.MiddleLeft);
 

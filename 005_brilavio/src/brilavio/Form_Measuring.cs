@@ -291,8 +291,8 @@ namespace brilavio
                 mRadioInfo[info.simcard_number - 1] = info;
 
                 labelRSSI.Text = String.Format("{0} {1} {2}", info.gsm_rssi_str, info.gsmTxt, info.error);
-            }           
-            lblCaptionRxq.Text = info.GetCellRxq_Caption();
+                lblCaptionRxq.Text = info.GetCellRxq_Caption();
+            }
             mCtlRadioTable.Refresh();
             // This swaps the SIM in the same way as the RadioResFrame path, so both response kinds
             // keep the alternation.
@@ -622,7 +622,7 @@ namespace brilavio
             else if (mCtlCalibAngN.Text.Equals("A6")) mClbSelAng = 5;
             else if (mCtlCalibAngN.Text.Equals("A7")) mClbSelAng = 6;
             else if (mCtlCalibAngN.Text.Equals("A11")) mClbSelAng = 10;
-            else if (mCtlCalibAngN.Text.Equals("A12")) mClbSelAng = outD;
+            else if (mCtlCalibAngN.Text.Equals("A12")) mClbSelAng = 11;
 
             // Unknown item text leaves the state at None and sends nothing.
             if (mClbSelAng == 0xFF) return;

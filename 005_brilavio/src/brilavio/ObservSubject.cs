@@ -1,12 +1,9 @@
-using Protocol.Module;
-using Protocol.Module.wrpType;
-using Protocol.Sensor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Protocol.Frame.Mid;
 
-namespace brilavio
+namespace Util
 {
     /// <summary>
     /// Sends incoming frames to observers subscribed by frame code, and to full observers that get

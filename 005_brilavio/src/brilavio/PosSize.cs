@@ -46,7 +46,7 @@ namespace brilavio
             }
         }
 
-        public void Set(Control control, bool resizableH, bool resizableW)
+        public void Set(Control control, bool resizableH = false, bool resizableW = false)
         {
             if (!(Top < 0) || !(Left < 0))
             {

@@ -1,11 +1,10 @@
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
-namespace brilavio
+namespace Util
 {
     public static class Serializer
     {

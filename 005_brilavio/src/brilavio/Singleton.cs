@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace brilavio {
+namespace Util {
     /// <typeparam name="T">Type T should be class in design </typeparam>
     public class Singleton<T> where T : class {
         /// <summary>

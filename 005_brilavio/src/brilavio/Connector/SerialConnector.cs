@@ -51,6 +51,9 @@ namespace brilavio.Connector
                         mSerial.WriteTimeout = 3000;
                         mConnected = true;
                         mSerial.DataReceived += mSerial_DataReceived;
+                        // Mono's SerialPort never raises DataReceived; there a poll raises it.
+                        if (Type.GetType("Mono.Runtime") != null)
+                            Task.Factory.StartNew(PollDataReceived, TaskCreationOptions.LongRunning);
                     mSerialTimer = new System.Timers.Timer();
                     // Polls every 3 s whether the port is still open, since a removed USB serial
                     // adapter raises no event here.
@@ -78,6 +81,21 @@ namespace brilavio.Connector
                 DisconnectPort();
             }
             else mSerialTimer.Start();
+        }
+
+        private void PollDataReceived()
+        {
+            try
+            {
+                while (mConnected)
+                {
+                    if (mSerial.BytesToRead > 0) mSerial_DataReceived(mSerial, null);
+                    else Thread.Sleep(10);
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void mSerial_DataReceived(object sender, SerialDataReceivedEventArgs e)

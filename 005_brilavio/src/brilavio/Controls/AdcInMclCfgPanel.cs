@@ -444,7 +444,7 @@ namespace brilavio.Controls
         private void SetCaptionStyle()
         {
             FactoryStylized.SetControlColor((object)AdcInMclCfgCaptionPanel, ObjectStyleEnum.caption_level2,
-                                            mCtlOnOfVal.Checked ? TypeControlEvent.E_Normal : TypeControlEvent.E_Disabled);
+                                            mCtlOnOfVal.Checked ? TypeControlEvent.None : TypeControlEvent.Disabled);
         }
         public void UpdateCfgVersion(int cfgVersion)
         {

@@ -1,5 +1,4 @@
 using brilavio.Controls.RegSettings;
-using CustomClasses;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -73,8 +72,8 @@ namespace brilavio.Controls
         {
             FactoryStylized.SetControlColor(AdcIntTmpMclCfgCaptionPanel, ObjectStyleEnum.caption_level2,
                 this.mCtlOnOfVal.Checked
-                ? TypeControlEvent.Default
-                : TypeControlEvent.Disable
+                ? TypeControlEvent.None
+                : TypeControlEvent.Disabled
             );
         }
 

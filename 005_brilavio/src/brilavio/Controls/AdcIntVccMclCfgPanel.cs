@@ -125,8 +125,8 @@ namespace brilavio.Controls
         {
             FactoryStylized.SetControlColor(AdcIntVccMclCfgCaptionPanel, ObjectStyleEnum.caption_level2,
                             mCtlOnOfVal.Checked
-                                ? TypeControlEvent.MouseLeave
-                                : TypeControlEvent.mouse_CommandDisable);
+                                ? TypeControlEvent.None
+                                : TypeControlEvent.Disabled);
 
         }
 

@@ -8,8 +8,6 @@ using Custom_UC;
 using MaskedTextBox;
 using Newtonsoft.Json;
 using brilavio.Controls.RegSettings;
-using acServUI;
-using acServDB;
 using Util;
 
 namespace brilavio.Controls
@@ -63,7 +61,7 @@ namespace brilavio.Controls
 
         private void SetCaptionStyle()
         {
-            FactoryStylized.SetControlColor(CntInMclCfgCaptionPanel, ObjectStyleEnum.caption_level2, (mCtlOnOfVal.Checked ? 0 : TypeControlEvent.parent_enabled_false));
+            FactoryStylized.SetControlColor(CntInMclCfgCaptionPanel, ObjectStyleEnum.caption_level2, (mCtlOnOfVal.Checked ? 0 : TypeControlEvent.Disabled));
         }
 
         /// <summary>

@@ -423,7 +423,7 @@ namespace brilavio.Controls
     public byte Format {
       get => mFormat;
       // Masking with 0x31 keeps only bits 0, 4 and 5, so parity becomes none.
-      set { if (((value >> 2) & 0x07) > 4) value &= 0x31; mFormat = value; }
+      set { if (((value >> 1) & 0x07) > 4) value &= 0x31; mFormat = value; }
     }
 
     /// <summary>

@@ -117,7 +117,7 @@ namespace brilavio.Controls
         private void SetCaptionStyle()
         {
             FactoryStylized.SetControlColor(DscInMclCfgCaptionPanel,
-                ObjectStyleEnum.caption_level2, mCtlOnOfVal.Checked ? TypeControlEvent.MouseLeave : TypeControlEvent.LostFocus);
+                ObjectStyleEnum.caption_level2, mCtlOnOfVal.Checked ? TypeControlEvent.None : TypeControlEvent.Disabled);
         }
 
         public string ChannelName

@@ -136,7 +136,7 @@ namespace brilavio.Controls
         private void SetCaptionStyle()
         {
             FactoryStylized.SetControlColor(DscOutMclCfgCaptionPanel, ObjectStyleEnum.caption_level2,
-                mCtlOnOfVal.Checked ? TypeControlEvent.ChangeEvent : TypeControlEvent.LeaveEvent);
+                mCtlOnOfVal.Checked ? TypeControlEvent.None : TypeControlEvent.Disabled);
         }
 
         public int Connector { get; set; }
@@ -307,7 +307,7 @@ namespace brilavio.Controls
             mCtlOnType.Top = tp;
             tp = mCtlOnType.Top + mCtlOnType.Height + 5;
             mCtlOffType.Top = tp;
-            tp = mCtlOffType.Top + mCtlOnType.Height + 5;
+            tp = mCtlOffType.Top + mCtlOffType.Height + 5;
             mCtlPanel.Height = tp + 5;
             Height = mCtlPanel.Top + mCtlPanel.Height + 5;
         }

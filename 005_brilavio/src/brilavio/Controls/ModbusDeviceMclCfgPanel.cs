@@ -1,6 +1,5 @@
 using brilavio.Controls.RegSettings;
 using Custom_UC;
-using ServiceLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,7 +140,7 @@ namespace brilavio.Controls
         /// </summary>
         private void SetCaptionStyle()
         {
-            FactoryStylized.SetControlColor(MclCfgDevCaptionPanel, ObjectStyleEnum.caption_level2, mCtlOnOfVal.Checked ? TypeControlEvent.full : TypeControlEvent.ReadOnly);
+            FactoryStylized.SetControlColor(MclCfgDevCaptionPanel, ObjectStyleEnum.caption_level2, mCtlOnOfVal.Checked ? TypeControlEvent.None : TypeControlEvent.Disabled);
         }
 
         /// <summary>

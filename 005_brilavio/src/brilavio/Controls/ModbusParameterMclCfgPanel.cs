@@ -170,8 +170,8 @@ namespace brilavio.Controls
             int ChangeL2Top = mCtlChangeLessVal.Top + mCtlChangeLessVal.Height + 2;
             if (MsgVisible)
             {
-                mCtlConsLessMsg.Top = ChangeL2Top;
-                ChangeL2Top = mCtlConsLessMsg.Top + mCtlConsLessMsg.Height + 2;
+                mCtlChangeLessMsg.Top = ChangeL2Top;
+                ChangeL2Top = mCtlChangeLessMsg.Top + mCtlChangeLessMsg.Height + 2;
             }
             mCtlChange.Height = (ChangeL2Top + 2);
             PaneltTop = mCtlChange.Top + mCtlChange.Height + 2;
@@ -634,7 +634,7 @@ namespace brilavio.Controls
         {
             // The caption colour follows the on/off state.
             FactoryStylized.SetControlColor(MclCfgParameterCaptionPanel, ObjectStyleEnum.caption_level2,
-                mCtlOnOfVal.Checked ? TypeControlEvent.FOCUS : TypeControlEvent.LOST_FOCUS);
+                mCtlOnOfVal.Checked ? TypeControlEvent.None : TypeControlEvent.Disabled);
         }
         /// <summary>
         /// Unchecking disables every setting below the caption and reports ParameterId to

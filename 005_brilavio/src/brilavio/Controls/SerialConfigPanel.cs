@@ -37,7 +37,7 @@ namespace brilavio.Controls
             InitializeComponent();
             SetStyle();
             mCtlBaudrate.Left = mCtlSpeed.Right;
-            mCtlBaudrate.Width = mCtlSpeed.Right - mCtlStopBits.Right;
+            mCtlBaudrate.Width = mCtlStopBits.Right - mCtlSpeed.Right;
             
             // Defaults select the sixth speed entry and format 0x30, which is data-bits index 3,
             // parity index 0 and stop-bits index 0.

@@ -7,7 +7,7 @@ using IniParser;
 using System.Data.Odbc;
 
 namespace brilavio.SvcSettings {
-    class XmlToolModel
+    public class XmlToolModel
     {
         /// <summary>
         /// Both files sit next to the executable, so every load and save goes to the same fixed
@@ -168,9 +168,9 @@ namespace brilavio.SvcSettings {
                 useIpWhiteList = parsedData["manager"]["useIpWhiteList"] ?? "0";
                 useIpBlackList = parsedData["manager"]["useIpBlackList"] ?? "0";
                 String slf_id = parsedData["manager"]["slf_id"];
-                // mCCCCCC ends up -1 whenever slf_id is missing or not 16 characters long, and
-                // also when int.TryParse succeeds.
-                if (!(slf_id != null && slf_id.Length == 16) || int.TryParse(slf_id, out mCCCCCC)) mCCCCCC = -1;   
+                // slf_id is the 16-character ServerId form: CCCCCC is its six digits after the
+                // first five; mCCCCCC ends up -1 when slf_id is missing, not 16 long or not a number.
+                if (!(slf_id != null && slf_id.Length == 16) || !int.TryParse(slf_id.Substring(5, 6), out mCCCCCC)) mCCCCCC = -1;   
             }
         }
 

@@ -23,14 +23,4 @@ namespace brilavio.Util
             return new IPAddress(bytes).ToString();
         }
     }
-
-    public class ReadOnlyEventArgs<T> : EventArgs
-    {
-
-        public T Parameter { get; private set; }
-        public ReadOnlyEventArgs(T input)
-        {
-            Parameter = input;
-        }
-    }
 }

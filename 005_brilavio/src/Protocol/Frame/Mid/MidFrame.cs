@@ -28,6 +28,7 @@ namespace Protocol.Frame.Mid
                 case RgAddFrame.frameId: midframe = RgAddFrame.Parse_(bytes); break;
                 case RgArcFrame.frameId: midframe = RgArcFrame.Parse_(bytes); break;
                 case MsgFrame.frameId: midframe = MsgFrame.Parse_(bytes); break;
+                case MidFrameService.frameId: midframe = MidFrameService.Parse_(bytes); break;
                 default: break;
             }
             return midframe;

@@ -41,9 +41,9 @@ namespace brilavio.Controls.CustomButtonCell
             }
 
             var bounds = this.GetContentBounds(rowIndex);
-            // Button side equals content height; content X and width are taken relative to the
-            // cell, but Y is offset by cellBounds.Y.
-            Rectangle buttonArea = new Rectangle(bounds.X + bounds.Width - bounds.Height, cellBounds.Y + bounds.Y, bounds.Height, bounds.Height);
+            // Button side equals content height; the cell-relative content bounds are offset by
+            // the cell's position.
+            Rectangle buttonArea = new Rectangle(cellBounds.X + bounds.X + bounds.Width - bounds.Height, cellBounds.Y + bounds.Y, bounds.Height, bounds.Height);
             // ButtonImage must be set before the first paint.
             Rectangle drawArea = new Rectangle(buttonArea.X + (buttonArea.Width - ButtonImage.Width) / 2, buttonArea.Y + (buttonArea.Height - ButtonImage.Height) / 2, ButtonImage.Width, ButtonImage.Height);
             ButtonRenderer.DrawButton(graphics, buttonArea, ButtonImage, drawArea, false, PushButtonState.Normal);

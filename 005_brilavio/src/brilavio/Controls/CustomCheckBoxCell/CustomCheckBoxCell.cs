@@ -74,8 +74,8 @@ namespace brilavio.Controls.CustomCheckBoxCell
                 // Hit area is 1 px smaller on each side than the drawn button.
                 var contentBounds = new Rectangle(CellBounds.X+ CellBounds.Width - CellBounds.Height, CellBounds.Y+3, CellBounds.Height - 5, CellBounds.Height-5);
                 var p = new Point(e.Location.X, e.Location.Y);
-                // Only Y is offset by CellBounds, so the test mixes cell-relative X with
-                // grid-relative Y.
+                // The mouse position is cell-relative; the hit area is grid-relative.
+                p.X = p.X + CellBounds.X;
                 p.Y = p.Y + CellBounds.Y;
                 if (contentBounds.Contains(p)) 
                 {

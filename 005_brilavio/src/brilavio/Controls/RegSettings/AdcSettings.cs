@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Custom_UC;
-using INI;
 using Util;
 
 namespace brilavio.Controls.RegSettings

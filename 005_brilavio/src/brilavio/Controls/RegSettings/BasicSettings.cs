@@ -1,12 +1,9 @@
-using AC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using PRIROTEC_Config;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
-using brilavio.Stylized;
 using brilavio.Util;
 using Util;
 using Newtonsoft.Json;
@@ -66,7 +63,7 @@ namespace brilavio.Controls.RegSettings
         /// </summary>
         private bool inited = false;
         private int CfgVersion = 0;
-        private ScheduleSettings.SchType mSchType = ScheduleSettings.SchType.schHour;
+        private ScheduleSettings.SchType mSchType = ScheduleSettings.SchType.NcountThruDay;
         /// <summary>
         /// AAA and BB must be set before FillUI. Device-mode filling, validation and visibility all
         /// read them.
@@ -396,13 +393,13 @@ namespace brilavio.Controls.RegSettings
                 rgCfg.arcSchedule.type = templateCfg.arcSchedule.type;
             }
             // проверка расписания
-            if (rgCfg.comnType != 2 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.schCommand)
+            if (rgCfg.comnType != 2 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.Always)
             {
                 validatingError = string.Format("{0}. Для типа связи '{1}' задан недопустимый тип расписания '{2}'", groupName, dictTypeConnection.Where(x => x.Value.Item2 == rgCfg.comnType).FirstOrDefault().Key,
                                                                                                            ScheduleSettings.SchTypeDict[(ScheduleSettings.SchType)rgCfg.arcSchedule.type]);
                 return false;
             }
-            if (ss < 44 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.schCommand)
+            if (ss < 44 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.Always)
             {
                 validatingError = string.Format("{0}. Для версии прошивки менее 44 задан недопустимый тип расписания '{1}'", groupName,
                                                                                                            ScheduleSettings.SchTypeDict[(ScheduleSettings.SchType)rgCfg.arcSchedule.type]);
@@ -698,14 +695,14 @@ namespace brilavio.Controls.RegSettings
             }
 
             // проверка расписания
-            if (rgCfg.comnType != 2 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.schCommand)
+            if (rgCfg.comnType != 2 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.Always)
             {
                 // Command schedules are allowed only with code 2 (TCP).
                 mValidatingError = string.Format("{0}. Для типа связи '{1}' задан недопустимый тип расписания '{2}'", groupName, dictTypeConnection.Where(x => x.Value.Item2 == comnType).FirstOrDefault().Key,
                                                                                                            ScheduleSettings.SchTypeDict[(ScheduleSettings.SchType)rgCfg.arcSchedule.type]);
                 return false;
             }
-            if (ss < 44 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.schCommand)
+            if (ss < 44 && rgCfg.arcSchedule.type == (byte)ScheduleSettings.SchType.Always)
             {
                 mValidatingError = string.Format("{0}. Для версии прошивки менее 44 задан недопустимый тип расписания '{1}'", groupName,
                                                                                                            ScheduleSettings.SchTypeDict[(ScheduleSettings.SchType)rgCfg.arcSchedule.type]);
@@ -715,7 +712,7 @@ namespace brilavio.Controls.RegSettings
             if (rgCfg.comnType != 0)
             {
                 bool IsMod_1xxx9 = RgConfig.IsModem_1xxx9(AAA, BB);
-                string strNormComnMess = string.Format("{0}. Для выбранного типа связи '{1}' необходимо задать ",groupName, dictTypeConnection.Where(x => x.Value.Item2 == rgCfg.comnType).FirstOrDefault().Key);
+                string strNormComnMess = string.Format("{0}. Для выбранного типа связи '{1}' необходимо задать ",groupName, dictTypeConnection.Where(x => x.Value.Item2 == comnType).FirstOrDefault().Key);
                 // For WiFi and 1xxx9 devices the phone fields are not read, and rgCfg keeps its
                 // previous dcPhone and userPhone.
                 if (!RgConfig.IsWifi(AAA))

@@ -1,11 +1,9 @@
-using brilavio.Controls.Charts;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brilavio.Controls.Int;
 using Util;
 
 namespace brilavio.Controls.RegSettings
@@ -1276,7 +1274,7 @@ namespace brilavio.Controls.RegSettings
             }
             if (is465)
             {
-                message = $"{(message.Length > 0 ? message + "\n" : "")}Вход СТ5 недоступен, т.к. включен один из входов D1,OUT5";
+                message = $"{(message.Length > 0 ? message + "\n" : "")}Вход СТ5 недоступен, т.к. включен один из входов D8,OUT5";
             }
             if (is466)
             {

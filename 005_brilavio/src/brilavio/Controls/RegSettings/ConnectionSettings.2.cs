@@ -6,13 +6,10 @@ namespace brilavio.Controls.RegSettings
   using System.Linq;
   using System.Windows.Forms;
 
-  using brilavio.Dialogs;
-  using brilavio.RgFileIn;
 
   using IPAddressControlLib;
   using Util;
 
-  using Message = brilavio.MessageWindow;
 
   public partial class ConnectionSettings : UserControl, VerifyConfigInterface, CfgVersionInterface, ConnectionConfigInterface
   {
@@ -48,7 +45,7 @@ namespace brilavio.Controls.RegSettings
       if (tmpvalue != null)
         this.mCtlSplitterInterfaceVal.Text = GlobalParam.dictSplitterInterface[int.Parse(tmpvalue)];
 
-      tmpvalue = cfgTemplateParams.GetValue("ancom_slave");
+      tmpvalue = cfgTemplateParams.GetValue("valvora_slave");
       if (tmpvalue != null)
         this.mCtlModbusAddressSlaveVal.Text = GlobalParam.dictModbusAddressSlave[int.Parse(tmpvalue)];
 
@@ -342,7 +339,7 @@ namespace brilavio.Controls.RegSettings
         }
       }
 
-      if (cfgTemplateParams.IsActive("ancom_slave"))
+      if (cfgTemplateParams.IsActive("valvora_slave"))
       {
         if (templateCfg.ancom_slave > 0 &&
           !GlobalParam.IsProxyModbusSupply(uin, ss))
@@ -354,27 +351,27 @@ namespace brilavio.Controls.RegSettings
         rgCfg.ancom_slave = ((tmp_chnlType == 6) || (tmp_chnlType == 2)) ? (byte)0 : templateCfg.ancom_slave;
       }
 
-      if (cfgTemplateParams.IsActive("prxModbus.AngCntDscIn") && !IsVirtual)
+      if (cfgTemplateParams.IsActive("prx_angcntdsc_in") && !IsVirtual)
       {
         rgCfg.prxModbus.AngCntDscIn = templateCfg.prxModbus.AngCntDscIn;
       }
-      if (cfgTemplateParams.IsActive("prxModbus.ModbusIn") && !IsVirtual)
+      if (cfgTemplateParams.IsActive("prx_modbus_in") && !IsVirtual)
       {
         rgCfg.prxModbus.ModbusIn = templateCfg.prxModbus.ModbusIn;
       }
-      if (cfgTemplateParams.IsActive("prxModbus.Tech") && !IsVirtual)
+      if (cfgTemplateParams.IsActive("prx_tech_in") && !IsVirtual)
       {
         rgCfg.prxModbus.Tech = templateCfg.prxModbus.Tech;
       }
-      if (cfgTemplateParams.IsActive("prxModbus.typeSchedule"))
+      if (cfgTemplateParams.IsActive("prx_modbus_period"))
       {
         rgCfg.prxModbus.typeSchedule = templateCfg.prxModbus.typeSchedule;
       }
-      if (cfgTemplateParams.IsActive("prxModbus.timeout"))
+      if (cfgTemplateParams.IsActive("prx_modbus_timeout"))
       {
         rgCfg.prxModbus.timeout = templateCfg.prxModbus.timeout;
       }
-      if (cfgTemplateParams.IsActive("prxModbus.cntPooling"))
+      if (cfgTemplateParams.IsActive("prx_modbus_cnt_pooling"))
       {
         rgCfg.prxModbus.cntPooling = templateCfg.prxModbus.cntPooling;
       }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Util;
-using brilavio.Classes.UartCodec;
 
 namespace brilavio.Controls.RegSettings
 {
@@ -220,7 +219,7 @@ namespace brilavio.Controls.RegSettings
     /// above and 30 below it. bSetFixedValue resets an enabled combo box to 180 only on version 65
     /// or above.
     /// </summary>
-    private void CheckTtTclose(ComboBox obj, ScheduleSettings.SchType schType, int protocol, bool bSetFixedValue)
+    private void CheckTtTclose(ComboBox obj, ScheduleSettings.SchType schType, int protocol, bool bSetFixedValue = false)
     {
       if (GlobalParam.TotsDisabled(schType, protocol))
       {
@@ -583,7 +582,7 @@ namespace brilavio.Controls.RegSettings
       byte ancom_slave = (byte)GlobalParam.dictModbusAddressSlave.GetKey(mCtlModbusAddressSlaveVal.Text);
       RgSetProtocolData1(ancom_slave, mChnlType);
 
-      mCtlTtSchedule.TypeMask = (CfgVersion >= 999) ? (byte)0x3F : (byte)0x1F;
+      mCtlTtSchedule.TypeMask = (CfgVersion > 999) ? (byte)0x3F : (byte)0x1F;
 
       ModbusOn = RgConfig.IsModbus(AAA, BB, HH) && GlobalParam.ModbusSupply(CfgVersion) && mRgCfg.IsModbusOn();
       CheckTtTclose(mCtlTtTclose, mSchType, mProtocol, true);

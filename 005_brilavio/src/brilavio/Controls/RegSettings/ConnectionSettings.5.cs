@@ -1,10 +1,3 @@
-using brilavio.Common;
-using brilavio.Controls.FileServer;
-using brilavio.Controls.GSM;
-using brilavio.Controls.Itron;
-using brilavio.Controls.MQTT_AutorizationControl;
-using brilavio.Controls.NetworkSettings;
-using brilavio.Controls.RT31;
 using Custom_UC;
 using System;
 using System.Collections.Generic;

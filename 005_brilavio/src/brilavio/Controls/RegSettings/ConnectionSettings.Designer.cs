@@ -19,7 +19,7 @@ namespace brilavio.Controls.RegSettings
             this.panel_ProxyChannel1 = new System.Windows.Forms.Panel();
             this.mCtlTtModemGroup = new System.Windows.Forms.Panel();
             this.mCtlRecvUserIdLbl = new System.Windows.Forms.Label();
-            this.mCtlChnlUserIdVal = new brilavio.Controls.RegSettings.PlaceHolderTextBox();
+            this.mCtlChnlUserIdVal = new brilavio.Controls.PlaceHolderTextBox();
             this.mCtlSendRSSILbl = new System.Windows.Forms.Label();
             this.mCtlSendIMEILbl = new System.Windows.Forms.Label();
             this.mCtlSendIdLbl = new System.Windows.Forms.Label();
@@ -27,7 +27,7 @@ namespace brilavio.Controls.RegSettings
             this.label3 = new System.Windows.Forms.Label();
             this.mCtlSendRSSIVal = new System.Windows.Forms.CheckBox();
             this.mCtlSendIMEIVal = new System.Windows.Forms.CheckBox();
-            this.mCtlChnlDevIdVal = new brilavio.Controls.RegSettings.PlaceHolderTextBox();
+            this.mCtlChnlDevIdVal = new brilavio.Controls.PlaceHolderTextBox();
             this.mCtlSendIdVal = new System.Windows.Forms.CheckBox();
             this.mCtlTtModemGroupLbl = new System.Windows.Forms.Label();
             this.mCtlModbusGroup = new System.Windows.Forms.GroupBox();
@@ -1284,7 +1284,7 @@ namespace brilavio.Controls.RegSettings
         private System.Windows.Forms.Label mCtlTtAddrLbl;
         private System.Windows.Forms.ToolTip mCtlToolTip;
         private System.Windows.Forms.Label mCtlInformation;
-
+        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label mCtlTtProtocolLbl;
         private Custom_UC.ColorComboBox mCtlTtProtocol;
         private IPAddressControlLib.IPAddressControl mCtlTtDeviceAddrIp;
@@ -1309,8 +1309,8 @@ namespace brilavio.Controls.RegSettings
         private Custom_UC.ColorComboBox mCtlUartDataBits;
         private System.Windows.Forms.Label mCtlTtTypeLbl;
         private ScheduleSettings mCtlTtSchedule;
-
-        
+        private System.Windows.Forms.Label mCtlTtTypeGroupLbl;
+        private System.Windows.Forms.CheckBox mCtlUartDiagInfoEn;
         private System.Windows.Forms.Panel mCtlTtTypePanel;
         private System.Windows.Forms.Panel mCtlUartDiagInfoPanel;
         private System.Windows.Forms.Label mCtlUartDiagInfoEnLabel;

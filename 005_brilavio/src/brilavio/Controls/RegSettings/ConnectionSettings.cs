@@ -388,7 +388,7 @@ namespace brilavio.Controls.RegSettings
                     // channel group's caption.
                     PID = "prx[0].chnlIp";
                     index = GlobalParam.dictTemplateCode[PID];
-                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroup2.Text, (sender as Label).Text);
+                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroupLbl2.Text, (sender as Label).Text);
                     strvalue = string.Format("{0}:{1}", this.mCtlTtAddrIp2.Text, this.mCtlTtAddrPort2.Text);
                     // This is the same encoding as the main channel address, for the second
                     // (proxy) channel: Int32 of the address bytes, ';', port text.
@@ -399,7 +399,7 @@ namespace brilavio.Controls.RegSettings
                 {
                     PID = "prx[0].chnlTimeout";
                     index = GlobalParam.dictTemplateCode[PID];
-                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroup2.Text, (sender as Label).Text);
+                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroupLbl2.Text, (sender as Label).Text);
                     strvalue = this.mCtlTtTclose2.Text;
                     value = GlobalParam.TcloseDict.GetKey(this.mCtlTtTclose2.Text);
                 }
@@ -408,7 +408,7 @@ namespace brilavio.Controls.RegSettings
                 {
                     PID = "prx[0].chnlProtocol";
                     index = GlobalParam.dictTemplateCode[PID];
-                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroup2.Text, (sender as Label).Text);
+                    paramName = string.Format("{0}.{1}.{2}", groupName, this.mCtlTtChannelGroupLbl2.Text, (sender as Label).Text);
                     strvalue = this.mCtlTtProtocol2.Text;
                     value = GlobalParam.GetDictId(this.mCtlTtProtocol2.Text, GlobalParam.dictProtocolType);
                 }

@@ -238,18 +238,6 @@ namespace brilavio.Controls.RegSettings
     };
     //  END OF MB MODULE ========================
 
-    //  SCHEDULE ========================
-    [Serializable]
-    public class MCKCfgSchedule
-    {
-        public byte type;
-        public byte day;        
-        public byte weekday;
-        public UInt16 time;
-        public UInt16 period;
-    }
-    //  END OF SCHEDULE ========================
-
     //  PROXY CHANNEL ========================    
     [Serializable]
     public class MCKCfgProxyChannel // proxy channel (P)

@@ -1432,7 +1432,7 @@ namespace brilavio.Controls.RegSettings
             this.ModbusDev2Button = new System.Windows.Forms.Button();
             this.ModbusDev1Button = new System.Windows.Forms.Button();
             this.mCtlInformation = new System.Windows.Forms.Label();
-            this.modbusDevSett = new brilavio.Controls.RegSettings.ModbusDeviceMclCfgPanel();
+            this.modbusDevSett = new brilavio.Controls.ModbusDeviceMclCfgPanel();
             this.btnHelp = new System.Windows.Forms.Button();
             this.labelTabName = new System.Windows.Forms.Label();
             this.mCtlCommon.SuspendLayout();

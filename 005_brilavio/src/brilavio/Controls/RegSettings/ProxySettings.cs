@@ -323,8 +323,9 @@ namespace brilavio.Controls.RegSettings
         /// <summary>
         /// Метод устанавливает параметры шаблона в логгер
         /// </summary>
-        public bool VerifyAndSetTemplateToLogger(RemoteCfgTemplateParams cfgTemplateParams, string uin, ushort mAAA, byte mBB, byte mHH, byte ss, RgConfig templateCfg, RgConfig rgCfg, out string validatingError)
+        public bool VerifyAndSetTemplateToLogger(RemoteCfgTemplateParams cfgTemplateParams, string uin, int ss, RgConfig templateCfg, RgConfig rgCfg, out string validatingError)
         {
+            byte mHH = RgConfig.GetHH(uin);
             // Only parameters marked active are copied from templateCfg into rgCfg. A false return
             // stops at the failing check, and fields copied before it keep their new values.
             validatingError = "";
@@ -713,7 +714,7 @@ namespace brilavio.Controls.RegSettings
         /// Copies the UI into rgCfg. It returns false with ValidatingError set on the first bad
         /// field; fields assigned before that point already hold the new values.
         /// </summary>
-        public bool VerifyAndSet(ref RgConfig rgCfg, int cfgVersion)
+        public bool VerifyAndSet(ref RgConfig rgCfg, int cfgVersion, bool isSaving)
         {
             rgCfg.uartDiagInfoEn = mCtlUartDiagInfoEn.Checked;
             rgCfg.chnlType = mCtlTtTypeVal.SelectedIndex;

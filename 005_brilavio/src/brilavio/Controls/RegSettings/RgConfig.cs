@@ -1,8 +1,6 @@
 using brilavio.Util.Crypt;
-using brilavio.Util.Serialize;
 using ConversionExtensions;
-using CryptoExtensions;
-using Registrator;
+using static brilavio.Registrator;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using brilavio.Controls.RegSettings.ClassMethods;
+using Util;
 
 namespace brilavio.Controls.RegSettings
 {
@@ -1939,8 +1937,8 @@ namespace brilavio.Controls.RegSettings
                     arcSchedule.weekday = 1;
                     arcSchedule.day = 1;
                     // The period is taken from bytes 1..2 of the 3-byte field, which is where
-                    // GetBytes writes it after the leading day byte.
-                    arcSchedule.period = arcType == 0 ? System.BitConverter.ToUInt16(b, 1): (ushort)0;
+                    // GetBytes writes it after the leading day byte, whatever the arcType.
+                    arcSchedule.period = System.BitConverter.ToUInt16(b, 1);
                 }
                 else if (arcSchedule.type == 1)
                 {

@@ -110,9 +110,9 @@ namespace brilavio.Controls.RegSettings
                         tabSequence.Remove(this.tab_Modbus);
                     }
 
-                    if ((DscSettings.arrBBwithDsc00(AAA, BB, HH)) ||
-                        (DscSettings.arrBBwithDsc5(AAA, BB, HH)) ||
-                        (DscSettings.arrBBwithDsc345(AAA, BB, HH)))
+                    if ((DscSettings.get_arrBBwithDsc00(AAA, BB, HH)) ||
+                        (DscSettings.get_arrBBwithDsc5(AAA, BB, HH)) ||
+                        (DscSettings.get_arrBBwithDsc345(AAA, BB, HH)))
                     {
                         mCtlTabs.TabPages.Remove(this.tab_Digital);
                         tabSequence.Remove(this.tab_Digital);
@@ -165,14 +165,14 @@ namespace brilavio.Controls.RegSettings
                     mCtlTabs.TabPages.Remove(this.tab_Modbus);
                     tabSequence.Remove(this.tab_Modbus);
                 }
-                if (CntSettings.arrBBwithCt00(AAA, BB, HH))
+                if (CntSettings.get_arrBBwithCt00(AAA, BB, HH))
                 {
                     mCtlTabs.TabPages.Remove(this.tab_Counter);
                     tabSequence.Remove(this.tab_Counter);
                 }
-                if ((DscSettings.arrBBwithDsc00(AAA, BB, HH)) ||
-                    (DscSettings.arrBBwithDsc5(AAA, BB, HH)) ||
-                    (DscSettings.arrBBwithDsc345(AAA, BB, HH)))
+                if ((DscSettings.get_arrBBwithDsc00(AAA, BB, HH)) ||
+                    (DscSettings.get_arrBBwithDsc5(AAA, BB, HH)) ||
+                    (DscSettings.get_arrBBwithDsc345(AAA, BB, HH)))
                 {
                     mCtlTabs.TabPages.Remove(this.tab_Digital);
                     tabSequence.Remove(this.tab_Digital);
@@ -264,12 +264,12 @@ namespace brilavio.Controls.RegSettings
             // per-panel verification runs.
             if (!internalInvoke)
             {
-                CheckArchiveSizeResult result = RgConfig.CheckArchiveSize(uin, mCfg, ss);
-                if (!result.Result)
+                CheckArchiveSizeResult sizeResult = RgConfig.CheckArchiveSize(uin, mCfg, ss);
+                if (!sizeResult.Result)
                 {
-                    FormMessageBox.Show(result.Message, "Сообщение");
+                    FormMessageBox.Show(sizeResult.Message, "Сообщение");
 
-                    ValidatingError = result.ShortMessage;
+                    ValidatingError = sizeResult.ShortMessage;
                     outRgCfg = mCfg;
                     return false;
                 }
@@ -358,7 +358,7 @@ namespace brilavio.Controls.RegSettings
                     {
                         ValidatingError =
                             string.Format("Период измерения аналоговых входов {0} превышает период передачи данных {1}",
-                                 AdcSettings.AngPeriodDict[(int)mCfg.angPeriod], ScheduleSettings.PeriodDict[(int)mCfg.arcSchedule.period]);
+                                 AdcSettings.AngPeriodDict[(int)mCfg.angPeriod * 60], ScheduleSettings.PeriodDict[(int)mCfg.arcSchedule.period]);
                         outRgCfg = mCfg;
                         return false;
                     }
@@ -597,7 +597,7 @@ namespace brilavio.Controls.RegSettings
 
         void SetCaptionStyle()
         {
-            FactoryStylized.SetControlColor(RgConfigCaptionPanel, ObjectStyleEnum.caption_level1, Collapsed ? TypeControlEvent.Click : TypeControlEvent.Leave);
+            FactoryStylized.SetControlColor(RgConfigCaptionPanel, ObjectStyleEnum.caption_level1, Collapsed ? TypeControlEvent.Disabled : TypeControlEvent.None);
         }
         void AngDelayChangedInPanel(int angDelay)
         {

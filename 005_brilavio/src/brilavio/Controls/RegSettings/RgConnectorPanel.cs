@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Registrator;
+using static brilavio.Registrator;
 using System.Collections.Generic;
 
 namespace brilavio.Controls.RegSettings
@@ -225,7 +225,7 @@ namespace brilavio.Controls.RegSettings
         {
             FactoryStylized.SetControlColor(RgConnectorCaptionPanel,
                             ObjectStyleEnum.caption_level1,
-                            Collapsed ? TypeControlEvent.GotFocus : TypeControlEvent.LostFocus);
+                            Collapsed ? TypeControlEvent.Disabled : TypeControlEvent.None);
         }
 
 

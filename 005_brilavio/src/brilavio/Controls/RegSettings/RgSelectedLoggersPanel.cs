@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using PRIROTEC;
 using System;
 
 namespace brilavio.Controls.RegSettings
@@ -42,7 +41,7 @@ namespace brilavio.Controls.RegSettings
 
             // Both lists use the same device type filter, modems or loggers, taken from the
             // template.
-            FiltersTypeDevice brd = cfgTemplateParams.IsModem ? FiltersTypeDevice.Modem : FiltersTypeDevice.Logger;
+            FiltersTypeDevice brd = cfgTemplateParams.IsModem ? FiltersTypeDevice.ModemType : FiltersTypeDevice.LoggerType;
             mCtlRgListAll.SetFiltersTypeDevice(brd);
             mCtlRgListSelected.SetFiltersTypeDevice(brd);
 
@@ -316,8 +315,8 @@ namespace brilavio.Controls.RegSettings
         private void SetCaptionStyle()
         {
             FactoryStylized.SetControlColor(RgSelectedLoggersCaptionPanel, ObjectStyleEnum.caption_level1, Collapsed
-                ? TypeControlEvent.ControLStateDisabled
-                : TypeControlEvent.ControLState);
+                ? TypeControlEvent.Disabled
+                : TypeControlEvent.None);
         }
 
         #endregion

@@ -1,5 +1,4 @@
-using brilavio.Classes;
-using ScheduleSettings;
+using static brilavio.Controls.RegSettings.ScheduleSettings;
 using System;
 using System.Collections.Generic;
 using System.Data;

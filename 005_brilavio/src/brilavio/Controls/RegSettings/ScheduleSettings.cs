@@ -82,7 +82,8 @@ namespace brilavio.Controls.RegSettings
             NcountThruDay,
             OneWeek,
             OneMonth,
-            Always
+            Always,
+            Unknown = 0xFF
         }
 
         public Action<SchType> SchTypeChanged { get; set; }

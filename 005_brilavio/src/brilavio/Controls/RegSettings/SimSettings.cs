@@ -1,11 +1,9 @@
-using brilavio.Class;
-using brilavio.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using system = brilavio.Configuration.GlobalParam;
-using prms = brilavio.Configuration.RemoteCfgTemplateParams;
+using system = brilavio.Controls.RegSettings.GlobalParam;
+using prms = brilavio.RemoteCfgTemplateParams;
 
 namespace brilavio.Controls.RegSettings
 {
@@ -61,11 +59,11 @@ namespace brilavio.Controls.RegSettings
 
         public void SetStyle()
         {
-            Utilites.FactoryStylized.ControlEvent(mCtlBandVal);
-            Utilites.FactoryStylized.ControlEvent(mCtlLTEVal);
-            Utilites.FactoryStylized.ControlEvent(mCtlLTEBandVal);
-            Utilites.FactoryStylized.ControlEvent(mCtlGSMBandVal);
-            Utilites.FactoryStylized.SetControlColor(mCtlNBIoTVal, Utilites.ObjectStyleEnum.toggle_switch, false);
+            FactoryStylized.ControlEvent(mCtlBandVal);
+            FactoryStylized.ControlEvent(mCtlLTEVal);
+            FactoryStylized.ControlEvent(mCtlLTEBandVal);
+            FactoryStylized.ControlEvent(mCtlGSMBandVal);
+            FactoryStylized.SetControlColor(mCtlNBIoTVal, ObjectStyleEnum.toggle_switch, false);
         }
 
         public void RefreshTemplateUI()

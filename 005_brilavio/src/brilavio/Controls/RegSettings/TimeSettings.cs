@@ -282,8 +282,8 @@ namespace brilavio.Controls.RegSettings
 
                 switch (schType)
                 {
-                    case ScheduleSettings.SchType.Hour:
-                    case ScheduleSettings.SchType.halfHour:
+                    case ScheduleSettings.SchType.OneWeek:
+                    case ScheduleSettings.SchType.OneMonth:
                         rgCfg.timeSyncPeriod = (byte) schType;
                         break;
                     default:
@@ -454,8 +454,8 @@ namespace brilavio.Controls.RegSettings
 
                 switch (schType)
                 {
-                    case ScheduleSettings.SchType.Hour:
-                    case ScheduleSettings.SchType.halfHour:
+                    case ScheduleSettings.SchType.OneWeek:
+                    case ScheduleSettings.SchType.OneMonth:
                         rgCfg.timeSyncPeriod = (byte) schType;
                         break;
                     default:

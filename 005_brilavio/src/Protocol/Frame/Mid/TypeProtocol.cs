@@ -1,0 +1,14 @@
+namespace Protocol.Frame.Mid
+{
+    /// <summary>
+    /// Mid frame kinds by their frame id, the code that ObservSubject routes frames on.
+    /// </summary>
+    public enum TypeProtocol : byte
+    {
+        RgAdd = RgAddFrame.frameId,
+        RgUpdt = RgUpdtFrame.frameId,
+        Msg = MsgFrame.frameId,
+        RgArc = RgArcFrame.frameId,
+        Service = MidFrameService.frameId,
+    }
+}
