@@ -36,6 +36,9 @@ namespace Tests.P001
             {
                 socat.Kill();
                 socat.WaitForExit();
+                // Killed, socat leaves its links behind: a stale one would stay in the port list.
+                File.Delete(Port);
+                File.Delete(Peer);
             }
         }
 
@@ -68,6 +71,8 @@ namespace Tests.P001
                 // The settings are chosen from fixed lists: each enum value must land on its own item.
                 dialog.ComConfig = Config(pty.Port);
                 Assert.Equal(Config(pty.Port), dialog.ComConfig);
+                Assert.Equal(new[] { pty.Port, "19200", "7", "Even", "Two", "RequestToSend" },
+                    new[] { "portName", "Baudrate", "DataBits", "Parity", "StopBits", "Handshake" }.Select(n => dialog.Controls.Find("comboBox_" + n, true).Single().Text));
             }
         }
 

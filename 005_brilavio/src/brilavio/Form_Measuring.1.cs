@@ -194,6 +194,10 @@ namespace brilavio
             InitializeComponentPart3();
             InitializeComponentPart4();
 
+            // Part2 styles columns 0-21; the last slot's unit column and a filler that takes the rest.
+            mCtlMsrAngCntTable.ColumnStyles.Add(new ColumnStyle());
+            mCtlMsrAngCntTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
+
             mAngValLabels = new[] { mCtlMsrValA1, mCtlMsrValA2, mCtlMsrValA3, mCtlMsrValA4, mCtlMsrValA5, mCtlMsrValA6, mCtlMsrValA7, mCtlMsrValA8, mCtlMsrValA9, null, mCtlMsrValA11, mCtlMsrValA12 };
             mAngDimLabels = new[] { mCtlMsrDimA1, mCtlMsrDimA2, mCtlMsrDimA3, mCtlMsrDimA4, mCtlMsrDimA5, mCtlMsrDimA6, mCtlMsrDimA7, mCtlMsrDimA8, mCtlMsrDimA9, null, mCtlMsrDimA11, mCtlMsrDimA12 };
             mTimer.Tick += mTimer_Tick;
@@ -463,7 +467,7 @@ namespace brilavio
             // таблица измерений: номера и значения D/C (колонки 0-2), A (3-5), слоты Modbus
             // (по 8 в строке, значение и единица, с колонки 7)
             mCtlMsrAngCntTable.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
-            mCtlMsrAngCntTable.ColumnCount = 23;
+            mCtlMsrAngCntTable.ColumnCount = 24;
             mCtlMsrAngCntTable.Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             for (int row = 1; row <= 12; row++)
             {

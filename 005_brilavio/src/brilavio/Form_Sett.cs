@@ -13,7 +13,6 @@ using System.Linq;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using Util;
-using static FormMessageBoxClass;
 
 namespace brilavio
 {
@@ -843,7 +842,7 @@ namespace brilavio
                 if (e.ColumnIndex == 0)
                 {
                     //
-                    if (FormMessageBoxClass.FormMessageBox.Show(string.Format("Вы точно хотите удалить маску id '{0}'?", val), FormMessageBoxButtons.YesNo).Result == DialogResult.Yes)
+                    if (FormMessageBox.Show(string.Format("Вы точно хотите удалить маску id '{0}'?", val), FormMessageBoxButtons.YesNo).Result == DialogResult.Yes)
                     {
                         ReportCsvDict.Remove(val);
                         ReportGridViewFill();

@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using brilavio;
 using brilavio.Controls.RegSettings;
 using Util;
@@ -311,11 +310,11 @@ namespace Tests.P005.Data
         {
             const string uin = "1200200000A09";
             Clean(uin);
-            // the config the device runs (ss 51, n 2), made before the blocks
-            Exec($"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 2, '2026-03-01 00:00:00', 0)");
+            // the config the device runs (ss 51, n 2), made before the blocks, and an older one of the same ss and n
+            Exec($"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 2, '2026-01-01 00:00:00', 0)",
+                 $"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 2, '2026-03-01 00:00:00', 0)");
             foreach (var nv in new[] { "highLvlDesc|открыто", "lowLvlDesc|закрыто", "leadingDesc|открылось", "trailingDesc|закрылось", "alarm|1" })
                 Exec($"INSERT INTO rg_config_dict SELECT id, 'dsc[0].{nv.Split('|')[0]}', '{nv.Split('|')[1]}' FROM rg_config_base WHERE uin = '{uin}'");
-            Settings.ReportArchiveCsvDict["12002"] = new List<string> { "1", "", "CT1", "D1", "Tmax" };
             string csv = Path.Combine(GlobalParam.ArchivePath, uin + "_CT1_D1_Tmax.csv");
             File.Delete(csv);
 
@@ -330,26 +329,61 @@ namespace Tests.P005.Data
                 .Concat(Block(8, new DateTime(2026, 2, 1), uin + "512")).ToArray()); // older than the config
             var ops = new List<string>();
 
-            db.WriteArchive(file, true, new Action<string, object>((op, p) => ops.Add(op)));
-            string log = File.ReadAllText(file + "_.txt");
+            string log, log2;
+            Settings.ReportArchiveCsvDict["12002"] = new List<string> { "1", "", "CT1", "D1", "Tmax" }; // CSV of units 12002...
+            try
+            {
+                db.WriteArchive(file, true, new Action<string, object>((op, p) => ops.Add(op)));
+                log = File.ReadAllText(file + "_.txt");
+                db.WriteArchive(file, true, null); // the same file again adds nothing
+                log2 = File.ReadAllText(file + "_.txt");
+            }
+            finally
+            {
+                Settings.ReportArchiveCsvDict.Remove("12002");
+            }
             Assert.Contains("D1=1 открыто (открылось) авария", log);
             Assert.Contains("Block#8 Метка времени старее времени сохранения конфигурации", log);
-            db.WriteArchive(file, true, null); // the same file again adds nothing
-            Assert.Contains("Block#7 Блок уже записан в БД", File.ReadAllText(file + "_.txt"));
+            Assert.Contains("Block#7 Блок уже записан в БД", log2);
 
             Assert.Equal(new[] { "up", "reload" }, ops);
             Assert.Equal(new[] { "7|2026-03-02 13:00:00|2026-03-02 15:00:00" }, Rows($"SELECT block_idx, dt_send, dt_receive FROM rg_packet_time WHERE uin = '{uin}'"));
-            Assert.Equal(new[] { "1|2026-03-02 10:00:00" }, Rows($"SELECT up, dt_up FROM rg_config_base WHERE uin = '{uin}'"));
+            Assert.Equal(new[] { "0|null", "1|2026-03-02 10:00:00" }, Rows($"SELECT up, dt_up FROM rg_config_base WHERE uin = '{uin}' ORDER BY id"));
             Assert.Equal(new[] { "2026-03-02 12:00:00|CT1|5|1", "2026-03-02 12:00:00|Tmax|25.5|5", "2026-03-02 12:30:00|CT1|5.5|1" },
                 Rows($"SELECT dt, param, value, unit FROM rg_cnt_value WHERE uin = '{uin}' ORDER BY dt, param"));
             Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1", "2026-03-02 12:20:00|D1|0" }, Rows($"SELECT dt, param, value FROM rg_dsc_value WHERE uin = '{uin}' ORDER BY dt"));
             Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1" }, Rows($"SELECT dt, param, value FROM rg_alarm WHERE uin = '{uin}'"));
             Assert.Equal(new[] { "2026-03-02 12:05:00|3" }, Rows($"SELECT dt, code FROM rg_sys_event WHERE uin = '{uin}'"));
+            Assert.Contains("Block#7 ID=1200200000A09 SS=51 N=2 dt=02.03.2026 13:00:00", log);
+            Assert.Contains("02.03.2026 12:30:00 CT1=5.5 м3", log);
 
             string degC = DataBaseOperator.UnitDict[5];
             Assert.Equal(new[] { "дата;CT1;ед.изм.;D1;ед.изм.;Tmax;ед.изм.", "02.03.2026 12:00:00;5;м3;;;25,5;" + degC, "02.03.2026 12:10:00;;;1; ;;",
                 "02.03.2026 12:20:00;;;0; ;;", "02.03.2026 12:30:00;5,5;м3;;;;" }, File.ReadAllLines(csv));
-            Settings.ReportArchiveCsvDict.Remove("12002");
+        }
+
+        [Fact]
+        public void WriteArchive_DownloadedFileLogsRecordsUntilBrokenBlock()
+        {
+            const string uin = "1200200000A10";
+            Clean(uin);
+            DateTime t0 = new DateTime(2026, 3, 2, 9, 0, 0);
+            var file = Path.Combine(Path.GetTempPath(), uin + "513_20260302T150000.bin");
+            File.WriteAllBytes(file, Block(1, t0, uin + "513",
+                    Rec(w => { w.Write((byte)0x41); w.Write((byte)2); w.Write((byte)0); w.Write((byte)15); w.Write((byte)1); w.Write(T(t0)); w.Write((ushort)10); w.Write((ushort)2); w.Write((short)-7); w.Write((short)8); }),
+                    Rec(w => { w.Write((byte)0x50); w.Write(T(t0)); w.Write((ushort)4); }))
+                .Concat(Block(2, t0, uin + "513", Rec(w => { w.Write((byte)0x70); w.Write(0); })))
+                .Concat(Block(3, t0, uin + "513", Rec(w => { w.Write((byte)0x50); w.Write(T(t0)); w.Write((ushort)5); }))).ToArray());
+
+            db.WriteArchive(file, false, null);
+
+            var log = File.ReadAllLines(file + "_.txt");
+            Assert.Contains("02.03.2026 12:00:00 M2.3=-7 м3/ч", log);
+            Assert.Contains("02.03.2026 12:10:00 M2.3=8 м3/ч", log);
+            Assert.Contains("02.03.2026 12:00:00 событие 4", log);
+            Assert.Contains(log, l => l.StartsWith("Нарушена внутренняя структура.") && l.Contains("Block#2"));
+            Assert.DoesNotContain(log, l => l.Contains("событие 5")); // blocks after a broken one are not read
+            Assert.Equal("0", Rows($"SELECT COUNT(*) FROM rg_cnt_value WHERE uin = '{uin}'")[0]);
         }
     }
 }

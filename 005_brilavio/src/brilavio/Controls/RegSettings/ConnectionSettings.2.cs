@@ -237,7 +237,7 @@ namespace brilavio.Controls.RegSettings
             rgCfg.prx[0].chnlPort = 0;
             rgCfg.prx[0].shd.type = 5;
             rgCfg.prx[0].chnlProtocol = 0; // ancom
-            rgCfg.ancom_slave = 0;
+            rgCfg.valvora_slave = 0;
             break;
           case 3: // SMS + CSD
             rgCfg.chnlCsd = 2;
@@ -264,7 +264,7 @@ namespace brilavio.Controls.RegSettings
             rgCfg.prx[0].chnlPort = 0;
             rgCfg.prx[0].shd.type = 5;
             rgCfg.prx[0].chnlProtocol = 0; // ancom
-            rgCfg.ancom_slave = 0;
+            rgCfg.valvora_slave = 0;
             break;
           case 6: // CSD/IP
             rgCfg.chnlCsd = 1;
@@ -277,7 +277,7 @@ namespace brilavio.Controls.RegSettings
             rgCfg.prx[0].chnlPort = 0;
             rgCfg.prx[0].shd.type = 5;
             rgCfg.prx[0].chnlProtocol = 0; // ancom
-            rgCfg.ancom_slave = 0;
+            rgCfg.valvora_slave = 0;
             break;
           case 0: // GPRS/IP
           default:
@@ -341,14 +341,14 @@ namespace brilavio.Controls.RegSettings
 
       if (cfgTemplateParams.IsActive("valvora_slave"))
       {
-        if (templateCfg.ancom_slave > 0 &&
+        if (templateCfg.valvora_slave > 0 &&
           !GlobalParam.IsProxyModbusSupply(uin, ss))
         {
           validatingError = string.Format("{0}.\r\nДля версии ПО '{1}' недопустим modbus-опрос устройства", groupName, ss);
           return false;
         }
-        // In SMS (2) and CSD/IP (6) modes ancom_slave is forced to 0 whatever the template holds.
-        rgCfg.ancom_slave = ((tmp_chnlType == 6) || (tmp_chnlType == 2)) ? (byte)0 : templateCfg.ancom_slave;
+        // In SMS (2) and CSD/IP (6) modes valvora_slave is forced to 0 whatever the template holds.
+        rgCfg.valvora_slave = ((tmp_chnlType == 6) || (tmp_chnlType == 2)) ? (byte)0 : templateCfg.valvora_slave;
       }
 
       if (cfgTemplateParams.IsActive("prx_angcntdsc_in") && !IsVirtual)
@@ -433,7 +433,7 @@ namespace brilavio.Controls.RegSettings
             // Unless proxy Modbus is active with a slave address, channel 2 must use the same
             // protocol as channel 1, so this check depends on chnlProtocol having been copied
             // first.
-            if (!(GlobalParam.IsProxyModbusSupply(uin, ss) && rgCfg.ancom_slave > 0))
+            if (!(GlobalParam.IsProxyModbusSupply(uin, ss) && rgCfg.valvora_slave > 0))
             {
               if (templateCfg.prx[0].chnlProtocol != rgCfg.chnlProtocol)
               {

@@ -34,8 +34,8 @@ namespace brilavio.Controls.RegSettings
       ServiceInternal.FillCombobox((from val in GlobalParam.dictModbusAddressSlave select val.Value).ToArray(), mCtlModbusAddressSlaveVal);
       // The stored slave address is shown only when the combo box has that entry; otherwise the
       // combo keeps its previous text.
-      if (mCtlModbusAddressSlaveVal.Items.Contains(GlobalParam.dictModbusAddressSlave[rgCfg.ancom_slave]))
-        mCtlModbusAddressSlaveVal.Text = GlobalParam.dictModbusAddressSlave[rgCfg.ancom_slave];
+      if (mCtlModbusAddressSlaveVal.Items.Contains(GlobalParam.dictModbusAddressSlave[rgCfg.valvora_slave]))
+        mCtlModbusAddressSlaveVal.Text = GlobalParam.dictModbusAddressSlave[rgCfg.valvora_slave];
 
       mCtlModbusSrcVal.Text = GlobalParam.dictModbusSrc[rgCfg.prxModbus.source];
       mCtlAngCntDscInVal.Checked = rgCfg.prxModbus.AngCntDscIn;
@@ -247,7 +247,7 @@ namespace brilavio.Controls.RegSettings
 
       rgCfg.uartDiagInfoEn = mCtlUartDiagInfoEn.Checked;
       rgCfg.splitter = (byte)GlobalParam.dictSplitterInterface.GetKey(mCtlSplitterInterfaceVal.Text);
-      rgCfg.ancom_slave = (byte)GlobalParam.dictModbusAddressSlave.GetKey(mCtlModbusAddressSlaveVal.Text);
+      rgCfg.valvora_slave = (byte)GlobalParam.dictModbusAddressSlave.GetKey(mCtlModbusAddressSlaveVal.Text);
       rgCfg.prxModbus.source = virtualTerminal ? 0 : GlobalParam.dictModbusSrc.GetKey(mCtlModbusSrcVal.Text);
       rgCfg.prxModbus.AngCntDscIn = !virtualTerminal && mCtlAngCntDscInVal.Checked;
       rgCfg.prxModbus.ModbusIn = virtualTerminal || mCtlModbusInVal.Checked;
@@ -284,7 +284,7 @@ namespace brilavio.Controls.RegSettings
         case 2:
           rgCfg.chnlCsd = 2;
           rgCfg.chnlType = 0;
-          rgCfg.ancom_slave = 0;
+          rgCfg.valvora_slave = 0;
           rgCfg.chnlProtocol = 0;
           rgCfg.prx[0].chnlProtocol = 0;
 
@@ -389,7 +389,7 @@ namespace brilavio.Controls.RegSettings
         case 5:
           rgCfg.chnlCsd = 3;
           rgCfg.chnlType = 0;
-          rgCfg.ancom_slave = 0;
+          rgCfg.valvora_slave = 0;
           rgCfg.chnlProtocol = 0;
           rgCfg.prx[0].chnlProtocol = 0;
 
@@ -406,7 +406,7 @@ namespace brilavio.Controls.RegSettings
         case 6:
           rgCfg.chnlCsd = 1;
           rgCfg.chnlType = 0;
-          rgCfg.ancom_slave = 0;
+          rgCfg.valvora_slave = 0;
           rgCfg.chnlProtocol = 0;
           rgCfg.prx[0].chnlProtocol = 0;
 

@@ -87,7 +87,7 @@ namespace brilavio.Controls.RegSettings
 		{
 			// The key is narrowed to a byte, so in the default unchecked context a key of 256
 			// would become 0. Slave keys must stay within 0..255 to compare correctly with
-			// ancom_slave.
+			// valvora_slave.
 			byte b = (byte)GlobalParam.dictModbusAddressSlave.GetKey(mCtlModbusAddressSlaveVal.Text);
 			if (cfgTemplateParams?.IsRemoteCfgTemplate != true)
 			{
@@ -96,7 +96,7 @@ namespace brilavio.Controls.RegSettings
 			}
 			if (cfgTemplateParams?.IsRemoteCfgTemplate == true)
 			{
-				if (defRgCfg.ancom_slave == b)
+				if (defRgCfg.valvora_slave == b)
 				{
 					ChangeStateCfgTemplateParams(mCtlModbusAddressSlaveLbl, RemoteCfgTemplateParams.TypeChangeState.Remove);
 				}
