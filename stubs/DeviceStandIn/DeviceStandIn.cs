@@ -225,8 +225,8 @@ namespace Stubs
             }
             else if (id == PcsDataFrame.frameId)
             {
-                var file = mCollector.Put(PcsDataFrame.Parse_(f));
                 var pcs = PcsDataFrame.Parse_(f);
+                var file = mCollector.Put(pcs);
                 if (file != null && file.Offset == file.Buffer.Length && file.Crc32 == pcs.TotalChecksum)
                 {
                     if (file.ChIdx == (int)PcsChannel.Config)

@@ -142,7 +142,7 @@ namespace brilavio
             this.Name = "Form_Interval";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Параметры выгрузки архива";
+            this.Text = "Выберите период удаления данных";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_Interval_FormClosing);
             this.Load += new System.EventHandler(this.Form_Interval_Load);
             this.mCtlIntervalGroup.ResumeLayout(false);

@@ -1174,21 +1174,21 @@ namespace brilavio
 
         private static void RestartCustomService(string serviceName)
         {
-            // The service is matched by exact service name, so a renamed service is silently
-            // skipped.
-            var serv = ServiceController.GetServices().Where(x => x.ServiceName.Equals(serviceName))
-                .FirstOrDefault();
-            if (serv == null)
-            {
-                return;
-            }
-            // A stopped service is not started. New settings apply on its next start.
-            if (serv.Status == ServiceControllerStatus.Stopped)
-            {
-                return;
-            }
             try
             {
+                // The service is matched by exact service name, so a renamed service is silently
+                // skipped. Where ServiceController is not implemented (Mono) the error is shown.
+                var serv = ServiceController.GetServices().Where(x => x.ServiceName.Equals(serviceName))
+                    .FirstOrDefault();
+                if (serv == null)
+                {
+                    return;
+                }
+                // A stopped service is not started. New settings apply on its next start.
+                if (serv.Status == ServiceControllerStatus.Stopped)
+                {
+                    return;
+                }
                 // The restart request goes as a frame with code 2 through the inspector pipe, not
                 // through ServiceController. Send errors are shown to the user.
                 byte[] buffer = MidFrameService.Create(serv.ServiceName, 2).ToBytes();

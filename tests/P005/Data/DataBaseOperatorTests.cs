@@ -326,7 +326,7 @@ namespace Tests.P005.Data
                     Rec(w => { w.Write((byte)0x20); w.Write(T(t0.AddMinutes(20))); w.Write((byte)0); }),
                     Rec(w => { w.Write((byte)0x32); w.Write((byte)4); w.Write((byte)5); w.Write(0.5f); w.Write(0.1f); w.Write(T(t0)); w.Write((ushort)60); w.Write((ushort)1); w.Write((ushort)250); }),
                     Rec(w => { w.Write((byte)0x50); w.Write(T(t0.AddMinutes(5))); w.Write((ushort)3); }))
-                .Concat(Block(8, new DateTime(2026, 2, 1), uin + "512")).ToArray()); // older than the config
+                .Concat(Block(8, new DateTime(2025, 12, 1), uin + "512")).ToArray()); // older than both configs
             var ops = new List<string>();
 
             string log, log2;

@@ -61,6 +61,7 @@ namespace brilavio.SvcSettings {
         public IPEndPoint DataEndPoint
         {
             get { return mDataIpEp; }
+            set { mDataIpEp = value; }
         }
 
         public IPEndPoint DiagEndPoint
