@@ -1285,8 +1285,9 @@ namespace brilavio
             Application.DoEvents();
             System.Threading.Thread.Sleep(200);
             // The ini file receives only logLvl. The mail settings are stored in the database, and
-            // only under the manufacture/connection condition.
-            SaveConfigMessageService(cfgMessageService);
+            // only under the manufacture/connection condition. Without the service's config.ini
+            // (service not installed: its logging box is disabled) there is no ini to write.
+            if (File.Exists(cfgMessageServicePath)) SaveConfigMessageService(cfgMessageService);
             //
             if (Settings.Manufacture && DataBaseOperator.DBConnectionMode)
             {
