@@ -19,9 +19,8 @@ namespace Tests.P003
 
         static MainFormTests()
         {
-            // Mono's emulated registry goes under the test output (read by this process and by the stand-ins it starts),
-            // and msiexec.exe (copied next to the tests with VC_redist.x64.exe) is found on PATH.
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mono-registry"));
+            // msiexec.exe (copied next to the tests with VC_redist.x64.exe) is found on PATH. This process and the
+            // stand-ins it starts share one emulated registry: the test command sets MONO_REGISTRY_PATH for the run.
             Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 

@@ -1,9 +1,10 @@
-using FiltersLogger;
+using static brilavio.FiltersLogger;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using brilavio.Controls;
+using RegSettings = brilavio.Controls.RegSettings;
 namespace brilavio
 {
     /// <summary>

@@ -1,8 +1,8 @@
 using brilavio.Connector;
 using brilavio.Controls;
 using brilavio.Controls.RegSettings;
-using brilavio.UserControls;
-using FMComponents;
+using ConversionExtensions;
+using RegSettings = brilavio.Controls.RegSettings;
 using Newtonsoft.Json;
 using Protocol;
 using Protocol.Frame.Mux;
@@ -20,7 +20,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Telegram;
 using Timer = System.Timers.Timer;
 using Util;
 
@@ -186,7 +185,7 @@ namespace brilavio
 
                     ScrollInfo.SCROLLINFO si = new ScrollInfo.SCROLLINFO();
                     si.cbSize = Marshal.SizeOf(si);
-                    si.fMask = 23;
+                    si.fMask = (ScrollInfo.SIF)23;
                     // Bar 1 is the vertical scroll bar. nPos gives the scroll offset used below.
                     ScrollInfo.GetScrollInfo(mCtlRgList.Handle, 1, ref si);
 
@@ -633,7 +632,7 @@ namespace brilavio
                 Singleton<DataBaseOperator>.Instance.WriteArchive(
                     openFileDialog.FileName,
                     DataBaseOperator.DBConnectionMode,
-                    (op, param) =>
+                    new LoadArcDelegate((op, param) =>
                     {
                         if (op == "reload")
                         {
@@ -665,7 +664,7 @@ namespace brilavio
                                 }
                             }
                         }
-                    }
+                    })
                 );
             }
         }

@@ -18,13 +18,10 @@ using brilavio.Util;
 using System.ServiceProcess;
 using System.IO;
 using brilavio.Controls.RegSettings;
+using RegSettings = brilavio.Controls.RegSettings;
 using System.Reflection;
-using AcUpdate;
-using GlobalDataContractV1;
-using GlobalDataContractV2;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using brilavio.Util.DBF;
 using Util;
 
 namespace brilavio
@@ -314,7 +311,7 @@ namespace brilavio
 			}
 
 			//сначала обновляю прошивку
-			LoadBlockPrepare(false, rg.FwIsSynch && checkFwSynch ? LoadBlockOperation.ConfigUpload : LoadBlockOperation.ConfigAndFirmwareUpload);
+			LoadBlockPrepare(false, rg.FwIsSynch && checkFwSynch ? LoadBlockOperation.uLoadConfig : LoadBlockOperation.uLoadFwConfig);
 
 			mConnectedItem.CfgAllowApply = false;
 

@@ -8,9 +8,9 @@ using System.IO;
 using Custom_UC;
 using System.ServiceProcess;
 using System.Drawing;
-using INTouchNet;
 using System.Threading;
 using brilavio.Controls;
+using RegSettings = brilavio.Controls.RegSettings;
 using Util;
 
 namespace brilavio

@@ -4,14 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using TALLENEX.CustomControls.PopupControl;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
 
 using brilavio.Util;
 using System.Linq;
-using INIFileParser;
 using System.ServiceProcess;
 using brilavio.Properties;
 using System.Drawing.Design;

@@ -1,21 +1,5 @@
-using AC.AdvancedHMINET;
-using AC.AdvancedHMINET.Connections;
-using AC.AdvancedHMINET.Player;
-using belvovik;
-using belvovik.Log4;
-using belvovik.Reports;
-using brilavio.Common;
-using brilavio.DataTableRoutine;
-using INIFileParser;
-using INIFileParser.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Protocol.Module;
-using Protocol.Module.srvTypes;
-using Protocol.Module.TranspAddr;
-using Protocol.N2.ModuleRf;
-using Protocol.Sensor;
-using staj.biru;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -24,10 +8,6 @@ using System.IO.Compression;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static brilavio.Common.ExtractArchiveReports;
-using static brilavio.DataTableRoutine.DataTableOperations;
-using static Protocol.N2.ModuleRf.FileFw;
-using static Protocol.N2.ModuleRf.FileFwAck;
 using Util;
 
 namespace brilavio

@@ -1,5 +1,3 @@
-using INIFileParser;
-
 namespace brilavio
 {
     public partial class Form_Main

@@ -1,9 +1,7 @@
 using Protocol.Frame.Mux;
-using brilavio.ConversionExtensions;
+using ConversionExtensions;
 using brilavio.Controls;
 using brilavio.Controls.RegSettings;
-using brilavio.Protocol;
-using brilavio.PT;
 using brilavio.Util;
 using Newtonsoft.Json;
 using System;
@@ -14,16 +12,15 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.ServiceProcess;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using INIFileParser;
-using brilavio.PT.Rmg.Ppa;
 using brilavio.Connector;
 using TALLENEX.CustomControls;
 using Protocol.Frame.Mid;
 using Protocol.Frame;
-using brilavio.Db;
 using Microsoft.Win32;
 using Util;
 
@@ -31,6 +28,284 @@ namespace brilavio
 {
     public partial class Form_Main : Form, IModelObserver<ConfigManipulation>
     {
+        private const string CaptionMeasureNewButtonConnected = "  сервисные функции";
+        private const string CaptionMeasureNewButtonDisconnected = "  просмотр архива измерений";
+        // First character of a name, for the sort key of GetSortedValue: digit, Cyrillic, Latin.
+        private const string NumPattern = @"^[0-9]";
+        private const string CyrPattern = @"^[А-Яа-яЁё]";
+        private const string LatPattern = @"^[A-Za-z]";
+        /// <summary>Service name of the data service, which polls the devices of the list.</summary>
+        private const string DataServiceName = "LoggerService";
+
+        private RegistratorListViewItem mConnectedItem;
+        private MuxFrame mUidFrame;
+        private LoadBlockOperation mLoadBlockOperation = LoadBlockOperation.None;
+        private readonly PcsCollector mPcsCollector = new PcsCollector();
+        private Form_Progress mProgressForm;
+        private Form_Measuring mMeasuringForm;
+        private readonly Form_Archive mArchiveForm = new Form_Archive();
+        /// <summary>The version shown in Form_About.</summary>
+        private readonly Version mVersionController = typeof(Form_Main).Assembly.GetName().Version;
+
+        /// <summary>The devices and templates the list is built from, in sort order.</summary>
+        private List<Registrator> mRgItems = new List<Registrator>();
+        /// <summary>Items the filter hides; lookups by uid search them too.</summary>
+        private readonly List<ListViewItem> mFiltered = new List<ListViewItem>();
+        private readonly Dictionary<string, TableColumns> tableColumnsFull = new Dictionary<string, TableColumns>();
+        private string TableColSortName;
+        private ColSortTypeEnum TableColSortType;
+        private string mRegFilter = "";
+        private bool bTableStyleView;
+        private bool bDiagnosticVisible;
+        private bool bManagePanelNewVisible;
+        private bool mManagePanelCollapsed;
+        private List<TemplateConnected> lstTemplateConnected = new List<TemplateConnected>();
+        private bool RefreshTemplatesForConnectedItemProcessed;
+
+        // Data service (its Windows service and the pipe notices that ask for a reload).
+        private readonly ServiceController mSvcController;
+        private int idxSvc;
+        private Thread mExternServiceThread;
+        private readonly AutoResetEvent mExternServiceEvent = new AutoResetEvent(false);
+        private readonly int mExternServiceTimeout = 1000;
+        private volatile bool mStopThread;
+        private readonly object objNeedReload = new object();
+        private bool mNeedReload;
+        private bool mCloseApp;
+
+        // COM monitor.
+        private readonly object MonitorTextLock = new object();
+        private readonly List<MonitorText> lstMonitor = new List<MonitorText>();
+        private int lastMonitorLines = -1;
+        private bool DevMonitorEnable;
+        private bool DevMonitorStarted;
+        /// <summary>The monitor opens with each port taken until the user closes it.</summary>
+        private bool UserDevMonitorEnable = true;
+
+        // Stop of the measuring polling before a disconnect.
+        private readonly object ObjStoppedLock = new object();
+        private bool NeedStopped;
+        private readonly AutoResetEvent mStopEvent = new AutoResetEvent(false);
+        private readonly int mStopEventTimeout = 5000;
+
+        // Firmware apply after an upload.
+        private readonly object mApplyUploadObj = new object();
+        private DateTime timeApplyUploadFwStart;
+
+        private int cntConnect;
+        /// <summary>Packet timeout of a block transfer (archive, config).</summary>
+        private readonly System.Timers.Timer mBtTimer = new System.Timers.Timer();
+        /// <summary>Repeats the handshake request until the device identifies itself.</summary>
+        private readonly System.Timers.Timer mConnectTimer = new System.Timers.Timer(3000);
+        /// <summary>Ends the session after an upload when the device has not ended it itself.</summary>
+        private readonly System.Timers.Timer mDisconnectTimer = new System.Timers.Timer(10000) { AutoReset = false };
+        /// <summary>How long the device is given to come back after applying a firmware.</summary>
+        private readonly System.Timers.Timer mApplyUploadFwTimer = new System.Timers.Timer(300000) { AutoReset = false };
+        private readonly System.Timers.Timer mMonitorTimer = new System.Timers.Timer(500);
+        /// <summary>Applies the filter text once typing pauses.</summary>
+        private readonly System.Timers.Timer mEditorTimer = new System.Timers.Timer(700) { AutoReset = false };
+
+        public Form_Main()
+        {
+            Settings.Load();
+            InitializeComponent();
+
+            mEditorTimer.SynchronizingObject = this;
+            mEditorTimer.Elapsed += EditorTimerElapsed;
+            mMonitorTimer.Elapsed += MonitorTimerElapsed;
+            mConnectTimer.Elapsed += mConnectTimer_Elapsed;
+            mDisconnectTimer.Elapsed += mDisconnectTimer_Elapsed;
+            mApplyUploadFwTimer.SynchronizingObject = this;
+            mApplyUploadFwTimer.Elapsed += mApplyUploadFwTimer_Elapsed;
+
+            try
+            {
+                mSvcController = ServiceController.GetServices().FirstOrDefault(x => x.ServiceName == DataServiceName);
+            }
+            catch (Exception e)
+            {
+                // Mono implements no ServiceController: the service is then not found.
+                Console.WriteLine(e.Message);
+            }
+
+            InitTableView();
+            SetStyle();
+            // Its constructor sets DataBaseOperator.DBConnectionMode, which the column menu reads.
+            var db = Singleton<DataBaseOperator>.Instance;
+
+            var md = Singleton<ProgramModel>.Instance;
+            md.Protocol.FrameDetected += mMuxProtocol_FrameDetected;
+            md.PipeInspector.ConnectionChangedEvent += pipeInspector_ConnectionChangedEvent;
+            md.PipeInspector.Attach(this);
+            ModelObservationObject<ConfigManipulation>.Instance.Attach(this);
+
+            var connection = Singleton<Connection>.Instance;
+            ConnectionInit();
+            connection.DevConnected += DevConnected;
+            connection.DevDisconnected += DevDisconnected;
+            connection.DevProtocolConnecting += DevProtocolConnecting;
+            mCtlMdmConnection.Init();
+            mCtlMdmConnection.DevMonitorOpened += DevMonitorOpen;
+
+            SvcThreadStart();
+        }
+
+        private void Form_Main_Load(object sender, EventArgs e)
+        {
+            Settings.Form_Main.Set(this, true, true);
+            if (Settings.DevMonitorSplitterDistance > 0)
+                mCtlSplitMain.SplitterDistance = Settings.DevMonitorSplitterDistance;
+            mManagePanelCollapsed = !Settings.ManagePanelVisible;
+            bDiagnosticVisible = Settings.DiagnosticVisible;
+            bTableStyleView = Settings.TableStyleView;
+            mCtlRgList.ShowGroups = Settings.TableShowGroup;
+            mCtlRgList.AllowDrop = mCtlRgList.ShowGroups;
+
+            // The old panel is offered in the factory's manufacture mode only.
+            mCtlBtnOldInterface.Enabled = Settings.Manufacture && Settings.Factory;
+            if (Settings.NewInterfaceVisible || !mCtlBtnOldInterface.Enabled) SetNewInterface();
+            else SetOldInterface();
+            ManagePanelCollapsed();
+            UpdateDiagnosticViewState();
+            UpdateStateSplitContainers();
+            Singleton<Connection>.Instance.RefreshState();
+
+            SetRgListColNames();
+            ChangeView();
+            Reload(true, false);
+            PipeStatusChange();
+        }
+
+        private void Form_Main_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Closed otherwise than by the close button: the same steps as BtnClose_Click.
+            if (!mCloseApp)
+            {
+                mCloseApp = true;
+                WaitProtocolReceiveLastFrame(mCtlConnect);
+                SvcThreadStop();
+            }
+            SaveSettings();
+
+            mMeasuringForm?.Close();
+            ModelObservationObject<ConfigManipulation>.Instance.Detach(this);
+            var md = Singleton<ProgramModel>.Instance;
+            md.PipeInspector.Detach(this);
+            md.Protocol.FrameDetected -= mMuxProtocol_FrameDetected;
+            // The COM port is released for other programs.
+            var connection = Singleton<Connection>.Instance;
+            connection.GetConnector()?.Disconnect(connection.State >= Connection.ConnectingState.ProtocolConnecting, true);
+        }
+
+        /// <summary>
+        /// Reads the device list again: the devices and remote templates from the database, the
+        /// local templates from their files. bInit: the database was (re)connected, so the file
+        /// templates go to an empty template table and the columns that need the database are
+        /// set up again. bRefresh is handed to GetRg. Safe from any thread.
+        /// </summary>
+        private void Reload(bool bInit, bool bRefresh)
+        {
+            lock (objNeedReload)
+            {
+                mNeedReload = false;
+            }
+            if (InvokeRequired)
+            {
+                // Not Invoke: SvcThreadStop joins the calling thread from the UI thread.
+                if (!IsDisposed) BeginInvoke((MethodInvoker)(() => Reload(bInit, bRefresh)));
+                return;
+            }
+
+            Cursor.Current = Cursors.WaitCursor;
+            var list = new List<Registrator>();
+            if (DataBaseOperator.DBConnectionMode)
+            {
+                var db = Singleton<DataBaseOperator>.Instance;
+                if (bInit)
+                {
+                    db.ExportTemplatesToDb();
+                    ReinitColumnsVisible();
+                    SetRgListColNames();
+                }
+                var rgs = db.GetRg("*", bRefresh, tableColumnsFull["DaysOutOfWork"].Visible, tableColumnsFull["LimitDbData"].Visible);
+                if (rgs != null) list.AddRange(rgs);
+                list.AddRange(db.GetRemoteCfgTemplate());
+            }
+            var templates = Form_RgConfiguration.GetTemplateItems();
+            list.AddRange(templates);
+            mRgItems = list;
+
+            RefreshTemplatesForConnectedItem(templates);
+            RefreshRgList();
+            Cursor.Current = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Sorts the devices by the chosen column (within their groups when groups are shown) and
+        /// shows them anew.
+        /// </summary>
+        private void RefreshRgList()
+        {
+            mRgItems = SortedLogger(mRgItems);
+            RefreshFilteredItems();
+        }
+
+        /// <summary>
+        /// Builds the list from the devices in their order: the cells of the visible columns, the
+        /// groups, and the filter (text, filter keys, and with a device connected only it and its
+        /// templates). Selection and the connected item carry over to the new items.
+        /// </summary>
+        private void RefreshFilteredItems()
+        {
+            var selected = mCtlRgList.SelectedItems.Cast<ListViewItem>().Select(x => x.Name).ToList();
+
+            mCtlRgList.BeginUpdate();
+            mCtlRgList.Items.Clear();
+            mCtlRgList.Groups.Clear();
+            mFiltered.Clear();
+            FilteredLogger(mRgItems, mCtlRgList.ShowGroups);
+
+            if (mConnectedItem != null && mConnectedItem.ListView == null)
+            {
+                // The connected device is shown by a new item: the one that has its uid.
+                var items = mCtlRgList.Items.Find(mConnectedItem.Name, false);
+                var item = items.Length == 1 ? (RegistratorListViewItem)items[0]
+                    : mFiltered.Cast<RegistratorListViewItem>().FirstOrDefault(x => x.Name == mConnectedItem.Name);
+                if (item != null && mConnectedItem.CfgForm == null) mConnectedItem = item;
+            }
+            foreach (ListViewItem item in mCtlRgList.Items)
+                item.Selected = selected.Contains(item.Name);
+            mCtlRgList.EndUpdate();
+            mCtlRgList.RefreshGroupCollapse();
+        }
+
+        private void mConnectTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            if (Singleton<ProgramModel>.Instance.TakeConnector() == null)
+            {
+                mConnectTimer.Stop();
+                return;
+            }
+            ProtocolConnectInit(++cntConnect);
+        }
+
+        private void mDisconnectTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            // The device keeps the session after the upload: it is ended here, and the device
+            // then applies what it got.
+            Singleton<ProgramModel>.Instance.TakeConnector()?.Disconnect(true, false);
+        }
+
+        private void mApplyUploadFwTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            lock (mApplyUploadObj)
+            {
+                var connector = Singleton<Connection>.Instance.GetConnector();
+                if (connector != null) connector.DataReceived -= ApplyUploadFwDataReceived;
+                mProgressForm?.OnStateProgressChanged(ProgressState.ErrorUploadConnect, "Устройство не ответило после загрузки прошивки.");
+            }
+        }
+
         /// <summary>
         /// Resets the shared connector, applies a send timeout only when one is configured, then
         /// sends the first identification request and starts the retry timer.
@@ -131,7 +406,7 @@ namespace brilavio
             mUidFrame = null;
             // A transfer in progress when the link dropped is shown as an error, and the progress
             // form is told before LoadBlockStop clears the operation.
-            if (mLoadBlockOperation != PT.Operation.None)
+            if (mLoadBlockOperation != LoadBlockOperation.None)
             {
                 mCtlErrImage.Visible = true;
                 mCtlToolTip.SetToolTip(mCtlErrImage, "Разрыв соединения");

@@ -57,7 +57,7 @@ namespace brilavio
             // 
             this.mCtlOdbcConStr.Location = new System.Drawing.Point(230, 44);
             this.mCtlOdbcConStr.Name = "mCtlOdbcConStr";
-            this.mCtlOdbcConStr.Size = new System.Drawing.Size(400, 22);
+            this.mCtlOdbcConStr.Size = new System.Drawing.Size(390, 22);
             this.mCtlOdbcConStr.TabIndex = 2;
             // 
             // mCtlSntpServerLbl
@@ -72,7 +72,7 @@ namespace brilavio
             // 
             this.mCtlSntpServer.Location = new System.Drawing.Point(230, 76);
             this.mCtlSntpServer.Name = "mCtlSntpServer";
-            this.mCtlSntpServer.Size = new System.Drawing.Size(400, 22);
+            this.mCtlSntpServer.Size = new System.Drawing.Size(390, 22);
             this.mCtlSntpServer.TabIndex = 4;
             // 
             // mCtlServerIdLbl
