@@ -160,6 +160,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPointCollection : Collection<DataPoint>
     {
+        private readonly Series mSeries;
+        internal DataPointCollection(Series series) { mSeries = series; }
+        // New points are drawn on the next paint.
+        protected override void InsertItem(int index, DataPoint item) { base.InsertItem(index, item); mSeries.Chart?.Invalidate(); }
+        protected override void ClearItems() { base.ClearItems(); mSeries.Chart?.Invalidate(); }
+
         public int AddXY(double xValue, double yValue)
         {
             Add(new DataPoint(xValue, yValue));
@@ -195,7 +201,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series
     {
         public Series() : this("") { }
-        public Series(string name) { Name = name; }
+        internal Chart Chart;
+        public Series(string name) { Name = name; Points = new DataPointCollection(this); }
         public string Name { get; set; }
         public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
         public Color Color { get; set; } = Color.Empty;
@@ -205,7 +212,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public object Tag { get; set; }
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
         public SmartLabelStyle SmartLabelStyle { get; set; } = new SmartLabelStyle();
-        public DataPointCollection Points { get; } = new DataPointCollection();
+        public DataPointCollection Points { get; }
         /// <summary>Name of the area it is drawn in; the first area when empty.</summary>
         public string ChartArea { get; set; } = "";
         public AxisType YAxisType { get; set; }
@@ -241,7 +248,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private readonly Chart mChart;
         internal SeriesCollection(Chart chart) { mChart = chart; }
-        protected override void InsertItem(int index, Series item) { base.InsertItem(index, item); mChart.Invalidate(); }
+        protected override void InsertItem(int index, Series item) { item.Chart = mChart; base.InsertItem(index, item); mChart.Invalidate(); }
         protected override void ClearItems() { base.ClearItems(); mChart.Invalidate(); }
     }
 
@@ -550,7 +557,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             string format = axis.LabelStyle.Format ?? "";
             string text;
-            if (format.StartsWith("{0"))
+            if (Regex.IsMatch(format, @"\{0(:[^{}]*)?\}"))
                 text = string.Format(CultureInfo.CurrentCulture, format, axis.IsX ? (object)DateTime.FromOADate(v) : v);
             else if (FormatItem.IsMatch(format))
                 text = FormatItem.Replace(format, m => v.ToString(m.Groups[1].Value, CultureInfo.CurrentCulture));

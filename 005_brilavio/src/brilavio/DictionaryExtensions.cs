@@ -5,8 +5,8 @@ namespace brilavio
 {
     /// <summary>
     /// Lookups on the value tables that fill the combo boxes: GetKey finds the key of a shown
-    /// text, GetValue the text of a key. With useDefault a missing entry gives the type's default
-    /// (0, null) instead of throwing KeyNotFoundException.
+    /// text, GetValue the text of a key. A missing entry gives the type's default (0, null): the
+    /// pages look up values while their combo boxes are still empty and no caller catches a throw.
     /// </summary>
     public static class DictionaryExtensions
     {
@@ -14,19 +14,15 @@ namespace brilavio
         {
             foreach (var pair in dict.Where(x => EqualityComparer<TValue>.Default.Equals(x.Value, value)))
                 return pair.Key;
-            if (useDefault)
-                return default(TKey);
-            throw new KeyNotFoundException(string.Format("'{0}'", value));
+            return default(TKey);
         }
 
         public static TValue GetValue<TKey, TValue>(this Dictionary<TKey, TValue> dict, TKey key, bool useDefault = false)
         {
             TValue value;
-            if (dict.TryGetValue(key, out value))
+            if (key != null && dict.TryGetValue(key, out value))
                 return value;
-            if (useDefault)
-                return default(TValue);
-            throw new KeyNotFoundException(string.Format("'{0}'", key));
+            return default(TValue);
         }
     }
 }

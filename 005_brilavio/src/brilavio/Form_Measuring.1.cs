@@ -483,6 +483,9 @@ namespace brilavio
                 }
             }
 
+            mCtlCalibAngN.DropDownStyle = ComboBoxStyle.DropDownList;
+            mCtlCalibAngN.SelectedIndexChanged += new EventHandler(mCtlCalibAngN_SelectedIndexChanged);
+
             mCtlToolTip.AutoPopDelay = 5000;
             mCtlToolTip.InitialDelay = 300;
             mCtlToolTip.ReshowDelay = 100;

@@ -40,8 +40,8 @@ namespace brilavio
         {
             mTimer.Stop();
             StopMeasureDataToCsvArchive();
+            // kept in Settings, which Form_Main saves
             SaveGraphSetts();
-            Settings.SaveSettings();
             mArchiveForm.Dispose();
         }
         #endregion

@@ -10,6 +10,8 @@ namespace brilavio
             cb.BeginUpdate();
             cb.Items.Clear();
             cb.Items.AddRange(items);
+            // Callers index their tables with SelectedIndex right after filling.
+            if (cb.Items.Count > 0) cb.SelectedIndex = 0;
             cb.EndUpdate();
         }
 

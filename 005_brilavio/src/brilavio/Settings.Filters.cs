@@ -14,6 +14,11 @@ namespace brilavio
         {
             FiltersLogger.FiltersKey.NameLogger,
             FiltersLogger.FiltersKey.GroupLogger,
+            // The type keys let each kind of item through (CheckLoggerOnFilter): all are shown at first.
+            FiltersLogger.FiltersKey.LoggerType,
+            FiltersLogger.FiltersKey.ModemType,
+            FiltersLogger.FiltersKey.TemplateLoggerType,
+            FiltersLogger.FiltersKey.TemplateModemType,
         };
 
         static partial void LoadFilters(IniData data)

@@ -37,7 +37,7 @@ namespace brilavio
         public static List<TableColumnSetting> MainTableColumnSetting { get; private set; } = new List<TableColumnSetting>();
         public static Dictionary<string, List<string>> ReportArchiveCsvDict { get; private set; } = new Dictionary<string, List<string>>();
 
-        public static string TableColSortName { get; set; } = "";
+        public static string TableColSortName { get; set; } = "Name";
         public static ColSortTypeEnum TableColSortType { get; set; }
         public static bool TableStyleView { get; set; }
         public static bool TableShowGroup { get; set; } = true;
@@ -139,7 +139,7 @@ namespace brilavio
             InfoViewNoShowVersionAll = ToInt(main["InfoViewNoShowVersionAll"], 0);
             MeasurePeriodCloseArchive = ToInt(main["MeasurePeriodCloseArchive"], 0);
             if (float.TryParse(main["FontScale"], NumberStyles.Float, CultureInfo.InvariantCulture, out float scale) && scale > 0) FontScale = scale;
-            TableColSortName = main["TableColSortName"] ?? "";
+            TableColSortName = main["TableColSortName"] ?? "Name";
             TableColSortType = (ColSortTypeEnum)ToInt(main["TableColSortType"], 0);
             TableStyleView = main["TableStyleView"] == "1";
             TableShowGroup = main["TableShowGroup"] != "0";

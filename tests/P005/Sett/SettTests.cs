@@ -191,6 +191,85 @@ namespace Tests.P005.Sett
         }
 
         [Fact]
+        public void SaveDataServiceCfg_WritesConfigIniAndIpLists_ThenRestartsService()
+        {
+            string iniPath = Path.Combine(GlobalParam.ExePath, "config.ini");
+            string ipDir = Path.Combine(GlobalParam.ExePath, "ip");
+            string ini = File.Exists(iniPath) ? File.ReadAllText(iniPath) : null;
+            bool ipDirExisted = Directory.Exists(ipDir);
+            var model = Singleton<ProgramModel>.Instance.XmlToolModel;
+            var old = new[] { model.logLvl, model.useIpWhiteList, model.useIpBlackList };
+            try
+            {
+                int restarts = 0;
+                using (var f = new Form_Sett())
+                {
+                    f.RestartService = () => restarts++;
+                    f.Show();
+                    Get<CheckBox>(f, "cbLogServiceDataVal").Checked = true;
+                    Get<CheckBox>(f, "cbIpWhiteServiceDataVal").Checked = true;
+                    Get<CheckBox>(f, "cbIpBlackServiceDataVal").Checked = false;
+                    Get<TextBox>(f, "txtIpWhiteListServiceData").Lines = new[] { "192.168.1.*", "  ", "10.0.0.1" };
+                    Get<TextBox>(f, "txtIpBlackListServiceData").Lines = new string[0];
+                    Assert.Equal(new[] { Saved }, AnsweringMessages(() => Call(f, "btnSaveCfgServiceData_Click")));
+                }
+                Assert.Equal(1, restarts);
+                var read = new XmlToolModel();
+                Assert.Equal(new[] { "4", "1", "0" }, new[] { read.logLvl, read.useIpWhiteList, read.useIpBlackList });
+                Assert.Equal(new[] { "192.168.1.*", "10.0.0.1" }, File.ReadAllLines(Path.Combine(ipDir, "ip_white_list.txt")));
+                Assert.Empty(File.ReadAllLines(Path.Combine(ipDir, "ip_black_list.txt")));
+            }
+            finally
+            {
+                if (ini == null) File.Delete(iniPath); else File.WriteAllText(iniPath, ini);
+                if (!ipDirExisted && Directory.Exists(ipDir)) Directory.Delete(ipDir, true);
+                model.logLvl = old[0]; model.useIpWhiteList = old[1]; model.useIpBlackList = old[2];
+            }
+        }
+
+        [Fact]
+        public void ReportCsvMask_AddAndSave_GoesToSettings()
+        {
+            string filePath = Settings.FilePath;
+            var saved = Settings.ReportArchiveCsvDict.ToDictionary(x => x.Key, x => x.Value);
+            Settings.FilePath = Path.Combine(Path.GetTempPath(), "p005_sett_" + Guid.NewGuid().ToString("N") + ".ini");
+            try
+            {
+                Settings.ReportArchiveCsvDict.Clear();
+                using (var f = new Form_Sett())
+                {
+                    f.Show();
+                    // with no mask yet the lists fill on "<<"
+                    Call(f, "btnRemoveAllItems_Click");
+                    var all = Get<ListView>(f, "lstParameterAll");
+                    string first = all.Items[0].Text, second = all.Items[1].Text;
+                    all.Items[1].Checked = true;
+                    all.Items[0].Checked = true;
+                    Call(f, "btnAddItems_Click");
+                    var mask = Get<TextBox>(f, "MaskIdVal");
+                    mask.Text = "12";
+                    Call(f, "MaskIdVal_Leave");
+                    Get<CheckBox>(f, "cbStatusMask").Checked = true;
+                    Call(f, "btnAddUpdateCsvReport_Click");
+                    // nothing reaches Settings before Save
+                    Assert.Empty(Settings.ReportArchiveCsvDict);
+                    Assert.Equal(new[] { Saved }, AnsweringMessages(() => Call(f, "btnSaveReportCsv_Click")));
+                    Assert.Equal(new[] { "1", "12XXX", first, second }, Settings.ReportArchiveCsvDict["12XXX"]);
+                }
+                Settings.ReportArchiveCsvDict.Clear();
+                Settings.Load();
+                Assert.Equal(new[] { "1", "12XXX" }, Settings.ReportArchiveCsvDict["12XXX"].Take(2));
+            }
+            finally
+            {
+                File.Delete(Settings.FilePath);
+                Settings.FilePath = filePath;
+                Settings.ReportArchiveCsvDict.Clear();
+                foreach (var pair in saved) Settings.ReportArchiveCsvDict[pair.Key] = pair.Value;
+            }
+        }
+
+        [Fact]
         public void Archive_ReadingParamFollowsChoices()
         {
             var beg = new DateTime(2026, 1, 15, 10, 30, 0, DateTimeKind.Local);

@@ -76,7 +76,7 @@ namespace brilavio.Controls.RegSettings
 
         public static readonly Dictionary<int, string> TcloseDict = new Dictionary<int, string>
         {
-            { 0, "не закрывать" }, { 30, "30 сек" }, { 60, "1 мин" }, { 180, "3 мин" }, { 300, "5 мин" }, { 600, "10 мин" },
+            { 0, "не закрывать" }, { 30, "30 сек" }, { 60, "1 мин" }, { 120, "2 мин" }, { 180, "3 мин" }, { 300, "5 мин" }, { 600, "10 мин" },
         };
 
         public static readonly Dictionary<int, string> dictSplitterInterface = new Dictionary<int, string>
@@ -89,7 +89,7 @@ namespace brilavio.Controls.RegSettings
 
         public static readonly Dictionary<int, string> dictUartStandart = new Dictionary<int, string>
         {
-            { 0, "нет" }, { 1, "RS-485" }, { 2, "RS-232" }, { 6, "UART TTL" },
+            { 0, "нет" }, { 1, "RS-485" }, { 2, "RS-232" }, { 5, "RS-232/RS-485" }, { 6, "UART TTL" },
         };
 
         public static readonly Dictionary<int, string> dictTimeSrc = new Dictionary<int, string>
@@ -117,12 +117,12 @@ namespace brilavio.Controls.RegSettings
 
         public static readonly Dictionary<int, string> dictModbusPeriod = new Dictionary<int, string>
         {
-            { 1, "1 мин" }, { 5, "5 мин" }, { 15, "15 мин" }, { 30, "30 мин" }, { 60, "1 час" },
+            { 1, "1 мин" }, { 5, "5 мин" }, { 15, "15 мин" }, { 30, "30 мин" }, { 60, "1 час" }, { 600, "10 мин" },
         };
 
         public static readonly Dictionary<int, string> dictModbusTimeout = new Dictionary<int, string>
         {
-            { 100, "100 мс" }, { 250, "250 мс" }, { 500, "500 мс" }, { 1000, "1 сек" }, { 2000, "2 сек" },
+            { 10, "10 сек" }, { 100, "100 мс" }, { 250, "250 мс" }, { 500, "500 мс" }, { 1000, "1 сек" }, { 2000, "2 сек" },
         };
 
         /// <summary>[0] the SGBM rate, [3] the Senson/AquaMP/11599 rate</summary>
@@ -172,10 +172,14 @@ namespace brilavio.Controls.RegSettings
         public static readonly List<string> AllParamArchiveCsv =
             CtInNameList.Concat(AllDscInNameList).Concat(AngInNameList).Concat(T_VbattInNameList).Concat(RInNameList).ToList();
 
+        /// <summary>
+        /// Sets the flag of every button; the callers then set single ones and copy the flags onto
+        /// the controls.
+        /// </summary>
         public static void ChangeVisibleButtonIn(List<ButtonIn> buttons, bool visible)
         {
             foreach (var b in buttons)
-                if (b.Obj != null) b.Obj.Visible = visible && b.Visible;
+                b.Visible = visible;
         }
 
         /// <summary>the current index while its button is visible, else the first visible one, else -1</summary>
