@@ -188,13 +188,20 @@ namespace brilavio
             SaveSettings();
 
             mMeasuringForm?.Close();
-            ModelObservationObject<ConfigManipulation>.Instance.Detach(this);
-            var md = Singleton<ProgramModel>.Instance;
-            md.PipeInspector.Detach(this);
-            md.Protocol.FrameDetected -= mMuxProtocol_FrameDetected;
             // The COM port is released for other programs.
             var connection = Singleton<Connection>.Instance;
             connection.GetConnector()?.Disconnect(connection.State >= Connection.ConnectingState.ProtocolConnecting, true);
+
+            // What the constructor joined to the program's singletons is undone.
+            ModelObservationObject<ConfigManipulation>.Instance.Detach(this);
+            var md = Singleton<ProgramModel>.Instance;
+            md.PipeInspector.Detach(this);
+            md.PipeInspector.ConnectionChangedEvent -= pipeInspector_ConnectionChangedEvent;
+            md.Protocol.FrameDetected -= mMuxProtocol_FrameDetected;
+            connection.StateUpdated -= UpdateStateUC;
+            connection.DevConnected -= DevConnected;
+            connection.DevDisconnected -= DevDisconnected;
+            connection.DevProtocolConnecting -= DevProtocolConnecting;
         }
 
         /// <summary>

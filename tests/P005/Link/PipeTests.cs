@@ -41,7 +41,7 @@ namespace Tests.P005.Link
                 controller.Stop();
                 Console.SetOut(stdout);
             }
-            Assert.True(log.ToString().Contains("Enqueue msg: P005LinkService Stop"), log.ToString());
+            Assert.Contains("Enqueue msg: P005LinkService Stop", log.ToString());
         }
 
         [Fact]

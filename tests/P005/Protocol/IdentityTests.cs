@@ -23,14 +23,16 @@ namespace Tests.P005.Protocol
         }
 
         [Fact]
-        public void DictionaryLookups_ThrowUnlessAskedForDefault()
+        public void DictionaryLookups_GiveDefaultForMissingEntries()
         {
             var dict = new Dictionary<int, string> { { 1, "да" }, { 0, "нет" } };
             Assert.Equal(1, dict.GetKey("да"));
             Assert.Equal("нет", dict.GetValue((ushort)0));
             Assert.Equal(0, dict.GetKey("?", true));
             Assert.Null(dict.GetValue(5, true));
-            Assert.Throws<KeyNotFoundException>(() => dict.GetKey("?"));
+            // The settings pages look values up while their combo boxes are still empty.
+            Assert.Equal(0, dict.GetKey(""));
+            Assert.Null(dict.GetValue(5));
         }
     }
 }

@@ -1,0 +1,335 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using brilavio;
+using brilavio.Controls.RegSettings;
+using ConversionExtensions;
+using Custom_UC;
+using Stubs;
+using Util;
+using Xunit;
+
+namespace Tests.P005.Main
+{
+    /// <summary>
+    /// Form_Main as Program.Main builds it: its constructor and Load against the PostgreSQL that
+    /// .ci/services starts (ODBC DSN) and, for the device jobs, the device stand-in on a socat pty
+    /// (run with the pty shim preloaded, see README). The window's handlers are called as its
+    /// buttons and menus call them; each test makes its own rows and removes them.
+    /// </summary>
+    public class MainFormTests : IDisposable
+    {
+        const string ConStr = "DSN=PostgreSQL_brilavio;UID=loggerservice;PWD=loggerservice;";
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        static readonly string[] UinTables = { "rg_alarm", "rg_sys_event", "rg_cnt_value", "rg_stat_value", "rg_dsc_value",
+            "rg_packet_time", "rg_passport", "rg_config_base", "rg_connector", "rg_service_base" };
+
+        readonly string mOldSettings = Settings.FilePath;
+        readonly List<string> mUins = new List<string>();
+
+        public MainFormTests()
+        {
+            Singleton<ProgramModel>.Instance.XmlToolModel.OdbcConStr = ConStr;
+            Settings.FilePath = Path.Combine(Path.GetTempPath(), "p005_main_" + Guid.NewGuid().ToString("N") + ".ini");
+            Settings.TableColSortName = "Name";
+            Settings.TableColSortType = ColSortTypeEnum.Asc;
+            Settings.TableStyleView = false;
+            Settings.TableShowGroup = true;
+            Settings.filtersLogger = new List<FiltersLogger.FiltersKey> { FiltersLogger.FiltersKey.NameLogger, FiltersLogger.FiltersKey.GroupLogger,
+                FiltersLogger.FiltersKey.LoggerType, FiltersLogger.FiltersKey.ModemType,
+                FiltersLogger.FiltersKey.TemplateLoggerType, FiltersLogger.FiltersKey.TemplateModemType };
+        }
+
+        public void Dispose()
+        {
+            foreach (var uin in mUins) Clean(uin);
+            File.Delete(Settings.FilePath);
+            Settings.FilePath = mOldSettings;
+        }
+
+        static void Exec(params string[] sql)
+        {
+            using (var c = new OdbcConnection(ConStr))
+            {
+                c.Open();
+                foreach (var s in sql) new OdbcCommand(s, c).ExecuteNonQuery();
+            }
+        }
+
+        static string Scalar(string sql)
+        {
+            using (var c = new OdbcConnection(ConStr))
+            {
+                c.Open();
+                return Convert.ToString(new OdbcCommand(sql, c).ExecuteScalar());
+            }
+        }
+
+        static void Clean(string uin) => Exec(UinTables.Select(t => $"DELETE FROM {t} WHERE uin = '{uin}'").ToArray());
+
+        /// <summary>A device in the database: its passport and one saved configuration.</summary>
+        void AddDevice(string uin, string name, string group, int ss = 51, int n = 1)
+        {
+            mUins.Add(uin);
+            Clean(uin);
+            Exec($"INSERT INTO rg_passport (uin, name, group_name, active) VALUES ('{uin}', '{name}', '{group}', 1::bit)",
+                 $"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', {ss}, {n}, '2000-01-01 00:00:00', 0)");
+        }
+
+        static void Pump(Func<bool> done, string what, int ms = 15000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(sw.ElapsedMilliseconds < ms, what);
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
+
+        static object Call(object o, string method, params object[] args) =>
+            o.GetType().GetMethods(Any).Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
+
+        static void Click(Form_Main f, string handler, string sender = null) =>
+            Call(f, handler, sender == null ? f : Get<object>(f, sender), EventArgs.Empty);
+
+        static Form_Main Open()
+        {
+            var f = new Form_Main();
+            f.Show();
+            Pump(() => f.Visible, "window shown");
+            return f;
+        }
+
+        static void Close(Form_Main f)
+        {
+            f.Close();
+            f.Dispose();
+            Application.DoEvents();
+        }
+
+        static ListViewItem Item(Form_Main f, string uin) => Get<CustomListView>(f, "mCtlRgList").Items.Find(uin, false).SingleOrDefault();
+
+        [Fact]
+        public void Device_list_comes_from_the_database_in_its_groups()
+        {
+            AddDevice("1200200000M01", "Main Альфа", "P005 Main G1");
+            AddDevice("1200200000M03", "Main Гамма", "P005 Main G2");
+            var f = Open();
+            try
+            {
+                var a = Item(f, "1200200000M01");
+                var c = Item(f, "1200200000M03");
+                Assert.Equal("Main Альфа", a.Text);
+                Assert.Equal("P005 Main G1", a.Group.Header);
+                Assert.Equal("P005 Main G2", c.Group.Header);
+                Assert.IsType<RegistratorListViewItem>(a);
+            }
+            finally { Close(f); }
+        }
+
+        [Fact]
+        public void Sort_orders_by_group_first_and_a_second_click_reverses_within_groups()
+        {
+            AddDevice("1200200000M01", "Main Альфа", "P005 Main G1");
+            AddDevice("1200200000M02", "Main Бета", "P005 Main G1");
+            AddDevice("1200200000M03", "Main Гамма", "P005 Main G2");
+            var f = Open();
+            try
+            {
+                var list = Get<CustomListView>(f, "mCtlRgList");
+                Click(f, "MenuTableViewItem_Click");
+                Assert.Equal(View.Details, list.View);
+                Func<string, int> pos = uin => list.Items.IndexOf(Item(f, uin));
+                Assert.True(pos("1200200000M01") < pos("1200200000M02"));
+
+                int nameCol = list.Columns.IndexOfKey("Name");
+                Call(f, "mCtlRgList_ColumnClick", list, new ColumnClickEventArgs(nameCol));
+                Assert.StartsWith("<< ", list.Columns["Name"].Text);
+                Assert.True(pos("1200200000M02") < pos("1200200000M01"));
+                // descending names, but G1 still comes before G2
+                Assert.True(pos("1200200000M01") < pos("1200200000M03"));
+            }
+            finally { Close(f); }
+        }
+
+        [Fact]
+        public void Filter_text_hides_the_others_and_keeps_them_for_uid_lookups()
+        {
+            AddDevice("1200200000M01", "Main Альфа", "P005 Main G1");
+            AddDevice("1200200000M02", "Main Бета", "P005 Main G1");
+            var f = Open();
+            try
+            {
+                Get<TextBox>(f, "mCtlEditVal").Text = "альфа";
+                Call(f, "mCtlEdit_KeyDown", f, new KeyEventArgs(Keys.Return));
+                Assert.NotNull(Item(f, "1200200000M01"));
+                Assert.Null(Item(f, "1200200000M02"));
+                Assert.Contains(Get<List<ListViewItem>>(f, "mFiltered"), x => x.Name == "1200200000M02");
+
+                Get<TextBox>(f, "mCtlEditVal").Text = "";
+                Call(f, "mCtlEdit_KeyDown", f, new KeyEventArgs(Keys.Return));
+                Assert.NotNull(Item(f, "1200200000M02"));
+            }
+            finally { Close(f); }
+        }
+
+        [Fact]
+        public void Group_edit_moves_the_selected_device_and_stores_its_group()
+        {
+            AddDevice("1200200000M01", "Main Альфа", "P005 Main G1");
+            AddDevice("1200200000M02", "Main Бета", "P005 Main G1");
+            var f = Open();
+            try
+            {
+                Item(f, "1200200000M02").Selected = true;
+                Call(f, "toolStripMenuItem_RegistratorItemClick", Get<object>(f, "mCtlMiRgGroup"), EventArgs.Empty);
+                var edit = Get<TextBox>(f, "mCtlEditVal");
+                Assert.Equal("P005 Main G1", edit.Text);
+                edit.Text = "P005 Main G2";
+                Call(f, "mCtlEdit_KeyDown", f, new KeyEventArgs(Keys.Return));
+
+                Assert.Equal("P005 Main G2", Item(f, "1200200000M02").Group.Header);
+                Assert.Equal("P005 Main G1", Item(f, "1200200000M01").Group.Header);
+                Assert.Equal("P005 Main G2", Scalar("SELECT group_name FROM rg_passport WHERE uin = '1200200000M02'"));
+            }
+            finally { Close(f); }
+        }
+
+        // --- the device jobs, against the device stand-in
+
+        static readonly byte[] DeviceIdent = "1200100077140951".StrHEX2Bin();
+        const string DeviceUin = "1200100077140";
+
+        static string PortName(string name) => "/dev/ttyS_p005_main" + name + "_" + Process.GetCurrentProcess().Id;
+
+        /// <summary>Takes the device's port and connects to it, as the two buttons of the window do.</summary>
+        static RegistratorListViewItem Connect(Form_Main f, string port)
+        {
+            Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyshim"),
+                "run the tests with LD_PRELOAD=$(sh stubs/build-ptyshim.sh) (see README)");
+            var combo = Get<ColorComboBox>(f, "mCtlComPortValue");
+            Call(f, "mCtlComPortValue_DropDown", combo, EventArgs.Empty);
+            combo.SelectedItem = port;
+            Assert.Equal(port, combo.Text);
+            Call(f, "mCtlComPortValue_DropDownClosed", combo, EventArgs.Empty);
+            Click(f, "mCtlConnect_Click", "mCtlConnect");
+            Pump(() => Singleton<Connection>.Instance.State == Connection.ConnectingState.Connected, "port taken");
+            Click(f, "mCtlProtocolConnect_Click", "mCtlProtocolConnect");
+            Pump(() => Get<RegistratorListViewItem>(f, "mConnectedItem") != null, "device identified");
+            return Get<RegistratorListViewItem>(f, "mConnectedItem");
+        }
+
+        static void Disconnect(Form_Main f)
+        {
+            if (Singleton<Connection>.Instance.State != Connection.ConnectingState.Disconnected)
+            {
+                Click(f, "mCtlConnect_Click", "mCtlConnect");
+                Pump(() => Singleton<Connection>.Instance.State == Connection.ConnectingState.Disconnected, "port released");
+            }
+            Close(f);
+        }
+
+        [Fact]
+        public void Connect_and_handshake_show_the_connected_device_alone_in_the_list()
+        {
+            AddDevice(DeviceUin, "Main Устройство", "P005 Main G1", 95, 1);
+            AddDevice("1200200000M01", "Main Альфа", "P005 Main G1");
+            using (var device = new DeviceStandIn(PortName("hs"), DeviceIdent, null))
+            {
+                var f = Open();
+                try
+                {
+                    var item = Connect(f, device.PortName);
+                    Assert.Equal(DeviceUin, item.Rg.mPassport.uid);
+                    // the list item of the device itself, and only it is shown while it is connected
+                    Assert.Same(item, Item(f, DeviceUin));
+                    Assert.Null(Item(f, "1200200000M01"));
+                    Assert.Equal(Connection.ConnectingState.ProtocolConnected, Singleton<Connection>.Instance.State);
+                    Assert.Contains(DeviceUin, Get<Label>(f, "mCtlStatusPortDesc").Text);
+                    // the configuration the identity names (ss 95, n 1) is marked as the one on the device
+                    Assert.Equal("1", Scalar($"SELECT up FROM rg_config_base WHERE uin = '{DeviceUin}'"));
+                }
+                finally { Disconnect(f); }
+            }
+        }
+
+        [Fact]
+        public void Read_config_opens_the_devices_configuration_window()
+        {
+            AddDevice(DeviceUin, "Main Устройство", "P005 Main G1", 95, 1);
+            using (var device = new DeviceStandIn(PortName("cfg"), DeviceIdent, null))
+            {
+                var f = Open();
+                try
+                {
+                    var item = Connect(f, device.PortName);
+                    Click(f, "mCtlReadCfg_Click", "mCtlReadCfg");
+                    Pump(() => item.CfgForm != null, "configuration window");
+                    Assert.Contains("Main Устройство", item.CfgForm.Text);
+                    item.CfgForm.Close();
+                }
+                finally { Disconnect(f); }
+            }
+        }
+
+        /// <summary>The file is there and written to its end (the window writes it on a worker).</summary>
+        static bool Closed(string path)
+        {
+            try
+            {
+                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
+        public void Archive_download_saves_the_devices_file_which_imports_into_the_database()
+        {
+            AddDevice(DeviceUin, "Main Устройство", "P005 Main G1", 95, 1);
+            var before = new HashSet<string>(Directory.GetFiles(GlobalParam.ArchivePath, "1200100077140951_*.bin"));
+            using (var device = new DeviceStandIn(PortName("arc"), DeviceIdent, null))
+            {
+                var f = Open();
+                try
+                {
+                    Connect(f, device.PortName);
+                    // "Прочитать" in the archive dialog, which the command shows modal
+                    var archiveForm = Get<Form_Archive>(f, "mArchiveForm");
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!archiveForm.Visible) return;
+                        timer.Stop();
+                        Call(archiveForm, "mCtlApply_Click", archiveForm, EventArgs.Empty);
+                    };
+                    timer.Start();
+                    Click(f, "mCtlMdmButton_Click", "mCtlMdmArcLoadNew");
+                    timer.Dispose();
+
+                    string file = null;
+                    Pump(() => (file = Directory.GetFiles(GlobalParam.ArchivePath, "1200100077140951_*.bin").FirstOrDefault(x => !before.Contains(x))) != null
+                        && Get<object>(f, "mLoadBlockOperation").ToString() == "None" && Closed(file + "_.txt"), "archive file and its log");
+
+                    // "загрузить архив в БД" hands the chosen file to WriteArchive like this
+                    Singleton<DataBaseOperator>.Instance.WriteArchive(file, DataBaseOperator.DBConnectionMode, null);
+                    Assert.NotEqual("0", Scalar($"SELECT COUNT(*) FROM rg_packet_time WHERE uin = '{DeviceUin}'"));
+                    Assert.NotEqual("0", Scalar($"SELECT COUNT(*) FROM rg_dsc_value WHERE uin = '{DeviceUin}'"));
+                    foreach (var x in new[] { file, file + "_.txt" }) File.Delete(x);
+                }
+                finally { Disconnect(f); }
+            }
+        }
+    }
+}
