@@ -22,7 +22,7 @@ namespace brilavio
         private void mCtlDevMonitorBtnDateView_Click(object sender, EventArgs e)
         {
             Settings.DevMonitorDateTimeView = !Settings.DevMonitorDateTimeView;
-            mCtlDevMonitorBtnDateView.ImageKey = Settings.DevMonitorDateTimeView ? "at_clock_black" : "at_clock_cancel";
+            mCtlDevMonitorBtnDateView.ImageKey = Settings.DevMonitorDateTimeView ? "at_clock_cancel" : "at_clock_black";
             mCtlToolTip.SetToolTip(mCtlDevMonitorBtnDateView, Settings.DevMonitorDateTimeView ? "Скрыть дату/время" : "Показать дату/время");
             Settings.Save();
             // Resetting lastMonitorLines to -1 under the monitor lock forces the monitor text to

@@ -311,6 +311,8 @@ namespace brilavio
                 }
                 mCtlStatus.Text = "Конфигурация сохранена.";
                 mItem.RefreshSubItems(mColumns);
+                // The main window reloads its list (a new device or template shows up there).
+                ModelObservationObject<ConfigManipulation>.Instance.Notify(ConfigManipulation.RgCreated, mRg);
                 return true;
             }
             finally

@@ -128,9 +128,9 @@ namespace brilavio.Controls.RegSettings
         /// <summary>[0] the SGBM rate, [3] the Senson/AquaMP/11599 rate</summary>
         public static readonly int[] sUartBaud = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
         public static readonly string[] sUartParity = { "нет", "нечет", "чет" };
-        /// <summary>parity entries allowed for each data-bits entry (7, 8, 9)</summary>
+        /// <summary>parity entries allowed for each data-bits entry ("6", "7", "8" in the pages' combos)</summary>
         public static readonly int[] sDBitsParityMask = { 0b110, 0b111, 0b001 };
-        private static readonly int[] sDataBits = { 7, 8, 9 };
+        private static readonly int[] sDataBits = { 6, 7, 8 };
 
         public static void SetUartFormat(int dataBits, int parity, int stopBits, ComboBox dataCb, ComboBox parityCb, ComboBox stopCb)
         {
