@@ -21,7 +21,7 @@ namespace Tests.P003
         {
             // msiexec.exe (copied next to the tests with VC_redist.x64.exe) is found on PATH. This process and the
             // stand-ins it starts share one emulated registry: the test command sets MONO_REGISTRY_PATH for the run.
-            Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", SetupDir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
         static void ClearUninstall()
