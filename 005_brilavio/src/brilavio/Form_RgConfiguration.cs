@@ -303,6 +303,7 @@ namespace brilavio
             try
             {
                 string error = mRemoteTemplate ? ApplyRemoteTemplate() : ApplyItem();
+                if (error == null) return false; // a question of the pages was cancelled: nothing saved
                 if (error.Length != 0)
                 {
                     mCtlStatus.Text = error;
@@ -324,7 +325,7 @@ namespace brilavio
         private string ApplyItem()
         {
             if (!mCtlRgConfigPanel.VerifyAndSet(out RgConfig cfg, true))
-                return mCtlRgConfigPanel.ValidatingError;
+                return string.IsNullOrEmpty(mCtlRgConfigPanel.ValidatingError) ? null : mCtlRgConfigPanel.ValidatingError;
             mCfg = cfg;
             mCtlRgConnectorPanel.VerifyAndSet(out Registrator.RgConnector[] cons);
             if (cons != null)
@@ -379,7 +380,7 @@ namespace brilavio
         private string ApplyRemoteTemplate()
         {
             if (!mCtlRgConfigPanel.VerifyAndSet(out RgConfig templateCfg, true))
-                return mCtlRgConfigPanel.ValidatingError;
+                return string.IsNullOrEmpty(mCtlRgConfigPanel.ValidatingError) ? null : mCtlRgConfigPanel.ValidatingError;
             mCtlRgSelectedLoggersPanel.VerifyAndSet();
             string name = mCtlNameVal.Text.Trim();
             if (name.Length == 0) return "Задайте имя шаблона";
