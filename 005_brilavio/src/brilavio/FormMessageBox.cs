@@ -32,7 +32,10 @@ namespace brilavio
             Padding = new Padding(12);
 
             var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill };
-            layout.Controls.Add(new Label { Text = text ?? "", AutoSize = true, MaximumSize = new Size(560, 0), Margin = new Padding(0, 0, 0, 12) });
+            // The text is measured with its line breaks: Mono sizes an AutoSize label as one line, and the buttons then fall outside.
+            var label = new Label { Text = text ?? "", Margin = new Padding(0, 0, 0, 12) };
+            label.Size = TextRenderer.MeasureText(label.Text, label.Font, new Size(560, 0), TextFormatFlags.WordBreak);
+            layout.Controls.Add(label);
             if (info1 != null) { mInfo1.Text = info1; mInfo1.Visible = true; layout.Controls.Add(mInfo1); }
             if (info2 != null) { mInfo2.Text = info2; mInfo2.Visible = true; layout.Controls.Add(mInfo2); }
 
