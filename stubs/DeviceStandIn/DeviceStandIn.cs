@@ -62,6 +62,11 @@ namespace Stubs
         private uint mBlockIndex;
         private Queue<byte[]> mArchiveFiles;
         private bool mSession;
+        /// <summary>A firmware came in this session: it is applied when the session ends.</summary>
+        private bool mFirmwareNew;
+        /// <summary>Seconds it takes to apply a firmware and start again (005 counts on more than 120).</summary>
+        public int ApplySeconds = 125;
+        private Timer mRestart;
 
         public DateTime Clock { get { return DateTime.UtcNow + mClockOffset; } }
 
@@ -97,9 +102,13 @@ namespace Stubs
 
         public void Dispose()
         {
+            mRestart?.Dispose();
             try { mSocat.Kill(); } catch (Exception) { }
             mSocat.WaitForExit();
             mPort.Dispose();
+            // Killed, socat leaves its links behind.
+            File.Delete(PortName);
+            File.Delete(mPeerName);
         }
 
         private void ReadProc()
@@ -239,6 +248,7 @@ namespace Stubs
                     {
                         Firmware = file.Buffer;
                         FirmwareTime = Clock;
+                        mFirmwareNew = true;
                     }
                     Console.WriteLine("kept {0} bytes on channel {1}", file.Buffer.Length, file.ChIdx);
                 }
@@ -344,6 +354,25 @@ namespace Stubs
             else if (id == DisconnectFrame.frameId)
             {
                 mSession = false;
+                if (mFirmwareNew)
+                {
+                    // It restarts with the new firmware and, once up, announces itself again.
+                    mFirmwareNew = false;
+                    Console.WriteLine("applying the firmware, up again in {0} s", ApplySeconds);
+                    mRestart = new Timer(_ => Restarted(), null, ApplySeconds * 1000, Timeout.Infinite);
+                }
+            }
+        }
+
+        private void Restarted()
+        {
+            lock (mSynchObj)
+            {
+                Console.WriteLine("up again");
+                mSession = true;
+                mProtocol.PayloadMaxSize = 256;
+                mCollector = new PcsCollector();
+                Send(IdentFrame.Create(Ident, Mru));
             }
         }
 
