@@ -223,6 +223,8 @@ namespace Tests.P005.Main
             Call(f, "mCtlComPortValue_DropDownClosed", combo, EventArgs.Empty);
             Click(f, "mCtlConnect_Click", "mCtlConnect");
             Pump(() => Singleton<Connection>.Instance.State == Connection.ConnectingState.Connected, "port taken");
+            // the old interface's panel offers the device connection as well
+            Pump(() => Get<Button>(Get<object>(f, "mCtlMdmConnection"), "mCtlProtocolConnect").Enabled, "old panel's connect button");
             Click(f, "mCtlProtocolConnect_Click", "mCtlProtocolConnect");
             Pump(() => Get<RegistratorListViewItem>(f, "mConnectedItem") != null, "device identified");
             return Get<RegistratorListViewItem>(f, "mConnectedItem");

@@ -73,9 +73,9 @@ namespace brilavio.Controls
       }
 
       mCtlToolTip.SetToolTip(mCtlConnect, (state == Connection.ConnectingState.Disconnected) ? "Подключиться к порту" : "Отключиться от порта");
-      // Relies on enum declaration order: ProtocolConnected and every state declared after it
-      // enable this button.
-      mCtlProtocolConnect.Enabled = (state >= Connection.ConnectingState.ProtocolConnected);
+      // Relies on enum declaration order: Connected and every state declared after it (the
+      // protocol states) enable this button, as on the new panel.
+      mCtlProtocolConnect.Enabled = (state >= Connection.ConnectingState.Connected);
       mCtlProtocolConnect.ImageKey = (state == Connection.ConnectingState.ProtocolConnected) ? "connect" : "disconnect";
       mCtlToolTip.SetToolTip(mCtlProtocolConnect, (state == Connection.ConnectingState.ProtocolConnected) ? "Отключиться от устройства" : "Подключиться к устройству");
       UpdateStatusText(null, state);
