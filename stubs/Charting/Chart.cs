@@ -20,23 +20,23 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
     [Flags]
-    public enum LabelAutoFitStyles { None = 0, IncreaseFont = 1, DecreaseFont = 2, OffsetLabels = 4, LabelsAngleStep30 = 8, LabelsAngleStep45 = 16, LabelsAngleStep90 = 32, WordWrap = 64, StaggeredLabels = 128 }
+    public enum LabelAutoFitStyles { None = 0, DecreaseFont = 2, LabelsAngleStep30 = 8, LabelsAngleStep90 = 32, WordWrap = 64, StaggeredLabels = 128 }
     public enum AxisEnabled { Auto, True, False }
     public enum AxisName { X, Y, X2, Y2 }
     public enum AxisType { Primary, Secondary }
     public enum TextOrientation { Auto, Horizontal, Rotated90, Rotated270, Stacked }
     public enum IntervalAutoMode { FixedCount, VariableCount }
-    public enum SeriesChartType { Point, FastPoint, Bubble, Line, Spline, StepLine, FastLine }
-    public enum ChartValueType { Auto, Double, Single, Int32, Int64, UInt32, UInt64, String, DateTime, Date, Time, DateTimeOffset }
-    public enum LabelOutsidePlotAreaStyle { Yes, No, Partial }
-    public enum LineAnchorCapStyle { None, Arrow, Diamond, Square, Round }
+    public enum SeriesChartType { Point, FastPoint, Bubble, Line }
+    public enum ChartValueType { Auto, Double, Single, Int32, Int64, UInt32, UInt64, String, DateTime }
+    public enum LabelOutsidePlotAreaStyle { Yes, No }
+    public enum LineAnchorCapStyle { None }
     public enum LabelCalloutStyle { Underlined, Box, None }
     [Flags]
-    public enum LabelAlignmentStyles { Top = 1, Bottom = 2, Right = 4, Left = 8, TopLeft = 16, TopRight = 32, BottomLeft = 64, BottomRight = 128, Center = 256 }
-    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross, Star4, Star5, Star6, Star10 }
-    public enum Docking { Top, Right, Bottom, Left }
-    public enum ChartElementType { Nothing, Title, PlottingArea, Axis, TickMarks, Gridlines, StripLines, AxisLabelImage, AxisLabels, AxisTitle, DataPoint, DataPointLabel, LegendArea, LegendTitle, LegendHeader, LegendItem, Annotation }
-    public enum ChartImageFormat { Jpeg, Png, Bmp, Tiff, Gif, Emf, EmfDual, EmfPlus }
+    public enum LabelAlignmentStyles { TopRight = 32 }
+    public enum MarkerStyle { None, Square, Circle }
+    public enum Docking { Top, Right, Bottom }
+    public enum ChartElementType { Nothing, Title, PlottingArea, Axis, TickMarks, Gridlines, StripLines, AxisLabelImage, AxisLabels }
+    public enum ChartImageFormat { Jpeg, Png, Bmp, Tiff, Gif }
 
     /// <summary>A rectangle in percent: of the chart for ChartArea.Position, of the area for InnerPlotPosition.</summary>
     public class ElementPosition
@@ -200,7 +200,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Series
     {
-        public Series() : this("") { }
         internal Chart Chart;
         public Series(string name) { Name = name; Points = new DataPointCollection(this); }
         public string Name { get; set; }
@@ -225,7 +224,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Legend
     {
         public Legend() { }
-        public Legend(string name) { Name = name; }
         public string Name { get; set; }
         public Docking Docking { get; set; } = Docking.Right;
     }

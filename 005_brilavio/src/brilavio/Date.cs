@@ -19,10 +19,6 @@ namespace brilavio
             mValue = new DateTime(year, month, day);
         }
 
-        public int Year => mValue.Year;
-        public int Month => mValue.Month;
-        public int Day => mValue.Day;
-
         /// <summary>Reads the date part of a date or date-time text, in the current or the invariant culture.</summary>
         public static Date Parse(string s)
         {

@@ -13,15 +13,11 @@ namespace brilavio
             PAGE = 0x2,
             POS = 0x4,
             TRACKPOS = 0x10,
-            ALL = RANGE | PAGE | POS | TRACKPOS,
         }
 
         public enum ScrollBarDirection : int
         {
             SB_HORZ = 0,
-            SB_VERT = 1,
-            SB_CTL = 2,
-            SB_BOTH = 3,
         }
 
         [StructLayout(LayoutKind.Sequential)]

@@ -20,7 +20,6 @@ namespace brilavio
     {
         public static class ArcType
         {
-            public const byte Хранить = 0;
             public const byte Очищать = 1;
         }
 

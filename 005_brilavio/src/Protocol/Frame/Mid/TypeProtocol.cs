@@ -5,10 +5,6 @@ namespace Protocol.Frame.Mid
     /// </summary>
     public enum TypeProtocol : byte
     {
-        RgAdd = RgAddFrame.frameId,
-        RgUpdt = RgUpdtFrame.frameId,
-        Msg = MsgFrame.frameId,
-        RgArc = RgArcFrame.frameId,
         Service = MidFrameService.frameId,
     }
 }

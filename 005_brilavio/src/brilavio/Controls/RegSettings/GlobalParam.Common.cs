@@ -56,11 +56,6 @@ namespace brilavio.Controls.RegSettings
         public enum ModbusDataFormatEnum : byte
         {
             FloatIEEE = 0,
-            Int16,
-            UInt16,
-            Int32,
-            UInt32,
-            Byte,
         }
 
         public static readonly Dictionary<string, int> dictChnlType = new Dictionary<string, int>
