@@ -517,7 +517,9 @@ namespace brilavio
                 pas.Default();
                 pas.uid = (string)x.Attribute("uid");
                 pas.name = (string)x.Attribute("name");
-                pas.group = (string)x.Attribute("group");
+                // A template without a group goes to the common group, as a device from the database does.
+                string group = (string)x.Attribute("group");
+                pas.group = string.IsNullOrEmpty(group) ? "Общая группа" : group;
                 pas.depiction = (string)x.Attribute("depiction");
                 pas.active = (byte)(int)x.Attribute("active");
                 // Templates keep no storage durations of their own.

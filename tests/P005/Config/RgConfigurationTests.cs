@@ -99,6 +99,8 @@ namespace Tests.P005.Config
                 Assert.True(Form_RgConfiguration.ExistTemplateItem(templateUid));
                 Registrator template = Form_RgConfiguration.GetTemplateItems().Single(x => x.mPassport.uid == templateUid);
                 Assert.Equal("Шаблон теста", template.mPassport.name);
+                // saved without a group, it is listed in the common group (the list sorts on the group)
+                Assert.Equal("Общая группа", template.mPassport.group);
                 Assert.True(template.TemplateItem);
                 Assert.Equal(7, Form_RgConfiguration.GetConfigFromFile(GlobalParam.TemplatePath, templateUid).timeTz);
 
