@@ -172,7 +172,9 @@ namespace brilavio
             if (mRemoteTemplate)
             {
                 mCtlRgConnectorPanel.Visible = false;
-                Registrator[] all = mDbMode ? Singleton<DataBaseOperator>.Instance.GetRg("*", false, false) : null;
+                // A remote template lives in the database, whatever mode the window was opened in
+                // (Form_Main opens a new one with dbMode false).
+                Registrator[] all = DataBaseOperator.DBConnectionMode ? Singleton<DataBaseOperator>.Instance.GetRg("*", false, false) : null;
                 mCtlRgSelectedLoggersPanel.FillUI(all, mRg.cfgTemplateParams);
                 mCtlRgSelectedLoggersPanel.TemplateUIChanged = () => mCtlRgConfigPanel.RefreshTemplateUI();
             }
@@ -384,7 +386,7 @@ namespace brilavio
             mCtlRgSelectedLoggersPanel.VerifyAndSet();
             string name = mCtlNameVal.Text.Trim();
             if (name.Length == 0) return "Задайте имя шаблона";
-            if (!mDbMode) return "Шаблон удаленной настройки хранится в базе данных: нет соединения с базой данных";
+            if (!DataBaseOperator.DBConnectionMode) return "Шаблон удаленной настройки хранится в базе данных: нет соединения с базой данных";
             mRg.mPassport.name = name;
             if (!RemoteCfgTemplateParams.SaveTemplate(mRg)) return "Шаблон не сохранен";
 
@@ -517,9 +519,7 @@ namespace brilavio
                 pas.Default();
                 pas.uid = (string)x.Attribute("uid");
                 pas.name = (string)x.Attribute("name");
-                // A template without a group goes to the common group, as a device from the database does.
-                string group = (string)x.Attribute("group");
-                pas.group = string.IsNullOrEmpty(group) ? "Общая группа" : group;
+                pas.group = (string)x.Attribute("group");
                 pas.depiction = (string)x.Attribute("depiction");
                 pas.active = (byte)(int)x.Attribute("active");
                 // Templates keep no storage durations of their own.

@@ -34,7 +34,8 @@ namespace brilavio
             {
                 uid = "";
                 name = "";
-                group = "";
+                // the group the list and the database give an item without one
+                group = "Общая группа";
                 depiction = "";
                 imei = "";
                 imsi1 = "";

@@ -204,6 +204,31 @@ namespace Tests.P005.Main
             finally { Close(f); }
         }
 
+        [Fact]
+        public void Remote_template_for_a_group_of_loggers_offers_the_loggers_and_is_saved()
+        {
+            AddDevice("1200200000M03", "Main Remote", "P005 Main G1");
+            const string name = "P005 Main RT";
+            Exec($"DELETE FROM rg_template WHERE name = '{name}'");
+            var f = Open();
+            try
+            {
+                Click(f, "toolStripMenuItem_Click", "mCtlMiTemplateGroupLoggerCreate");
+                var form = Application.OpenForms.OfType<Form_RgConfiguration>().Single();
+                var loggers = Get<object>(Get<object>(form, "mCtlRgSelectedLoggersPanel"), "mCtlRgListAll");
+                Assert.Contains(((List<Registrator>)loggers.GetType().GetProperty("RgList").GetValue(loggers)), x => x.mPassport.uid == "1200200000M03");
+                Get<TextBox>(form, "mCtlNameVal").Text = name;
+                Get<Button>(form, "mCtlApply").PerformClick();
+                Assert.Equal("Общая группа", Scalar($"SELECT group_name FROM rg_template WHERE name = '{name}'"));
+                form.Close();
+            }
+            finally
+            {
+                Exec($"DELETE FROM rg_template WHERE name = '{name}'");
+                Close(f);
+            }
+        }
+
         // --- the device jobs, against the device stand-in
 
         static readonly byte[] DeviceIdent = "1200100077140951".StrHEX2Bin();
