@@ -381,6 +381,8 @@ namespace brilavio
             // own frame.
             mUidFrame = null;
             mCtlMdmManagePanel.Enabled = true;
+            // the templates of the connected device, before the panel reads the choice
+            RefreshTemplatesForConnectedItem();
 
             var uid = (item == null) ? null : item.Rg.mPassport.uid;
             Singleton<Connection>.Instance.ItemConnected(uid);

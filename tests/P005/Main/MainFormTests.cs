@@ -282,6 +282,8 @@ namespace Tests.P005.Main
                     Assert.Null(Item(f, "1200200000M01"));
                     Assert.Equal(Connection.ConnectingState.ProtocolConnected, Singleton<Connection>.Instance.State);
                     Assert.Contains(DeviceUin, Get<Label>(f, "mCtlStatusPortDesc").Text);
+                    // the template choice is filled for the device (no template of its own: the placeholder)
+                    Assert.Equal("не выбран", Get<ColorComboBox>(f, "cbTemplateDefault").Text);
                     // the configuration the identity names (ss 95, n 1) is marked as the one on the device
                     Assert.Equal("1", Scalar($"SELECT up FROM rg_config_base WHERE uin = '{DeviceUin}'"));
                 }
