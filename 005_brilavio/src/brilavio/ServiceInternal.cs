@@ -17,7 +17,8 @@ namespace brilavio
 
         /// <summary>
         /// Replaces the items of the box with the texts whose bit (bit i for items[i]) is set in
-        /// mask; the selected text stays selected while it is still offered.
+        /// mask; the selected text stays selected while it is still offered, else the first
+        /// offered text is selected (callers read the choice back from Text).
         /// </summary>
         public static void FillComboBox(this ComboBox cb, string[] items, int mask)
         {
@@ -28,6 +29,7 @@ namespace brilavio
                 if (((mask >> i) & 1) != 0) cb.Items.Add(items[i]);
             cb.EndUpdate();
             if (cb.Items.Contains(text)) cb.Text = text;
+            else if (cb.Items.Count > 0) cb.SelectedIndex = 0;
         }
     }
 }

@@ -83,6 +83,27 @@ namespace Tests.P005.Config
         }
 
         [Fact]
+        public void VirtualDevice_SavesAProtocolItIsOffered_AndOpensAgain()
+        {
+            const string virtualUid = "0000001200345";
+            var cfg = new RgConfig(RgConfig.GetAAA(virtualUid), RgConfig.GetBB(virtualUid), false);
+            Form_RgConfiguration form = Apply(MakeRg(virtualUid, false), cfg, null);
+            form.Close();
+            try
+            {
+                // the default protocol (0) is not one a virtual device is offered: the first offered one is kept
+                Assert.Equal(3, Form_RgConfiguration.GetConfigFromFile(GlobalParam.ConfigPath, virtualUid).chnlProtocol);
+                var item = new RegistratorListViewItem(MakeRg(virtualUid, false));
+                item.ShowConfigForm(null, null, null, null, null, false, null);
+                item.CfgForm.Close();
+            }
+            finally
+            {
+                Form_RgConfiguration.DeleteCfgFileItem(virtualUid);
+            }
+        }
+
+        [Fact]
         public void Template_IsKeptInItsFiles_AndBecomesADevicesNextConfig()
         {
             const string templateUid = "12501XXXX004X";
