@@ -39,7 +39,7 @@ namespace brilavio
             if (info1 != null) { mInfo1.Text = info1; mInfo1.Visible = true; layout.Controls.Add(mInfo1); }
             if (info2 != null) { mInfo2.Text = info2; mInfo2.Visible = true; layout.Controls.Add(mInfo2); }
 
-            var buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Anchor = AnchorStyles.Right };
+            var buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, WrapContents = false, Anchor = AnchorStyles.Right };
             switch (buttons)
             {
                 case FormMessageBoxButtons.YesNo:

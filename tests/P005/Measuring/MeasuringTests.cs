@@ -134,6 +134,20 @@ namespace Tests.P005.Measuring
         }
 
         [Fact]
+        public void EraseArchive_AsksFirst_AndDaSendsTheEraseFrame()
+        {
+            using (var f = new Form_Measuring())
+            {
+                f.Prepare(UidFrame.Create(Ident), Item());
+                f.Show();
+                var click = typeof(Form_Measuring).GetMethod("mCtlEraseArc_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Assert.Equal(new[] { "Стереть архив устройства?" }, Sett.SettTests.AnsweringMessages(() => click.Invoke(f, new object[] { null, EventArgs.Empty })));
+                Assert.Contains(mSent.Frames, x => x[0] == EraseFrame.frameId);
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void CurrentInputCalibration_StepsFromRangeToWrittenCoefficients()
         {
             using (var f = new Form_Measuring())

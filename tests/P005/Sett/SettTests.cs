@@ -63,8 +63,8 @@ namespace Tests.P005.Sett
             Assert.True(DataBaseOperator.DBConnectionMode);
         }
 
-        /// <summary>Runs the action and answers (OK) every FormMessageBox it opens; returns their texts.</summary>
-        static List<string> AnsweringMessages(Action action)
+        /// <summary>Runs the action and answers (OK, Да) every FormMessageBox it opens; returns their texts.</summary>
+        internal static List<string> AnsweringMessages(Action action)
         {
             var texts = new List<string>();
             using (var timer = new Timer { Interval = 50 })
@@ -73,8 +73,10 @@ namespace Tests.P005.Sett
                 {
                     foreach (var box in Application.OpenForms.OfType<FormMessageBox>().ToList())
                     {
+                        // every button lies inside the box
+                        texts.AddRange(All(box).OfType<Button>().Where(b => !box.ClientRectangle.Contains(box.RectangleToClient(b.RectangleToScreen(b.ClientRectangle)))).Select(b => "outside: " + b.Text));
                         texts.Add(Labels(box).FirstOrDefault());
-                        box.DialogResult = DialogResult.OK;
+                        ((Button)box.AcceptButton).PerformClick();
                     }
                 };
                 timer.Start();
@@ -82,6 +84,8 @@ namespace Tests.P005.Sett
             }
             return texts;
         }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         static IEnumerable<string> Labels(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => (x is Label ? new[] { x.Text } : new string[0]).Concat(Labels(x)));
