@@ -272,9 +272,9 @@ namespace brilavio
         private void LayoutPanels()
         {
             int top = 0;
-            foreach (Control c in new Control[] { mCtlRgSelectedLoggersPanel, mCtlRgConfigPanel, mCtlRgConnectorPanel })
+            // The panel the window hides (LoadItem) takes no room; Visible can't tell it before the window shows.
+            foreach (Control c in mRemoteTemplate ? new Control[] { mCtlRgSelectedLoggersPanel, mCtlRgConfigPanel } : new Control[] { mCtlRgConfigPanel, mCtlRgConnectorPanel })
             {
-                if (!c.Visible) continue;
                 c.Location = new Point(0, top - mCtlScrollPanel.VerticalScroll.Value);
                 top += c.Height + 4;
             }

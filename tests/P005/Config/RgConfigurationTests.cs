@@ -64,6 +64,8 @@ namespace Tests.P005.Config
             {
                 // the first configuration of firmware 2.95: id uid + "95" + n 0
                 Assert.Equal($"{Uid} 95 0", saved);
+                // the connector panel lies under the configuration panel when the window opens
+                Assert.True(form.Controls.Find("mCtlRgConnectorPanel", true)[0].Top >= form.Controls.Find("mCtlRgConfigPanel", true)[0].Bottom);
                 Assert.True(File.Exists(Path.Combine(GlobalParam.ConfigPath, Uid + "950")));
                 Assert.Equal("2.95", rg.IdScfg);
                 Assert.Equal(0, rg.IdNcfg);
