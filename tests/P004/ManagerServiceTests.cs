@@ -22,11 +22,12 @@ namespace Tests.P004
     {
         const BindingFlags Priv = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        static object Sql(string sql, bool scalar = false)
+        static object Sql(string sql, bool scalar = false, string[] keys = null)
         {
             using (var conn = new NpgsqlConnection(SvcSettings.connectionString))
             using (var cmd = new NpgsqlCommand(sql, conn))
             {
+                if (keys != null) cmd.Parameters.AddWithValue("keys", keys);
                 conn.Open();
                 if (scalar) return cmd.ExecuteScalar();
                 cmd.ExecuteNonQuery();
@@ -86,13 +87,13 @@ namespace Tests.P004
             Assert.Contains("Dequeue msg: ModbusService Restart", log.ToString());
         }
 
-        const string Keys = "'DatabaseBackupSchedule','DatabaseBackupPath','DatabaseBackupUseItem','DatabaseBackupStorageDuration','DatabaseServiceSchedule','LogModbusServiceSchedule','LogModbusServiceStorageDuration','ArcServiceSchedule','DbCntResultSchedule','DbCntResultStorageDuration','ArcServiceStorageDuration','LogServiceSchedule'";
+        static readonly string[] Keys = { "DatabaseBackupSchedule", "DatabaseBackupPath", "DatabaseBackupUseItem", "DatabaseBackupStorageDuration", "DatabaseServiceSchedule", "LogModbusServiceSchedule", "LogModbusServiceStorageDuration", "ArcServiceSchedule", "DbCntResultSchedule", "DbCntResultStorageDuration", "ArcServiceStorageDuration", "LogServiceSchedule" };
 
         [Fact]
         public void RefreshCfg_TurnsServiceConfigRowsIntoItems()
         {
             var controller = new ManagerServiceController();
-            Sql($"delete from service_config where name in ({Keys})");
+            Sql("delete from service_config where name = any(@keys)", keys: Keys);
             try
             {
                 Sql(@"insert into service_config(name, value) values
@@ -108,7 +109,7 @@ namespace Tests.P004
             }
             finally
             {
-                Sql($"delete from service_config where name in ({Keys})");
+                Sql("delete from service_config where name = any(@keys)", keys: Keys);
             }
             var items = (ConcurrentDictionary<string, CustomItem>)typeof(ManagerServiceController).GetField("dictCustomItem", Priv).GetValue(controller);
 

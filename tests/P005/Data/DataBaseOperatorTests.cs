@@ -33,22 +33,17 @@ namespace Tests.P005.Data
             db = Singleton<DataBaseOperator>.Instance;
         }
 
-        static void Exec(params string[] sql)
-        {
-            using (var c = new OdbcConnection(ConStr))
-            {
-                c.Open();
-                foreach (var s in sql) new OdbcCommand(s, c).ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] values) => Rows(sql, values);
 
-        static List<string> Rows(string sql)
+        static List<string> Rows(string sql, params object[] values)
         {
             var rows = new List<string>();
             using (var c = new OdbcConnection(ConStr))
             {
                 c.Open();
-                using (var r = new OdbcCommand(sql, c).ExecuteReader())
+                var cmd = new OdbcCommand(sql, c);
+                foreach (var v in values) cmd.Parameters.AddWithValue("", v);
+                using (var r = cmd.ExecuteReader())
                     while (r.Read())
                         rows.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => r.IsDBNull(i) ? "null" :
                             r.GetValue(i) is DateTime dt ? dt.ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture))));
@@ -58,7 +53,7 @@ namespace Tests.P005.Data
 
         static void Clean(string uin)
         {
-            Exec(UinTables.Select(t => $"DELETE FROM {t} WHERE uin = '{uin}'").ToArray());
+            foreach (var t in UinTables) Exec($"DELETE FROM {t} WHERE uin = ?", uin);
         }
 
         static Registrator.RgPassport Passport(string uin, string name)
@@ -85,13 +80,13 @@ namespace Tests.P005.Data
             const string uin = "1200200000A01";
             Clean(uin);
             Assert.Equal("", db.SynchRgPas(Passport(uin, "Узел учёта")));
-            Exec($"INSERT INTO rg_config_base (uin, ss, n, dt, up, dt_up) VALUES ('{uin}', 51, 1, '2026-02-01 08:00:00', 1, '2026-02-02 09:00:00')",
-                 $"INSERT INTO rg_config_base (uin, ss, n, dt, up, dt_up) VALUES ('{uin}', 52, 2, '2026-03-01 08:00:00', 2, '2026-03-01 09:00:00')",
-                 $"INSERT INTO rg_config_dict SELECT id, 'arcSchedule.type', '2' FROM rg_config_base WHERE uin = '{uin}' AND n = 1",
-                 $"INSERT INTO rg_config_dict SELECT id, 'arcSchedule.period', '60' FROM rg_config_base WHERE uin = '{uin}' AND n = 1",
-                 $"INSERT INTO rg_packet_time VALUES ('{uin}', 5, '2026-03-02 10:00:00', '2026-03-02 11:00:00'), ('{uin}', 9, '2026-03-03 10:00:00', '2026-03-03 11:00:00')",
-                 $"INSERT INTO rg_service_base (uin, param_id, value) VALUES ('{uin}', 1, 1000)",
-                 $"INSERT INTO rg_stat_value (uin, param_id, dt, value) VALUES ('{uin}', 1, '2026-03-03 00:00:00', 4)");
+            Exec("INSERT INTO rg_config_base (uin, ss, n, dt, up, dt_up) VALUES (?, 51, 1, '2026-02-01 08:00:00', 1, '2026-02-02 09:00:00')", uin);
+            Exec("INSERT INTO rg_config_base (uin, ss, n, dt, up, dt_up) VALUES (?, 52, 2, '2026-03-01 08:00:00', 2, '2026-03-01 09:00:00')", uin);
+            Exec("INSERT INTO rg_config_dict SELECT id, 'arcSchedule.type', '2' FROM rg_config_base WHERE uin = ? AND n = 1", uin);
+            Exec("INSERT INTO rg_config_dict SELECT id, 'arcSchedule.period', '60' FROM rg_config_base WHERE uin = ? AND n = 1", uin);
+            Exec("INSERT INTO rg_packet_time VALUES (?, 5, '2026-03-02 10:00:00', '2026-03-02 11:00:00'), (?, 9, '2026-03-03 10:00:00', '2026-03-03 11:00:00')", uin, uin);
+            Exec("INSERT INTO rg_service_base (uin, param_id, value) VALUES (?, 1, 1000)", uin);
+            Exec("INSERT INTO rg_stat_value (uin, param_id, dt, value) VALUES (?, 1, '2026-03-03 00:00:00', 4)", uin);
 
             var rg = db.GetRg(uin, false, false).Single();
             Assert.Equal("Узел учёта", rg.mPassport.name);
@@ -122,7 +117,7 @@ namespace Tests.P005.Data
         {
             const string uin = "1200200000A02";
             Clean(uin);
-            Exec($"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 1, '2026-02-01 08:00:00', 0)");
+            Exec("INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES (?, 51, 1, '2026-02-01 08:00:00', 0)", uin);
             Assert.Equal("", db.SynchRgPas(Passport(uin, "old")));
 
             var pas = Passport(uin, "Насосная 'Север'");
@@ -139,7 +134,7 @@ namespace Tests.P005.Data
             Assert.Equal(0, rg.mPassport.active);
             Assert.Null(rg.mPassport.gps_e);
             Assert.False(rg.AllowMap);
-            Assert.Equal(new[] { "1|500" }, Rows($"SELECT param_id, value FROM rg_service_base WHERE uin = '{uin}'"));
+            Assert.Equal(new[] { "1|500" }, Rows("SELECT param_id, value FROM rg_service_base WHERE uin = ?", uin));
         }
 
         [Fact]
@@ -159,13 +154,13 @@ namespace Tests.P005.Data
             Assert.Equal("Дверь 'открыта'", back.dsc[0].highLvlDesc);
             Assert.Equal(30, back.arcSchedule.period);
             Assert.Equal(0.25, back.cnt[1].scale);
-            foreach (var row in Rows($"SELECT d.name, d.value FROM rg_config_dict d JOIN rg_config_base b ON b.id = d.cfg_id WHERE b.uin = '{uin}'"))
+            foreach (var row in Rows("SELECT d.name, d.value FROM rg_config_dict d JOIN rg_config_base b ON b.id = d.cfg_id WHERE b.uin = ?", uin))
             {
                 var nv = row.Split(new[] { '|' }, 2);
                 Assert.Equal(cfg[nv[0]] ?? "", nv[1]);
                 Assert.Equal(cfg[nv[0]] ?? "", back[nv[0]] ?? "");
             }
-            Assert.Equal(new[] { "51|3|2026-03-05 07:30:00|2" }, Rows($"SELECT ss, n, dt, up FROM rg_config_base WHERE uin = '{uin}'"));
+            Assert.Equal(new[] { "51|3|2026-03-05 07:30:00|2" }, Rows("SELECT ss, n, dt, up FROM rg_config_base WHERE uin = ?", uin));
             byte ss = 0, n = 0;
             db.GetLastChangedConfig(uin, ref ss, ref n, out RgConfig last);
             Assert.Equal(51, ss);
@@ -238,18 +233,20 @@ namespace Tests.P005.Data
         static void FillData(string uin)
         {
             foreach (var dt in new[] { "2026-03-01 10:00:00", "2026-03-10 10:00:00", "2026-03-20 10:00:00" })
-                Exec($"INSERT INTO rg_cnt_value (uin, dt, param, value, unit) VALUES ('{uin}', '{dt}', 'CT1', 1, 1)",
-                     $"INSERT INTO rg_dsc_value (uin, dt, param, value) VALUES ('{uin}', '{dt}', 'D1', 1)",
-                     $"INSERT INTO rg_alarm (uin, dt, param, value) VALUES ('{uin}', '{dt}', 'D1', 1)",
-                     $"INSERT INTO rg_sys_event (uin, dt, code) VALUES ('{uin}', '{dt}', 1)",
-                     $"INSERT INTO rg_packet_time VALUES ('{uin}', 1, '{dt}', '{dt}')");
-            Exec($"INSERT INTO rg_stat_value (uin, param_id, dt, value) VALUES ('{uin}', 1, '2026-03-20 00:00:00', 2)",
-                 $"INSERT INTO rg_passport (uin, name) VALUES ('{uin}', 'x')");
+            {
+                Exec("INSERT INTO rg_cnt_value (uin, dt, param, value, unit) VALUES (?, ?, 'CT1', 1, 1)", uin, dt);
+                Exec("INSERT INTO rg_dsc_value (uin, dt, param, value) VALUES (?, ?, 'D1', 1)", uin, dt);
+                Exec("INSERT INTO rg_alarm (uin, dt, param, value) VALUES (?, ?, 'D1', 1)", uin, dt);
+                Exec("INSERT INTO rg_sys_event (uin, dt, code) VALUES (?, ?, 1)", uin, dt);
+                Exec("INSERT INTO rg_packet_time VALUES (?, 1, ?, ?)", uin, dt, dt);
+            }
+            Exec("INSERT INTO rg_stat_value (uin, param_id, dt, value) VALUES (?, 1, '2026-03-20 00:00:00', 2)", uin);
+            Exec("INSERT INTO rg_passport (uin, name) VALUES (?, 'x')", uin);
         }
 
         static string Counts(string uin)
         {
-            return string.Join(",", UinTables.Take(7).Select(t => Rows($"SELECT COUNT(*) FROM {t} WHERE uin = '{uin}'")[0]));
+            return string.Join(",", UinTables.Take(7).Select(t => Rows($"SELECT COUNT(*) FROM {t} WHERE uin = ?", uin)[0]));
         }
 
         [Fact]
@@ -276,7 +273,7 @@ namespace Tests.P005.Data
             Assert.Equal("", db.DeleteRgDataPeriod(uin, new DateTime(2026, 3, 5), new DateTime(2026, 3, 15, 23, 59, 59)));
             // alarm, sys_event, cnt, stat (all of it, as the code has it), dsc, packet_time, passport
             Assert.Equal("2,2,2,0,2,2,1", Counts(uin));
-            Assert.Equal(new[] { "2026-03-01 10:00:00", "2026-03-20 10:00:00" }, Rows($"SELECT dt FROM rg_cnt_value WHERE uin = '{uin}' ORDER BY dt"));
+            Assert.Equal(new[] { "2026-03-01 10:00:00", "2026-03-20 10:00:00" }, Rows("SELECT dt FROM rg_cnt_value WHERE uin = ? ORDER BY dt", uin));
         }
 
         // --- archive files as the device writes them (layout in Protocol.MCKArcBlock) ---
@@ -311,10 +308,9 @@ namespace Tests.P005.Data
             const string uin = "1200200000A09";
             Clean(uin);
             // the config the device runs (ss 51, n 2), made before the blocks, and an older one of the same ss and n
-            Exec($"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 2, '2026-01-01 00:00:00', 0)",
-                 $"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', 51, 2, '2026-03-01 00:00:00', 0)");
+            Exec("INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES (?, 51, 2, '2026-01-01 00:00:00', 0), (?, 51, 2, '2026-03-01 00:00:00', 0)", uin, uin);
             foreach (var nv in new[] { "highLvlDesc|открыто", "lowLvlDesc|закрыто", "leadingDesc|открылось", "trailingDesc|закрылось", "alarm|1" })
-                Exec($"INSERT INTO rg_config_dict SELECT id, 'dsc[0].{nv.Split('|')[0]}', '{nv.Split('|')[1]}' FROM rg_config_base WHERE uin = '{uin}'");
+                Exec("INSERT INTO rg_config_dict SELECT id, ?, ? FROM rg_config_base WHERE uin = ?", "dsc[0]." + nv.Split('|')[0], nv.Split('|')[1], uin);
             string csv = Path.Combine(GlobalParam.ArchivePath, uin + "_CT1_D1_Tmax.csv");
             File.Delete(csv);
 
@@ -347,13 +343,13 @@ namespace Tests.P005.Data
             Assert.Contains("Block#7 Блок уже записан в БД", log2);
 
             Assert.Equal(new[] { "up", "reload" }, ops);
-            Assert.Equal(new[] { "7|2026-03-02 13:00:00|2026-03-02 15:00:00" }, Rows($"SELECT block_idx, dt_send, dt_receive FROM rg_packet_time WHERE uin = '{uin}'"));
-            Assert.Equal(new[] { "0|null", "1|2026-03-02 10:00:00" }, Rows($"SELECT up, dt_up FROM rg_config_base WHERE uin = '{uin}' ORDER BY id"));
+            Assert.Equal(new[] { "7|2026-03-02 13:00:00|2026-03-02 15:00:00" }, Rows("SELECT block_idx, dt_send, dt_receive FROM rg_packet_time WHERE uin = ?", uin));
+            Assert.Equal(new[] { "0|null", "1|2026-03-02 10:00:00" }, Rows("SELECT up, dt_up FROM rg_config_base WHERE uin = ? ORDER BY id", uin));
             Assert.Equal(new[] { "2026-03-02 12:00:00|CT1|5|1", "2026-03-02 12:00:00|Tmax|25.5|5", "2026-03-02 12:30:00|CT1|5.5|1" },
-                Rows($"SELECT dt, param, value, unit FROM rg_cnt_value WHERE uin = '{uin}' ORDER BY dt, param"));
-            Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1", "2026-03-02 12:20:00|D1|0" }, Rows($"SELECT dt, param, value FROM rg_dsc_value WHERE uin = '{uin}' ORDER BY dt"));
-            Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1" }, Rows($"SELECT dt, param, value FROM rg_alarm WHERE uin = '{uin}'"));
-            Assert.Equal(new[] { "2026-03-02 12:05:00|3" }, Rows($"SELECT dt, code FROM rg_sys_event WHERE uin = '{uin}'"));
+                Rows("SELECT dt, param, value, unit FROM rg_cnt_value WHERE uin = ? ORDER BY dt, param", uin));
+            Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1", "2026-03-02 12:20:00|D1|0" }, Rows("SELECT dt, param, value FROM rg_dsc_value WHERE uin = ? ORDER BY dt", uin));
+            Assert.Equal(new[] { "2026-03-02 12:10:00|D1|1" }, Rows("SELECT dt, param, value FROM rg_alarm WHERE uin = ?", uin));
+            Assert.Equal(new[] { "2026-03-02 12:05:00|3" }, Rows("SELECT dt, code FROM rg_sys_event WHERE uin = ?", uin));
             Assert.Contains("Block#7 ID=1200200000A09 SS=51 N=2 dt=02.03.2026 13:00:00", log);
             Assert.Contains("02.03.2026 12:30:00 CT1=5.5 м3", log);
 
@@ -383,7 +379,7 @@ namespace Tests.P005.Data
             Assert.Contains("02.03.2026 12:00:00 событие 4", log);
             Assert.Contains(log, l => l.StartsWith("Нарушена внутренняя структура.") && l.Contains("Block#2"));
             Assert.DoesNotContain(log, l => l.Contains("событие 5")); // blocks after a broken one are not read
-            Assert.Equal("0", Rows($"SELECT COUNT(*) FROM rg_cnt_value WHERE uin = '{uin}'")[0]);
+            Assert.Equal("0", Rows("SELECT COUNT(*) FROM rg_cnt_value WHERE uin = ?", uin)[0]);
         }
     }
 }

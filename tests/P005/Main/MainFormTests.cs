@@ -53,33 +53,28 @@ namespace Tests.P005.Main
             Settings.FilePath = mOldSettings;
         }
 
-        static void Exec(params string[] sql)
+        static void Exec(string sql, params object[] values) => Scalar(sql, values);
+
+        static string Scalar(string sql, params object[] values)
         {
             using (var c = new OdbcConnection(ConStr))
             {
                 c.Open();
-                foreach (var s in sql) new OdbcCommand(s, c).ExecuteNonQuery();
+                var cmd = new OdbcCommand(sql, c);
+                foreach (var v in values) cmd.Parameters.AddWithValue("", v);
+                return Convert.ToString(cmd.ExecuteScalar());
             }
         }
 
-        static string Scalar(string sql)
-        {
-            using (var c = new OdbcConnection(ConStr))
-            {
-                c.Open();
-                return Convert.ToString(new OdbcCommand(sql, c).ExecuteScalar());
-            }
-        }
-
-        static void Clean(string uin) => Exec(UinTables.Select(t => $"DELETE FROM {t} WHERE uin = '{uin}'").ToArray());
+        static void Clean(string uin) { foreach (var t in UinTables) Exec($"DELETE FROM {t} WHERE uin = ?", uin); }
 
         /// <summary>A device in the database: its passport and one saved configuration.</summary>
         void AddDevice(string uin, string name, string group, int ss = 51, int n = 1)
         {
             mUins.Add(uin);
             Clean(uin);
-            Exec($"INSERT INTO rg_passport (uin, name, group_name, active) VALUES ('{uin}', '{name}', '{group}', 1::bit)",
-                 $"INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES ('{uin}', {ss}, {n}, '2000-01-01 00:00:00', 0)");
+            Exec("INSERT INTO rg_passport (uin, name, group_name, active) VALUES (?, ?, ?, 1::bit)", uin, name, group);
+            Exec("INSERT INTO rg_config_base (uin, ss, n, dt, up) VALUES (?, ?, ?, '2000-01-01 00:00:00', 0)", uin, ss, n);
         }
 
         static void Pump(Func<bool> done, string what, int ms = 15000)
@@ -209,7 +204,7 @@ namespace Tests.P005.Main
         {
             AddDevice("1200200000M03", "Main Remote", "P005 Main G1");
             const string name = "P005 Main RT";
-            Exec($"DELETE FROM rg_template WHERE name = '{name}'");
+            Exec("DELETE FROM rg_template WHERE name = ?", name);
             var f = Open();
             try
             {
@@ -219,12 +214,12 @@ namespace Tests.P005.Main
                 Assert.Contains(((List<Registrator>)loggers.GetType().GetProperty("RgList").GetValue(loggers)), x => x.mPassport.uid == "1200200000M03");
                 Get<TextBox>(form, "mCtlNameVal").Text = name;
                 Get<Button>(form, "mCtlApply").PerformClick();
-                Assert.Equal("Общая группа", Scalar($"SELECT group_name FROM rg_template WHERE name = '{name}'"));
+                Assert.Equal("Общая группа", Scalar("SELECT group_name FROM rg_template WHERE name = ?", name));
                 form.Close();
             }
             finally
             {
-                Exec($"DELETE FROM rg_template WHERE name = '{name}'");
+                Exec("DELETE FROM rg_template WHERE name = ?", name);
                 Close(f);
             }
         }
@@ -285,7 +280,7 @@ namespace Tests.P005.Main
                     // the template choice is filled for the device (no template of its own: the placeholder)
                     Assert.Equal("не выбран", Get<ColorComboBox>(f, "cbTemplateDefault").Text);
                     // the configuration the identity names (ss 95, n 1) is marked as the one on the device
-                    Assert.Equal("1", Scalar($"SELECT up FROM rg_config_base WHERE uin = '{DeviceUin}'"));
+                    Assert.Equal("1", Scalar("SELECT up FROM rg_config_base WHERE uin = ?", DeviceUin));
                 }
                 finally { Disconnect(f); }
             }
@@ -353,8 +348,8 @@ namespace Tests.P005.Main
 
                     // "загрузить архив в БД" hands the chosen file to WriteArchive like this
                     Singleton<DataBaseOperator>.Instance.WriteArchive(file, DataBaseOperator.DBConnectionMode, null);
-                    Assert.NotEqual("0", Scalar($"SELECT COUNT(*) FROM rg_packet_time WHERE uin = '{DeviceUin}'"));
-                    Assert.NotEqual("0", Scalar($"SELECT COUNT(*) FROM rg_dsc_value WHERE uin = '{DeviceUin}'"));
+                    Assert.NotEqual("0", Scalar("SELECT COUNT(*) FROM rg_packet_time WHERE uin = ?", DeviceUin));
+                    Assert.NotEqual("0", Scalar("SELECT COUNT(*) FROM rg_dsc_value WHERE uin = ?", DeviceUin));
                     foreach (var x in new[] { file, file + "_.txt" }) File.Delete(x);
                 }
                 finally { Disconnect(f); }

@@ -34,12 +34,19 @@ namespace Tests.P005.Sett
 
         static void Call(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        static void Sql(string sql)
+        static OdbcCommand Command(OdbcConnection c, string sql, params object[] values)
+        {
+            var cmd = new OdbcCommand(sql, c);
+            foreach (var v in values) cmd.Parameters.AddWithValue("", v);
+            return cmd;
+        }
+
+        static void Sql(string sql, params object[] values)
         {
             using (var c = new OdbcConnection(ConStr))
             {
                 c.Open();
-                new OdbcCommand(sql, c).ExecuteNonQuery();
+                Command(c, sql, values).ExecuteNonQuery();
             }
         }
 
@@ -49,7 +56,7 @@ namespace Tests.P005.Sett
             using (var c = new OdbcConnection(ConStr))
             {
                 c.Open();
-                using (var r = new OdbcCommand($"SELECT name, value FROM service_config WHERE name IN ({keys})", c).ExecuteReader())
+                using (var r = Command(c, "SELECT name, value FROM service_config WHERE name = ANY(string_to_array(?, ','))", keys).ExecuteReader())
                     while (r.Read()) rows[r.GetString(0)] = r.GetString(1);
             }
             return rows;
@@ -86,7 +93,7 @@ namespace Tests.P005.Sett
         static IEnumerable<string> Labels(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => (x is Label ? new[] { x.Text } : new string[0]).Concat(Labels(x)));
 
-        const string DbKeys = "'DatabaseBackupPath','DatabaseBackupSchedule','DatabaseBackupUseItem','DatabaseBackupStorageDuration','DatabaseServiceSchedule','DatabaseStatSchedule','DbSysEventStorageDuration','DbSysEventSchedule','DbCntResultStorageDuration','DbCntResultSchedule'";
+        const string DbKeys = "DatabaseBackupPath,DatabaseBackupSchedule,DatabaseBackupUseItem,DatabaseBackupStorageDuration,DatabaseServiceSchedule,DatabaseStatSchedule,DbSysEventStorageDuration,DbSysEventSchedule,DbCntResultStorageDuration,DbCntResultSchedule";
 
         [Fact]
         public void SaveServiceDb_WritesRowsThatRefreshCfgTurnsIntoItems_AndReopenShows()
@@ -95,7 +102,7 @@ namespace Tests.P005.Sett
             bool manufacture = Settings.Manufacture;
             int cntDuration = DataBaseOperator.DbCntResultStorageDuration;
             int newCntDuration = cntDuration == 90 ? 180 : 90;
-            Sql($"DELETE FROM service_config WHERE name IN ({DbKeys})");
+            Sql("DELETE FROM service_config WHERE name = ANY(string_to_array(?, ','))", DbKeys);
             var items = (ConcurrentDictionary<string, SvcItem>)null;
             try
             {
@@ -132,7 +139,7 @@ namespace Tests.P005.Sett
             }
             finally
             {
-                Sql($"DELETE FROM service_config WHERE name IN ({DbKeys})");
+                Sql("DELETE FROM service_config WHERE name = ANY(string_to_array(?, ','))", DbKeys);
                 DataBaseOperator.DbCntResultStorageDuration = cntDuration;
                 Settings.Manufacture = manufacture;
             }
@@ -147,14 +154,14 @@ namespace Tests.P005.Sett
             Assert.Equal((byte)0, items["DbSysEvent"].schedule.type);
         }
 
-        const string MailKeys = "'ServerMailHost','ServerMailPort','ServerMailSSL','ServerMailUserName','ServerMailPassword','ServerMailDefaultCredentials'";
+        const string MailKeys = "ServerMailHost,ServerMailPort,ServerMailSSL,ServerMailUserName,ServerMailPassword,ServerMailDefaultCredentials";
 
         [Fact]
         public void SaveMail_StoresEncodedPassword_AndReopenShowsLogin()
         {
             UseDb();
             bool manufacture = Settings.Manufacture;
-            Sql($"DELETE FROM service_config WHERE name IN ({MailKeys})");
+            Sql("DELETE FROM service_config WHERE name = ANY(string_to_array(?, ','))", MailKeys);
             try
             {
                 Settings.Manufacture = true;
@@ -185,7 +192,7 @@ namespace Tests.P005.Sett
             }
             finally
             {
-                Sql($"DELETE FROM service_config WHERE name IN ({MailKeys})");
+                Sql("DELETE FROM service_config WHERE name = ANY(string_to_array(?, ','))", MailKeys);
                 Settings.Manufacture = manufacture;
             }
         }
