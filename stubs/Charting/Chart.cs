@@ -18,25 +18,25 @@ using System.Windows.Forms;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
+    public enum DateTimeIntervalType { Auto, Years, Months, Weeks, Days, Hours, Minutes, Seconds }
     [Flags]
     public enum LabelAutoFitStyles { None = 0, DecreaseFont = 2, LabelsAngleStep30 = 8, LabelsAngleStep90 = 32, WordWrap = 64, StaggeredLabels = 128 }
     public enum AxisEnabled { Auto, True, False }
     public enum AxisName { X, Y, X2, Y2 }
     public enum AxisType { Primary, Secondary }
-    public enum TextOrientation { Auto, Horizontal, Rotated90, Rotated270, Stacked }
-    public enum IntervalAutoMode { FixedCount, VariableCount }
-    public enum SeriesChartType { Point, FastPoint, Bubble, Line }
-    public enum ChartValueType { Auto, Double, Single, Int32, Int64, UInt32, UInt64, String, DateTime }
-    public enum LabelOutsidePlotAreaStyle { Yes, No }
+    public enum TextOrientation { Stacked }
+    public enum IntervalAutoMode { VariableCount }
+    public enum SeriesChartType { Line }
+    public enum ChartValueType { DateTime }
+    public enum LabelOutsidePlotAreaStyle { No }
     public enum LineAnchorCapStyle { None }
-    public enum LabelCalloutStyle { Underlined, Box, None }
+    public enum LabelCalloutStyle { None }
     [Flags]
     public enum LabelAlignmentStyles { TopRight = 32 }
-    public enum MarkerStyle { None, Square, Circle }
-    public enum Docking { Top, Right, Bottom }
-    public enum ChartElementType { Nothing, Title, PlottingArea, Axis, TickMarks, Gridlines, StripLines, AxisLabelImage, AxisLabels }
-    public enum ChartImageFormat { Jpeg, Png, Bmp, Tiff, Gif }
+    public enum MarkerStyle { None, Circle }
+    public enum Docking { Right, Bottom }
+    public enum ChartElementType { AxisLabels }
+    public enum ChartImageFormat { Jpeg, Png }
 
     /// <summary>A rectangle in percent: of the chart for ChartArea.Position, of the area for InnerPlotPosition.</summary>
     public class ElementPosition
@@ -318,11 +318,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 using (var g = Graphics.FromImage(bmp))
                     Render(g);
-                ImageFormat f = format == ChartImageFormat.Jpeg ? ImageFormat.Jpeg :
-                    format == ChartImageFormat.Bmp ? ImageFormat.Bmp :
-                    format == ChartImageFormat.Gif ? ImageFormat.Gif :
-                    format == ChartImageFormat.Tiff ? ImageFormat.Tiff : ImageFormat.Png;
-                bmp.Save(imageFileName, f);
+                bmp.Save(imageFileName, format == ChartImageFormat.Jpeg ? ImageFormat.Jpeg : ImageFormat.Png);
             }
         }
 
@@ -499,8 +495,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private static IEnumerable<double> XTicks(Axis axis)
         {
             double interval = axis.Interval > 0 ? axis.Interval : 0;
-            if (interval == 0 || axis.IntervalType == DateTimeIntervalType.Auto || axis.IntervalType == DateTimeIntervalType.NotSet ||
-                axis.IntervalType == DateTimeIntervalType.Number)
+            if (interval == 0 || axis.IntervalType == DateTimeIntervalType.Auto)
             {
                 double step = interval > 0 ? interval : NiceStep((axis.ViewMax - axis.ViewMin) / 6);
                 for (double v = Math.Ceiling(axis.ViewMin / step) * step; v <= axis.ViewMax; v += step)
@@ -540,7 +535,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 case DateTimeIntervalType.Days: return t.AddDays(n);
                 case DateTimeIntervalType.Hours: return t.AddHours(n);
                 case DateTimeIntervalType.Minutes: return t.AddMinutes(n);
-                case DateTimeIntervalType.Milliseconds: return t.AddMilliseconds(n);
                 default: return t.AddSeconds(n);
             }
         }

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Pipes;
 using System.Threading;
+using ConversionExtensions;
 using Protocol.Frame.Mid;
 
 namespace Stubs
@@ -61,6 +62,9 @@ namespace Stubs
                     if (!ReadAll(pipe, data))
                         break;
                     MidFrame frame = data.Length == 0 ? null : MidFrame.Parse(data);
+                    // RgDel (005's Удалить / Выключить) is one 005 only sends, so MidFrame.Parse does not read it.
+                    if (frame == null && data.Length == 9 && data[0] == RgDelFrame.frameId)
+                        frame = RgDelFrame.Create(data.Bin2StrHEX(1, 8));
                     Console.WriteLine("got {0}: {1}", frame == null ? "unknown frame" : frame.GetType().Name, BitConverter.ToString(data));
                     if (frame != null)
                         Received.Add(frame);

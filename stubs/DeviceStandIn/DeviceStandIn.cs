@@ -2,9 +2,10 @@
 // links one end where Mono's SerialPort.GetPortNames looks (/dev/ttyS<n>, so it shows in 005's COM-port
 // list) and speaks the device side of the link on the other end, with 005's own packets and frames
 // (MuxProtocol, PcsDataFrame, PcsCollector, ...): it answers the handshake string with its IdentFrame,
-// the program's IdentFrame with its UidFrame, and then each request from what it holds: its identity,
-// its configuration (a file, or RgConfig's defaults for its uid), the firmware last uploaded, its clock,
-// its counters, its calibration and its archive (blocks it writes every hour of its clock, see
+// the program's IdentFrame with its UidFrame, and then each request from what it holds: its identity
+// (a UidFrame, the activation, gives it a new one), its configuration (a file, or RgConfig's defaults for
+// its uid), the firmware last uploaded, its clock, its counters, its calibration, its modem (the radio
+// state of each SIM slot) and its archive (blocks it writes every hour of its clock, see
 // Protocol.MCKArcBlock). Mono's SerialPort needs stubs/ptyshim.c preloaded to open the pty (README).
 //   mono DeviceStandIn.exe [port=/dev/ttyS90] [ident=1200100000140951] [config-file]
 using System;
@@ -14,13 +15,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using brilavio;
 using brilavio.Controls.RegSettings;
 using brilavio.Util.Crypt;
 using ConversionExtensions;
 using Protocol;
 using Protocol.Frame.Mux;
-using Util;
 
 namespace Stubs
 {
@@ -30,6 +29,10 @@ namespace Stubs
         public const int Mru = 1024;
         private const int ArchivePeriodMin = 10;
         private const int BlocksPerFile = 24;
+        /// <summary>Its modem's type as RadioRes reports it: a SIMxx modem (1), in 2G networks.</summary>
+        private const byte ModemType = 1;
+        /// <summary>Time its modem takes to report the cells of a SIM slot.</summary>
+        private const int ModemQueryMs = 1000;
 
         public readonly string PortName;
         private readonly string mPeerName;
@@ -53,9 +56,7 @@ namespace Stubs
         private readonly DateTime[] mAngClbTime = Enumerable.Repeat(SyncTimeFrame.UNIXTimeBase, 16).ToArray();
         private float mRtcPpm;
         private byte mRtcCycle;
-        private bool mRtcOut;
         private DateTime mRtcClbTime = SyncTimeFrame.UNIXTimeBase;
-        public bool DeferredStart;
         private readonly List<byte[]> mArchive = new List<byte[]>();
         private readonly List<bool> mArchiveRead = new List<bool>();
         private DateTime mArchiveFrom;
@@ -76,9 +77,7 @@ namespace Stubs
             Ident = ident;
             if (config == null)
             {
-                // Its defaults carry a server id: the one config.ini [manager] slf_id gives, else 0.
-                var settings = Singleton<ProgramModel>.Instance.XmlToolModel;
-                if (settings.CCCCCC < 0) settings.CCCCCC = 0;
+                // Its defaults carry the server id of the program's config.ini ([manager] slf_id).
                 config = ident.Concat(new RgConfig(RgConfig.GetAAA(Uid), RgConfig.GetBB(Uid), false).GetBytes(Uid, ident.GetFwVersion())).ToArray();
             }
             Config = config;
@@ -221,6 +220,12 @@ namespace Stubs
                 mProtocol.PayloadMaxSize = IdentFrame.Parse_(f).MRU;
                 Send(UidFrame.Create(Ident));
             }
+            else if (id == UidFrame.frameId && f.Length == 9)
+            {
+                // Activation: it takes the new identity, keeps it and reports it.
+                Ident = UidFrame.Parse_(f).Uid;
+                Send(UidFrame.Create(Ident));
+            }
             else if (id == SyncTimeFrame.frameId)
             {
                 var st = SyncTimeFrame.Parse_(f);
@@ -284,6 +289,7 @@ namespace Stubs
             }
             else if (id == RadioReqFrame.frameId)
             {
+                Thread.Sleep(ModemQueryMs);
                 Send(RadioRes(RadioReqFrame.Parse_(f).SimN));
             }
             else if (id == 0x0C) // CntValSet: mask, then a UInt32 for each set bit
@@ -329,20 +335,12 @@ namespace Stubs
                 mRtcCycle = br.ReadByte();
                 mRtcClbTime = Clock;
             }
-            else if (id == 0x1B) // CalibRtcCtlOutF: clock output on/off
-            {
-                mRtcOut = br.ReadByte() != 0;
-            }
             else if (id == 0x15) // MetrologReq: name, version (BCD), firmware time, firmware hash
             {
                 byte ss = Ident.GetFwVersion();
                 byte[] name = Encoding.ASCII.GetBytes(("MCK" + Uid.Substring(0, 3)).PadRight(16, '\0'));
                 uint hash = Firmware == null ? 0 : CRC32._EDB88320.compute(0xFFFFFFFF, Firmware, 0, Firmware.Length) ^ 0xFFFFFFFF;
                 Send(Build(w => { w.Write((byte)0x16); w.Write(name); w.Write((byte)(ss / 10)); w.Write((byte)(((ss % 10) << 4) | (Ident[7] & 0xF))); w.Write(SyncTimeFrame.ToUnixTime(FirmwareTime)); w.Write(hash); }));
-            }
-            else if (id == 0x17) // DeferredStart
-            {
-                DeferredStart = true;
             }
             else if (id == 0x1C) // Erase: action, the eraser's id
             {
@@ -472,21 +470,20 @@ namespace Stubs
 
         private byte[] RadioRes(byte simN)
         {
-            // One SIM card in slot 1, registered in LTE; another slot reports no network.
-            bool present = simN == 1;
+            // The card in slot simN is in its operator's 2G network (MCC 250, MNC simN): the serving
+            // cell and six neighbours on GSM900 channels, their levels moving with its clock.
             int sec = Clock.Second;
             return Build(w =>
             {
                 w.Write((byte)0x0B);
-                w.Write((byte)0); w.Write(simN); w.Write((byte)(present ? 3 : 0)); w.Write((byte)(present ? 15 + sec % 10 : 99));
-                w.Write(Encoding.ASCII.GetBytes((present ? "" : "NO SIM").PadRight(16, '\0')));
-                w.Write((byte)(present ? 20 : 0)); w.Write((ushort)(present ? 6400 : 0)); w.Write((short)(present ? -80 - sec % 10 : 0)); w.Write((sbyte)(present ? -10 : 0));
+                w.Write(ModemType); w.Write(simN); w.Write((byte)RadioInfo.GSM.GSM_2G); w.Write((byte)(15 + sec % 10));
+                w.Write(new byte[16]);
+                w.Write((byte)0); w.Write((ushort)0); w.Write((short)0); w.Write((sbyte)0);
                 for (int i = 0; i < 7; i++)
                 {
-                    bool on = present && i < 2;
-                    w.Write((ushort)(on ? 250 : 0)); w.Write((ushort)(on ? 1 : 0)); w.Write((uint)(on ? 10000 + i : 0));
-                    w.Write((ushort)(on ? 100 + i : 0)); w.Write((byte)(on ? 40 - 5 * i : 0)); w.Write((byte)(on ? i : 0));
-                    if (i == 0) w.Write((uint)(on ? 6400 : 0));
+                    w.Write((ushort)250); w.Write((ushort)simN); w.Write((uint)(simN * 0x1000 + 0x100 + i));
+                    w.Write((ushort)(simN * 30 + 5 * i)); w.Write((byte)(45 - 6 * i - sec % 5)); w.Write((byte)(i == 0 ? sec % 3 : 0));
+                    if (i == 0) w.Write(0u);
                 }
             });
         }

@@ -62,9 +62,7 @@ static class Program
                 key.SetValue("DisplayVersion", value);
             if (props.TryGetValue("Manufacturer", out value))
                 key.SetValue("Publisher", value);
-            key.SetValue("InstallSource", Path.GetDirectoryName(Path.GetFullPath(package)));
             key.SetValue("UninstallString", "MsiExec.exe /I" + props["ProductCode"]);
-            key.SetValue("WindowsInstaller", 1, RegistryValueKind.DWord);
         }
         return Success;
     }

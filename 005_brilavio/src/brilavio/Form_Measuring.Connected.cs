@@ -4,7 +4,7 @@ using Protocol.Frame.Mux;
 
 namespace brilavio
 {
-    // Compiles with RegistratorListViewItem (the Form_Main issue).
+    // The connected device: Form_Main hands the window its list item and UidFrame when the link comes up or drops.
     public partial class Form_Measuring : Form
     {
         /// <summary>The device connected now, null while none is.</summary>

@@ -31,11 +31,15 @@ namespace Tests.P005.Main
             "rg_packet_time", "rg_passport", "rg_config_base", "rg_connector", "rg_service_base" };
 
         readonly string mOldSettings = Settings.FilePath;
+        static readonly string Ini = Path.Combine(GlobalParam.ExePath, "config.ini");
         readonly List<string> mUins = new List<string>();
 
         public MainFormTests()
         {
-            Singleton<ProgramModel>.Instance.XmlToolModel.OdbcConStr = ConStr;
+            // The program's settings (its DSN, its server id) from its config.ini: the build's copy, put beside
+            // the program's exe (here the test host's) and read as the program reads it.
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Form_Main).Assembly.Location), "config.ini"), Ini, true);
+            Call(Singleton<ProgramModel>.Instance.XmlToolModel, "LoadODBCCfg");
             Settings.FilePath = Path.Combine(Path.GetTempPath(), "p005_main_" + Guid.NewGuid().ToString("N") + ".ini");
             Settings.TableColSortName = "Name";
             Settings.TableColSortType = ColSortTypeEnum.Asc;
@@ -50,6 +54,7 @@ namespace Tests.P005.Main
         {
             foreach (var uin in mUins) Clean(uin);
             File.Delete(Settings.FilePath);
+            File.Delete(Ini);
             Settings.FilePath = mOldSettings;
         }
 

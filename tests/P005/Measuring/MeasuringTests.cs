@@ -9,6 +9,7 @@ using brilavio;
 using brilavio.Connector;
 using brilavio.Controls.RegSettings;
 using brilavio.Util;
+using ConversionExtensions;
 using Protocol.Frame.Mux;
 using Util;
 using Xunit;
@@ -206,6 +207,26 @@ namespace Tests.P005.Measuring
                 // one part, too short for RadioInfo
                 f.ProcessFrame(RadioNetworkInfoFrame.Create(1, 0, 0, 1, new byte[3]), null, false);
                 Assert.Equal(new byte[] { RadioReqFrame.frameId, 2 }, mSent.Last);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void Activation_SendsTheNewIdAndShowsTheIdTheDeviceReports()
+        {
+            using (var f = new Form_Measuring())
+            {
+                f.Prepare(UidFrame.Create(Ident), Item());
+                f.Show();
+                Find<TabControl>(f, "mCtlTab").SelectedTab = (TabPage)f.Controls.Find("mCtlActivatingPage", true)[0];
+                Find<Control>(f, "mCtlId").Text = "1200100000177";
+                Find<Button>(f, "mCtlActivate").PerformClick();
+                // the new id with the firmware and configuration digits kept
+                var sent = UidFrame.Parse_(mSent.Last);
+                Assert.Equal("1200100000177951", sent.Uid.Bin2StrHEX(0, 8));
+                // the device's UidFrame with it, as Form_Main hands it on
+                f.UpdateOnGetUidState(sent);
+                Assert.Equal("1200100000177951", Find<Label>(f, "mCtlDevId").Text);
                 f.Close();
             }
         }
