@@ -104,12 +104,12 @@ namespace OptProgressControl
                 if (m_StartAngle >= 0)
                     m_AlphaStartValue = 255 - (((int)((m_StartAngle % 360) / m_AngleIncrement) + 1) * m_AlphaChange);
                 else
-                    m_AlphaStartValue = 255 - (((int)((360 + (m_StartAngle % 360)) / m_AngleIncrement) + 1) * m_AlphaChange);                
+                    m_AlphaStartValue = 255 - (((int)(((360 + (m_StartAngle % 360)) % 360) / m_AngleIncrement) + 1) * m_AlphaChange);                
             }
             else
             {
                 if (m_StartAngle >= 0)
-                    m_AlphaStartValue = 255 - (((int)((360 - (m_StartAngle % 360)) / m_AngleIncrement) + 1) * m_AlphaChange);
+                    m_AlphaStartValue = 255 - (((int)(((360 - (m_StartAngle % 360)) % 360) / m_AngleIncrement) + 1) * m_AlphaChange);
                 else
                     m_AlphaStartValue = 255 - (((int)((360 - m_StartAngle) % 360 / m_AngleIncrement) + 1) * m_AlphaChange);                
             }
