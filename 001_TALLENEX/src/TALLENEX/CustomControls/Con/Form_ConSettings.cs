@@ -89,10 +89,17 @@ namespace TALLENEX.CustomControls.Con {
 			ComponentResourceManager res = new ComponentResourceManager(this.GetType());
 			// Edit settings form
 			res.ApplyResources(this, "$this");
-			// Only controls placed directly on the form are reached here, not those inside tab
-			// pages.
+			// Controls placed on the form and those nested inside them, such as tab pages, are
+			// reached here.
 			foreach (System.Windows.Forms.Control ctl in this.Controls) {
-				res.ApplyResources(ctl, ctl.Name);
+				ApplyResourcesTo(res, ctl);
+			}
+		}
+
+		private void ApplyResourcesTo(ComponentResourceManager res, System.Windows.Forms.Control ctl) {
+			res.ApplyResources(ctl, ctl.Name);
+			foreach (System.Windows.Forms.Control child in ctl.Controls) {
+				ApplyResourcesTo(res, child);
 			}
 		}
 
