@@ -15,6 +15,7 @@ namespace ZigBeeController
         public bool remoteFlag = false;
         public ulong remoteSN = 0xffff;
         public ushort remoteNA = 0xfffe;
+        private ZBPack receivePaker = new ZBPack();
 
         public APIZBController()
         { 
@@ -40,7 +41,7 @@ namespace ZigBeeController
 
         public ReceivePacket[] ReceiveData(Connection connection)
         {
-            ZBPack paker = new ZBPack();
+            ZBPack paker = this.receivePaker;
             List<ReceivePacket> rpList = new List<ReceivePacket>();
             byte[] databuf = connection.Read();
 
