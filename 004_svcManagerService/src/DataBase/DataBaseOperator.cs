@@ -35,9 +35,9 @@ LIMIT 1;";
         /// </summary>
         private const string queryStrRgDateForRemoveFmtMSSQL = @"SELECT TOP 1 t2.dt FROM 
 (SELECT TOP {0} t1.dt FROM (
-    SELECT TOP {0} dt FROM rg_dsc_value where uin =@uin ORDER BY dt DESC
+    SELECT d.dt FROM (SELECT TOP {0} dt FROM rg_dsc_value where uin =@uin ORDER BY dt DESC) AS d
     UNION ALL
-    SELECT TOP {0} dt FROM rg_cnt_value  where uin =@uin ORDER BY dt DESC
+    SELECT c.dt FROM (SELECT TOP {0} dt FROM rg_cnt_value  where uin =@uin ORDER BY dt DESC) AS c
 ) AS t1
 ORDER BY dt desc) as t2
 ORDER BY dt asc;";
@@ -46,7 +46,7 @@ ORDER BY dt asc;";
 BEGIN;
 WITH batch_rows AS (
      SELECT ctid FROM {0} 
-     WHERE uin =@uin and {1} <= '{3:dd.MM.yyyy HH:mm:ss}'
+     WHERE uin =@uin and {1} <= '{3:yyyy-MM-dd HH:mm:ss}'
      LIMIT {4}
      FOR UPDATE 
  )
@@ -56,9 +56,9 @@ COMMIT;";
 
         /// <summary>
         /// SQL Server batch delete of at most {4} rows; the date literal is formatted as
-        /// day.month.year, so the server must read that order.
+        /// unseparated year-month-day, which the server reads the same whatever its date settings.
         /// </summary>
-        private const string queryStrRgRemoveRowsFmtMSSQL = @"DELETE TOP ({4}) FROM {0} WHERE uin =@uin and {1} <= '{3:dd.MM.yyyy HH:mm:ss }';";
+        private const string queryStrRgRemoveRowsFmtMSSQL = @"DELETE TOP ({4}) FROM {0} WHERE uin =@uin and {1} <= '{3:yyyyMMdd HH:mm:ss}';";
 
         static DataBaseOperator()
         {
@@ -564,7 +564,7 @@ COMMIT;";
                     command.Connection = conn;
                     AddUinParameter(command, uin);
                     int count = 0;
-                    string countRecord = $"Select count(*) FROM {table_name} WHERE uin = @uin and {col_dt} <= '{offDate:dd.MM.yyyy HH:mm:ss}'";
+                    string countRecord = $"Select count(*) FROM {table_name} WHERE uin = @uin and {col_dt} <= '{offDate:yyyy-MM-ddTHH:mm:ss}'";
                     command.CommandText = countRecord;
                     command.CommandTimeout = 600;
                     using (DbDataReader reader = command.ExecuteReader()) // получение количества записей для удаления
@@ -895,9 +895,8 @@ COMMIT;";
         public static string update_stat_data_PGSQL(Dictionary<string, int?> dict)
         {
             var dt = DateTime.Now;
-            // Unlike the MSSQL version, null values are not filtered: a null renders as ('x', ),
-            // which is invalid SQL. An empty dict yields ARRAY[].
-            var arr = $"ARRAY[{string.Join(",", dict.Select(x => $"('{EscapeSqlLiteral(x.Key)}', {x.Value})"))}]::uin_int_dicttype[]";
+            // As in the MSSQL version, null values are skipped. An empty or all-null dict yields ARRAY[].
+            var arr = $"ARRAY[{string.Join(",", dict.Where(x => x.Value.HasValue).Select(x => $"('{EscapeSqlLiteral(x.Key)}', {x.Value})"))}]::uin_int_dicttype[]";
 
             // The upsert needs a unique constraint on (uin, param_id). The insert takes u.id, so
             // the second field of uin_int_dicttype must be named id.
