@@ -68,7 +68,8 @@ namespace NamedPipes
                         pSecurity = new PipeSecurity();
                         var sid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
                         var account = sid.Translate(typeof(NTAccount));
-                        pSecurity.SetAccessRule(new PipeAccessRule(account, PipeAccessRights.FullControl, AccessControlType.Allow));
+                        pSecurity.SetAccessRule(new PipeAccessRule(account, PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                        pSecurity.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().User, PipeAccessRights.FullControl, AccessControlType.Allow));
                     }
 
                     //ждём соединение
