@@ -214,6 +214,24 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void DatabaseBackup_ArchiverFails_KeepsTheDumps()
+        {
+            string dir = TempDir();
+            string archiver = SvcSettings.Archivator7zPath;
+            SvcSettings.Archivator7zPath = "/bin/false";
+            try
+            {
+                Assert.Throws<InvalidOperationException>(() => Run(CustomItemType.DatabaseBackup, i => { i.PathItem = dir; i.StorageDuration = 30; }));
+            }
+            finally
+            {
+                SvcSettings.Archivator7zPath = archiver;
+            }
+            Assert.NotEmpty(Directory.GetFiles(dir, "*.bak"));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void DatabaseService_VacuumsTheDatabase()
         {
             var start = (DateTime)Sql("select now()::timestamp", true);
@@ -266,6 +284,24 @@ namespace Tests.P004
             finally
             {
                 Sql("delete from rg_sys_event where uin = 'T004SYSEV0001'");
+            }
+        }
+
+        [Fact]
+        public void Cleanups_FindTheirCutoffOnAMonthFirstServer()
+        {
+            // A server that reads dates month first, as PostgreSQL's default DateStyle does.
+            Sql("alter role current_user set DateStyle = 'ISO, MDY'");
+            NpgsqlConnection.ClearAllPools();
+            try
+            {
+                DbSysEvent_DeletesOldEvents();
+                DbCntResult_DeletesOldResultRowsInBatches();
+            }
+            finally
+            {
+                Sql("alter role current_user reset DateStyle");
+                NpgsqlConnection.ClearAllPools();
             }
         }
 

@@ -172,7 +172,7 @@ namespace svcManagerService {
             string arg = string.Format("--file=\"{0}\" --format=plain --if-exists --clean --create --verbose --dbname=\"postgresql://{1}:{2}@{3}:{4}/{5}\"",
                 backupFile, Uri.EscapeDataString(builder.Username ?? string.Empty), Uri.EscapeDataString(builder.Password ?? string.Empty),
                 builder.Host, builder.Port, builder.Database);
-            // Runs the dump tool and blocks until it exits; its exit code is not checked.
+            // Runs the dump tool and blocks until it exits; a non-zero exit code throws.
             ProcessStart(Util.Singleton<DataBaseOperator>.Instance.pathDump_PGSQL, arg, true, false, true, true);
         }
 
@@ -198,7 +198,10 @@ namespace svcManagerService {
                 WindowStyle = hidden ? ProcessWindowStyle.Hidden : ProcessWindowStyle.Normal
             };
             Process process = Process.Start(startInfo);
-            if (waitExit) process.WaitForExit();
+            if (waitExit) {
+                process.WaitForExit();
+                if (process.ExitCode != 0) throw new InvalidOperationException(string.Format("{0} exited with code {1}", Path.GetFileName(name), process.ExitCode));
+            }
         }
 
         private void DeleteFiles(string folder, string fmtFile) {
@@ -337,16 +340,16 @@ namespace svcManagerService {
         private void RemoveDbSysEvent_MSSQL() {
             DateTime dtm = DateTime.Now.AddDays(-1 * StorageDuration);
             SqlConnectionStringBuilder builder = Util.Singleton<DataBaseOperator>.Instance.GetConnBuilder_MSSQL(SvcSettings.connectionString);
-            // The cutoff is formatted as a day.month.year literal, so the server's date
-            // interpretation decides how it parses.
-            string sqlDelete = string.Format("DELETE FROM [dbo].[rg_sys_event] WHERE dt < '{0:dd.MM.yyyy}'", dtm);
+            // The cutoff is formatted as an unseparated year-month-day literal, which the server
+            // parses the same way whatever its date settings.
+            string sqlDelete = string.Format("DELETE FROM [dbo].[rg_sys_event] WHERE dt < '{0:yyyyMMdd}'", dtm);
             Util.Singleton<DataBaseOperator>.Instance.CreateCommand_MSSQL(sqlDelete, builder.ConnectionString, 1200);
         }
 
         private void RemoveDbSysEvent_PGSQL() {
             DateTime dtm = DateTime.Now.AddDays(-1 * StorageDuration);
             NpgsqlConnectionStringBuilder builder = Util.Singleton<DataBaseOperator>.Instance.GetConnBuilder_PGSQL(SvcSettings.connectionString);
-            string sqlDelete = string.Format("DELETE FROM rg_sys_event WHERE dt < '{0:dd.MM.yyyy}'", dtm);
+            string sqlDelete = string.Format("DELETE FROM rg_sys_event WHERE dt < '{0:yyyy-MM-dd}'", dtm);
             Util.Singleton<DataBaseOperator>.Instance.CreateCommand_PGSQL(sqlDelete, builder.ConnectionString, null, false, 1200);
         }
 
