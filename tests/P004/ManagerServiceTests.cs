@@ -129,7 +129,7 @@ namespace Tests.P004
         }
 
         [Fact]
-        public async Task BadScheduleValue_EndsConfigLoop()
+        public async Task BadScheduleValue_KeepsConfigLoop()
         {
             var controller = new ManagerServiceController();
             Sql("delete from service_config where name = 'DatabaseServiceSchedule'");
@@ -138,8 +138,8 @@ namespace Tests.P004
             {
                 Sql("insert into service_config(name, value) values ('DatabaseServiceSchedule', 'every night')");
                 loop = (Task)typeof(ManagerServiceController).GetMethod("ProcessCheckCfgLoop", Priv).Invoke(controller, null);
-                // A good config keeps the loop waiting a minute for the next refresh; a bad value ends it for good.
-                Assert.Same(loop, await Task.WhenAny(loop, Task.Delay(20000)));
+                // The bad value is logged and the loop waits a minute for the next refresh, as with a good config.
+                Assert.NotSame(loop, await Task.WhenAny(loop, Task.Delay(5000)));
             }
             finally
             {

@@ -158,7 +158,14 @@ namespace svcManagerService
                     DateTime dtCurr = DateTime.Now;
                     if ((dtCurr - dtStart) > tsWaitCheckCfg)
                     {
-                        RefreshCfg();
+                        try
+                        {
+                            RefreshCfg();
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.Write($"RefreshCfg {ex.Message}");
+                        }
                         dtStart = dtCurr;
                     }                    
                     await Task.Delay(60000).WithCancellation(s_cts.Token);
