@@ -63,7 +63,7 @@ namespace Custom_UC
         {
             for (int i = 1; i <= Groups.Count;i++) 
             {
-                int idx = GetGroupId(i);
+                int idx = GetGroupId(i - 1);
                 if (idx < 0) continue;
 
                 ListViewGroup group = Groups[i - 1];
@@ -82,7 +82,7 @@ namespace Custom_UC
         {
             for (int i = 1; i <= Groups.Count; i++)
             {
-                int idx = GetGroupId(i);
+                int idx = GetGroupId(i - 1);
                 if (idx < 0) continue;
 
                 ListViewGroup group = Groups[i-1];
