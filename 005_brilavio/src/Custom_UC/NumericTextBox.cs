@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Text;
+using System.Globalization;
 
 namespace Custom_UC
 {
@@ -59,7 +60,7 @@ namespace Custom_UC
             get { return mLowerLimit; }
             set
             {
-                if (mLowerLimit >= mUpperLimit)
+                if (value >= mUpperLimit)
                     return;
 
                 mLowerLimit = value;
@@ -71,7 +72,7 @@ namespace Custom_UC
             get { return mUpperLimit; }
             set
             {
-                if (mUpperLimit <= LowerLimit)
+                if (value <= LowerLimit)
                     return;
 
                 mUpperLimit = value;
@@ -228,7 +229,7 @@ namespace Custom_UC
                 // typing "2" is refused, but "0." passes as incomplete.
                 if (check == -1)
                 {
-                    double value = Double.Parse(next);
+                    double value = Double.Parse(next, CultureInfo.InvariantCulture);
                     this.ForeColor = mForeColor;
                     this.BackColor = mBackColor;
                     e.Handled = value < mLowerLimit || value > mUpperLimit;
@@ -349,7 +350,8 @@ namespace Custom_UC
             {
                 // TextBox does not normally raise OnPaint, so it is raised after the native paint
                 // using a Graphics for the window.
-                OnPaint(new PaintEventArgs(Graphics.FromHwnd(m.HWnd), this.ClientRectangle));
+                using (Graphics g = Graphics.FromHwnd(m.HWnd))
+                    OnPaint(new PaintEventArgs(g, this.ClientRectangle));
             }
         }
 

@@ -274,7 +274,7 @@ namespace brilavio
                 mCtlCalibRtcInfo.Text = TimeZone.CurrentTimeZone.ToLocalTime(SyncTimeFrame.UNIXTimeBase) == dt ? "Не калиброван" : dt.ToString();
                 // The device reports a deviation in ppm, and the text box holds it as a relative
                 // frequency. For example, 12.5 ppm is shown as 1.0000125.
-                mCtlClbRtcHzVal.Text = ((calibRtcRes.Ppm * 1.0f) / Math.Pow(10, 6) + 1.0).ToString("0.0000000");
+                mCtlClbRtcHzVal.Text = ((calibRtcRes.Ppm * 1.0f) / Math.Pow(10, 6) + 1.0).ToString("0.0000000", CultureInfo.InvariantCulture);
                 mCtlClbRtcPpmInfo.Text = ((calibRtcRes.Ppm)).ToString("0.0##") + " ppm";
                 (calibRtcRes.Cycle == 0 ? mCtlClbRtcCycle32 : mCtlClbRtcCycle8).Checked = true;
                 mCtlClbRtcFOutDisable.Enabled = true;
@@ -317,7 +317,7 @@ namespace brilavio
         {
             string s = mCtlClbRtcHzVal.Text;
             result = 0;
-            return (s.Length != 0) && double.TryParse(s, System.Globalization.NumberStyles.Float, CultureInfo.CurrentCulture, out result);
+            return (s.Length != 0) && double.TryParse(s, System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out result);
         }
         private void mCtlClbRtcHzVal_TextChanged(object sender, EventArgs e)
         {

@@ -2,6 +2,7 @@ namespace brilavio.Controls
 {
     using brilavio.Controls.RegSettings;
     using System;
+    using System.Globalization;
     using System.Linq;
     using System.Windows.Forms;
     using Util;
@@ -175,11 +176,11 @@ namespace brilavio.Controls
 
             #region consume
             item.consumeLessEnabled = mCtlConsLessEnabled.Checked;
-            if (!float.TryParse(mCtlConsLessVal.Text, out item.consumeLess))
+            if (!float.TryParse(mCtlConsLessVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out item.consumeLess))
                 throw new FormatException("Неверный формат: Контроль Min [" + ChannelName + "]");
             item.consumeLessMsg = mCtlConsLessMsg.Value;
             item.consumeMoreEnabled = mCtlConsMoreEnabled.Checked;
-            if (!float.TryParse(mCtlConsMoreVal.Text, out item.consumeMore))
+            if (!float.TryParse(mCtlConsMoreVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out item.consumeMore))
                 throw new FormatException("Неверный формат: Контроль Max [" + ChannelName + "]");
             item.consumeMoreMsg = mCtlConsMoreMsg.Value;
             // The Min > Max check runs only when both limits are on or both are off. With just one
@@ -284,10 +285,10 @@ namespace brilavio.Controls
             mCtlArchiveVal.Text = GlobalParam.dictArchiveType.GetValue(cfgVersion < 2000 ? 1 : (value.archive ? 1 : 0));
 
             mCtlConsLessEnabled.Checked = value.consumeLessEnabled;
-            mCtlConsLessVal.Text = value.consumeLess.ToString();
+            mCtlConsLessVal.Text = value.consumeLess.ToString(CultureInfo.InvariantCulture);
             mCtlConsLessMsg.Value = value.consumeLessMsg;
             mCtlConsMoreEnabled.Checked = value.consumeMoreEnabled;
-            mCtlConsMoreVal.Text = value.consumeMore.ToString();
+            mCtlConsMoreVal.Text = value.consumeMore.ToString(CultureInfo.InvariantCulture);
             mCtlConsMoreMsg.Value = value.consumeMoreMsg;
 
             mCtlChangeDecEnabled.Checked = value.rateDecEnabled;

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -236,27 +237,27 @@ namespace brilavio.Controls
             // is_counter is derived from type and unit, never set by the user.
             value.is_counter = DataBaseOperator.ModbusParamIsCounter(value.type, value.unit);
             value.dp_min_en = mCtlConsLessEnabled.Checked;
-            if (!double.TryParse(mCtlConsLessVal.Text, out value.dp_min)) throw new FormatException("Неверный формат: Контроль уставок Min [" + value.name + "]");
+            if (!double.TryParse(mCtlConsLessVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.dp_min)) throw new FormatException("Неверный формат: Контроль уставок Min [" + value.name + "]");
             value.dp_min_msg = mCtlConsLessMsg.Value;
             value.dp_max_en = mCtlConsMoreEnabled.Checked;
-            if (!double.TryParse(mCtlConsMoreVal.Text, out value.dp_max)) throw new FormatException("Неверный формат: Контроль уставок Max [" + value.name + "]");
+            if (!double.TryParse(mCtlConsMoreVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.dp_max)) throw new FormatException("Неверный формат: Контроль уставок Max [" + value.name + "]");
             value.dp_max_msg = mCtlConsMoreMsg.Value;
             // This panel always sets the alarm flags to true; only the individual min/max enables
             // vary.
             value.dp_alarm = true;
             if ((value.dp_min_en == value.dp_max_en) && (value.dp_min > value.dp_max)) throw new FormatException("Некорректно задан диапазон допустимых величин: Контроль уставок Min > Max [" + value.name + "]");
             value.delta_min_en = mCtlChangeDecEnabled.Checked;
-            if (!double.TryParse(mCtlChangeLessVal.Text, out value.delta_min)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 1-го порядка - Уменьшение [" + value.name + "]");
+            if (!double.TryParse(mCtlChangeLessVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.delta_min)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 1-го порядка - Уменьшение [" + value.name + "]");
             value.delta_min_msg = mCtlChangeLessMsg.Value;
             value.delta_max_en = mCtlChangeIncEnabled.Checked;
-            if (!double.TryParse(mCtlChangeMoreVal.Text, out value.delta_max)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 1-го порядка - Увеличение [" + value.name + "]");
+            if (!double.TryParse(mCtlChangeMoreVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.delta_max)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 1-го порядка - Увеличение [" + value.name + "]");
             value.delta_max_msg = mCtlChangeMoreMsg.Value;
             value.delta_alarm = true;
             value.delta2_min_en = mCtlChange2DecEnabled.Checked;
-            if (!double.TryParse(mCtlChange2LessVal.Text, out value.delta2_min)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 2-го порядка - Уменьшение [" + value.name + "]");
+            if (!double.TryParse(mCtlChange2LessVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.delta2_min)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 2-го порядка - Уменьшение [" + value.name + "]");
             value.delta2_min_msg = mCtlChange2LessMsg.Value;
             value.delta2_max_en = mCtlChange2IncEnabled.Checked;
-            if (!double.TryParse(mCtlChange2MoreVal.Text, out value.delta2_max)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 2-го порядка - Увеличение [" + value.name + "]");
+            if (!double.TryParse(mCtlChange2MoreVal.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value.delta2_max)) throw new FormatException("Неверный формат: Контроль уставок MAX изменения 2-го порядка - Увеличение [" + value.name + "]");
             value.delta2_max_msg = mCtlChange2MoreMsg.Value;
             value.delta2_alarm = true;
 
@@ -367,15 +368,15 @@ namespace brilavio.Controls
         /// <summary>
         /// Casts to the format's type, so integer formats drop the fraction: 12.7 with fmt 1 gives
         /// "12". Out-of-range casts in an unchecked context give no defined result, so callers pass
-        /// values already within range. Unknown formats give "0". Output is in the current culture,
-        /// the same culture double.TryParse uses in GetValue.
+        /// values already within range. Unknown formats give "0". Output is in the invariant culture,
+        /// the one the numeric boxes accept and double.TryParse uses in GetValue.
         /// </summary>
         private string GetValueFmtToString(int fmt, double value)
         {
             switch (fmt)
             {
                 case 0:
-                    return ((float)value).ToString();
+                    return ((float)value).ToString(CultureInfo.InvariantCulture);
                 case 1:
                     return ((Int16)value).ToString();
                 case 2:
@@ -468,7 +469,7 @@ namespace brilavio.Controls
             obj.Fractional = Fractional;
 
             double value;
-            if (!double.TryParse(obj.Text, out value))
+            if (!double.TryParse(obj.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 obj.Text = "0";
                 return;
