@@ -7,7 +7,8 @@ using ConversionExtensions;
 namespace Protocol.Frame.Mid
 {
     /// <summary>
-    /// Service frame: id byte, optional length-prefixed UTF-8 name, then an operation byte.
+    /// Service frame: id byte, four-byte name length (0 for an empty name), UTF-8 name, then an
+    /// operation byte.
     /// </summary>
     class MidFrameService : MidFrame
     {
@@ -70,7 +71,7 @@ namespace Protocol.Frame.Mid
                 try
                 {
                     bw.Write((byte)frameId);
-                    // An empty name writes no length field, so the next byte after the id is the
+                    // An empty name writes a zero length field, so the byte after that field is the
                     // operation byte.
                     if (mName.Length > 0)
                     {
@@ -79,6 +80,8 @@ namespace Protocol.Frame.Mid
                         bw.Write(byte_name.Length);
                         bw.Write(byte_name);
                     }
+                    else
+                        bw.Write((int)0);
                     bw.Write(mOperation);
                     return ostream.ToArray();
                 }
