@@ -199,12 +199,10 @@ namespace brilavio.Connector
                             socket = mClient,
                             buffer = new byte[256],
                         };
-                        IAsyncResult ar_ = stream.BeginRead(soRW.buffer, 0, soRW.buffer.Length,
+                        stream.BeginRead(soRW.buffer, 0, soRW.buffer.Length,
                          new AsyncCallback(ReadCallback), soRW);
-                        // A synchronous completion is handled here because the callback then runs
-                        // on this thread.
-                        if (ar_.CompletedSynchronously)
-                            ReadCallback(ar_);
+                        // A synchronous completion is also delivered through the callback, so
+                        // nothing more is done here.
                     }
                 }
             }
@@ -216,7 +214,7 @@ namespace brilavio.Connector
             if (!soRW.socket.Connected)
                 return;
 
-            // A read of zero bytes raises no event but still starts the next read.
+            // A read of zero bytes means the remote side closed the stream.
             int byteRead = -1;
             try
             {
@@ -238,6 +236,11 @@ namespace brilavio.Connector
                     Array.Copy(soRW.buffer, data, byteRead);
                     DataReceived(this, new ReadOnlyEventArgs<byte[]>(data));
                 }
+            }
+            else
+            {
+                Disconnect(true, true);
+                return;
             }
 
             ReadAsync();
