@@ -61,7 +61,10 @@ namespace brilavio.Connector
                         {
                             // Remaining time of an 8000 ms overall budget, recomputed before each
                             // read; a timeout ends the scan with what was found so far.
-                            serial.ReadTimeout = 8000 - (int)((DateTime.Now.Ticks) / 10000 - ltTime);
+                            int nRemain = 8000 - (int)((DateTime.Now.Ticks) / 10000 - ltTime);
+                            if (nRemain <= 0)
+                                break;
+                            serial.ReadTimeout = nRemain;
                             int nBytes = serial.Read(input, 0, input.Length);
                             WtFrame[] pData = protocol.Analyze(input, nBytes);
 
@@ -320,7 +323,10 @@ namespace brilavio.Connector
                 {
                     try
                     {
-                        port.ReadTimeout = wait - (int)((DateTime.Now.Ticks) / 10000 - ltTime);
+                        int nRemain = wait - (int)((DateTime.Now.Ticks) / 10000 - ltTime);
+                        if (nRemain <= 0)
+                            break;
+                        port.ReadTimeout = nRemain;
 
                         int nBytes = port.Read(input, 0, input.Length);
                         WtFrame[] pData = protocol.Analyze(input, nBytes);
