@@ -109,9 +109,10 @@ namespace brilavio.Connector
                 {
                     data = new byte[mSerial.BytesToRead];
                     nBytes = mSerial.Read(data, 0, data.Length);
-                    // Data is delivered only when the read returned exactly the bytes counted as
-                    // available.
-                    if(nBytes>0 && nBytes == data.Length)
+                    // Only the bytes actually returned by the read are delivered.
+                    if (nBytes > 0 && nBytes != data.Length)
+                        Array.Resize(ref data, nBytes);
+                    if(nBytes>0)
                         DataReceived?.Invoke(this, new ReadOnlyEventArgs<byte[]>(data));
                 }
             }
