@@ -237,7 +237,7 @@ namespace brilavio.Controls.RegSettings
                     valParam = mCtlPeriodVal.Text;
                     // The template stores the period as its key in seconds, not in the minutes
                     // form rgCfg uses.
-                    valueParam = (ushort)AngPeriodDict.GetKey(mCtlPeriodVal.Text);
+                    valueParam = AngPeriodDict.GetKey(mCtlPeriodVal.Text);
                 }
                 if (sender == mCtlDelay)
                 {
