@@ -1096,7 +1096,7 @@ namespace brilavio.Controls.RegSettings
             mSchType = newSchType;
             if (cfgTemplateParams?.IsRemoteCfgTemplate == true)
             {
-                UpdateCtlTopPos(true, true, true, true, true, true, false);
+                UpdateCtlTopPos(true, true, true, true, true, true, true);
             }
             else
             {
