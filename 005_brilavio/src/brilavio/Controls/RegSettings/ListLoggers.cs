@@ -101,7 +101,7 @@ namespace brilavio.Controls.RegSettings
             if (pos > 0 && mCtlRgList.Items.Count > 0)
             {
                 mCtlRgList.BeginUpdate();
-                mCtlRgList.EnsureVisible(pos);
+                mCtlRgList.EnsureVisible(Math.Min(pos, mCtlRgList.Items.Count - 1));
                 mCtlRgList.EndUpdate();
             }
         }
