@@ -89,7 +89,7 @@ namespace brilavio.Controls.RegSettings
 
             if (firstSelecredRow > -1 && mCtlSelectedParamsGridView.Rows.Count > 0)
             {
-                mCtlSelectedParamsGridView.FirstDisplayedScrollingRowIndex = firstSelecredRow;
+                mCtlSelectedParamsGridView.FirstDisplayedScrollingRowIndex = Math.Min(firstSelecredRow, mCtlSelectedParamsGridView.Rows.Count - 1);
                 if (selectedRow > -1)
                 {
                     // If the selected row is now past the end, select the last row instead.
