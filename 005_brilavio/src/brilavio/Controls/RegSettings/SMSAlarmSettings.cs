@@ -241,23 +241,23 @@ namespace brilavio.Controls.RegSettings
             // Input and system values are the "0"/"1" strings written as Value, and the system
             // value is shifted into bit 1. Byte.Parse throws on anything that is not a number from
             // 0 to 255.
-            retVal = cfgTemplateParams.GetValue("ac1_in"); if (retVal != null) mAcFlags[0] |= Byte.Parse(retVal);
-            retVal = cfgTemplateParams.GetValue("ac1_sys"); if (retVal != null) mAcFlags[0] |= (byte)(Byte.Parse(retVal) << 1);
+            retVal = cfgTemplateParams.GetValue("ac1_in"); if (retVal != null) mAcFlags[0] = (byte)((mAcFlags[0] & ~1) | Byte.Parse(retVal));
+            retVal = cfgTemplateParams.GetValue("ac1_sys"); if (retVal != null) mAcFlags[0] = (byte)((mAcFlags[0] & ~2) | (Byte.Parse(retVal) << 1));
 
             retVal = cfgTemplateParams.GetValue("ac2_phone"); if (retVal != null) mCtlSmsAcPhone2Val.Text = retVal;
             retVal = cfgTemplateParams.GetValue("ac2_email"); if (retVal != null) mCtlMsgAcEmail2Val.Text = retVal;
-            retVal = cfgTemplateParams.GetValue("ac2_in"); if (retVal != null) mAcFlags[1] |= Byte.Parse(retVal);
-            retVal = cfgTemplateParams.GetValue("ac2_sys"); if (retVal != null) mAcFlags[1] |= (byte)(Byte.Parse(retVal) << 1);
+            retVal = cfgTemplateParams.GetValue("ac2_in"); if (retVal != null) mAcFlags[1] = (byte)((mAcFlags[1] & ~1) | Byte.Parse(retVal));
+            retVal = cfgTemplateParams.GetValue("ac2_sys"); if (retVal != null) mAcFlags[1] = (byte)((mAcFlags[1] & ~2) | (Byte.Parse(retVal) << 1));
 
             retVal = cfgTemplateParams.GetValue("ac3_phone"); if (retVal != null) mCtlSmsAcPhone3Val.Text = retVal;
             retVal = cfgTemplateParams.GetValue("ac3_email"); if (retVal != null) mCtlMsgAcEmail3Val.Text = retVal;
-            retVal = cfgTemplateParams.GetValue("ac3_in"); if (retVal != null) mAcFlags[2] |= Byte.Parse(retVal);
-            retVal = cfgTemplateParams.GetValue("ac3_sys"); if (retVal != null) mAcFlags[2] |= (byte)(Byte.Parse(retVal) << 1);
+            retVal = cfgTemplateParams.GetValue("ac3_in"); if (retVal != null) mAcFlags[2] = (byte)((mAcFlags[2] & ~1) | Byte.Parse(retVal));
+            retVal = cfgTemplateParams.GetValue("ac3_sys"); if (retVal != null) mAcFlags[2] = (byte)((mAcFlags[2] & ~2) | (Byte.Parse(retVal) << 1));
 
             retVal = cfgTemplateParams.GetValue("ac4_phone"); if (retVal != null) mCtlSmsAcPhone4Val.Text = retVal;
             retVal = cfgTemplateParams.GetValue("ac4_email"); if (retVal != null) mCtlMsgAcEmail4Val.Text = retVal;
-            retVal = cfgTemplateParams.GetValue("ac4_in"); if (retVal != null) mAcFlags[3] |= Byte.Parse(retVal);
-            retVal = cfgTemplateParams.GetValue("ac4_sys"); if (retVal != null) mAcFlags[3] |= (byte)(Byte.Parse(retVal) << 1);
+            retVal = cfgTemplateParams.GetValue("ac4_in"); if (retVal != null) mAcFlags[3] = (byte)((mAcFlags[3] & ~1) | Byte.Parse(retVal));
+            retVal = cfgTemplateParams.GetValue("ac4_sys"); if (retVal != null) mAcFlags[3] = (byte)((mAcFlags[3] & ~2) | (Byte.Parse(retVal) << 1));
 
         }
 
@@ -426,8 +426,8 @@ namespace brilavio.Controls.RegSettings
 
             mCtlAlarmC.Enabled = true;
 
-            // Runs after the flags are loaded from rgCfg, so template values are combined with
-            // them rather than replaced by them.
+            // Runs after the flags are loaded from rgCfg, so template values replace only the
+            // matching bits and the other bits stay.
             GetValueCfgTemplateParams();
             // Colouring comes last so that it reflects the values just taken from the template.
             RefreshTemplateUI();
