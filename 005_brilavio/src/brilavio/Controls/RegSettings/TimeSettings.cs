@@ -476,11 +476,23 @@ namespace brilavio.Controls.RegSettings
             {
                 rgCfg.timeSntp1Ip = BitConverter.ToInt32(mCtlTimeSntp1Ip.GetAddressBytes(), 0);
                 string strPort = mCtlTimeSntp1Port.Text;
+                ushort port = 0;
                 // An empty port field is stored as 0.
-                rgCfg.timeSntp1Port = (ushort)(strPort.Length == 0 ? 0 : ushort.Parse(strPort));
+                if (strPort.Length != 0 && !ushort.TryParse(strPort, out port))
+                {
+                    mValidatingError = "Неверный порт SNTP сервера 1";
+                    return false;
+                }
+                rgCfg.timeSntp1Port = port;
                 rgCfg.timeSntp2Ip = BitConverter.ToInt32(mCtlTimeSntp2Ip.GetAddressBytes(), 0);
                 strPort = mCtlTimeSntp2Port.Text;
-                rgCfg.timeSntp2Port = (ushort)(strPort.Length == 0 ? 0 : ushort.Parse(strPort));
+                port = 0;
+                if (strPort.Length != 0 && !ushort.TryParse(strPort, out port))
+                {
+                    mValidatingError = "Неверный порт SNTP сервера 2";
+                    return false;
+                }
+                rgCfg.timeSntp2Port = port;
             }
             
             
