@@ -138,10 +138,13 @@ namespace brilavio.Controls
 
         void UpdateValue()
         {
-            if(mCtlTimeZoneVal.InvokeRequired)
+            if(mCtlTimeZoneVal.InvokeRequired) {
                 this.Invoke(new MethodInvoker(() => {
+                    this.UpdateValue();
                     this.Update();
                 }));
+                return;
+            }
 
             mCtlTimeZoneVal.Text = mModel.ToStringValue(mValue);
 
