@@ -1156,29 +1156,27 @@ WHERE rg_connector.uin = EXCLUDED.uin and rg_connector.connector=EXCLUDED.connec
             }
             catch (OdbcException ex)
             {
-                // Handle an error by displaying the information and
-                // rolling back the transaction.
+                // Roll back the transaction; the caller shows the returned message.
                 try
                 {
                     myTrans.Rollback();    // некоторые драйвера ODBC для PostgreSQL - не поддерживают этой функции
-                    FormMessageBox.Show(ex.Message);
                 }
                 catch
                 {
                 }
+                return ex.Message;
             }
             catch (Exception ex2)
             {
-                // Handle an error by displaying the information and
-                // rolling back the transaction.
+                // Roll back the transaction; the caller shows the returned message.
                 try
                 {
                     myTrans.Rollback();
-                    FormMessageBox.Show(ex2.Message);
                 }
                 catch
                 {
                 }
+                return ex2.Message;
             }
             finally
             {
@@ -1352,6 +1350,7 @@ WHERE rg_connector.uin = EXCLUDED.uin and rg_connector.connector=EXCLUDED.connec
                 {
                     // ignored
                 }
+                return ex.Message;
             }
             finally
             {
@@ -1755,6 +1754,7 @@ DO NOTHING
                 OdbcDataReader reader = cmd.ExecuteReader();
                 if ((!reader.Read()) || reader.GetInt16(0) != 0)
                 {
+                    reader.Close();
                     return;
                 }
                 reader.Close();
@@ -1956,7 +1956,9 @@ LEFT JOIN rg_service_base rsb1 ON psp.uin=rsb1.uin AND rsb1.param_id = 1";
                 
                 OdbcCommand cmd = new OdbcCommand(queryString, mOdbcConnection);
                 OdbcDataReader reader = cmd.ExecuteReader();
-                if (!reader.Read() || reader.GetInt16(0) != 0)
+                bool exists = !reader.Read() || reader.GetInt16(0) != 0;
+                reader.Close();
+                if (exists)
                 {
                     return true;
                 }
@@ -2496,6 +2498,7 @@ WHERE rg_template.name = EXCLUDED.name";
                     catch
                     {
                     }
+                    FormMessageBox.Show(ex.Message);
                 }
             }
         }
