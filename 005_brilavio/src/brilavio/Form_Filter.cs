@@ -78,14 +78,8 @@ namespace brilavio
             cbFilterGroupLogger.Checked = filtersLogger.Contains(FiltersKey.GroupLogger);
             cbFilterSoftVersionLogger.Checked = filtersLogger.Contains(FiltersKey.SoftVersionLogger);
 
-            if (cbFilterLoggerType.Visible)
-            {
-                cbFilterLoggerType.Checked = filtersLogger.Contains(FiltersKey.LoggerType);
-            }
-            if (cbFilterModemType.Visible)
-            {
-                cbFilterModemType.Checked = filtersLogger.Contains(FiltersKey.ModemType);
-            }
+            cbFilterLoggerType.Checked = filtersLogger.Contains(FiltersKey.LoggerType);
+            cbFilterModemType.Checked = filtersLogger.Contains(FiltersKey.ModemType);
 
             // Restored in this order, so if the list holds several statuses, the later one wins
             // through FilterStatusCfgChanged: OK and Sended both present leaves only Sended
