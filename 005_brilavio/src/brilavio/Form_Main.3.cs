@@ -367,6 +367,7 @@ namespace brilavio
 					int progress = (int)((i / (float)pcs.Count) * 100.0f);
 					(_sender as BackgroundWorker).ReportProgress(progress);
 				}
+				_e.Result = true;
 			};
 
 			bgw.ProgressChanged += (_sender, _e) => {
@@ -377,7 +378,7 @@ namespace brilavio
 
 			bgw.RunWorkerCompleted += (_sender, _e) => {
 				LoadBlockStop();
-				CfgSended(rg);
+				if (_e.Error == null && true.Equals(_e.Result)) CfgSended(rg);
 				mDisconnectTimer.Start();
 				//восстановление кнопки применения настроек, только если устройство ещё подключено
 				if (mConnectedItem != null) mConnectedItem.CfgAllowApply = true;
