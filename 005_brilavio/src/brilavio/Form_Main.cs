@@ -692,7 +692,7 @@ namespace brilavio
                             }
                         }
 
-                        mConnectedItem.ShowConfigForm(config, null, null, mConnectedItem, UploadConfig, DataBaseOperator.DBConnectionMode, tableColumnsFull);
+                        mConnectedItem?.ShowConfigForm(config, null, null, mConnectedItem, UploadConfig, DataBaseOperator.DBConnectionMode, tableColumnsFull);
                     }));
                 }
                 else if (file.ChIdx == 1) //Logs
