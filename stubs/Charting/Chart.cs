@@ -238,6 +238,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Add(area);
             return area;
         }
+        public ChartArea FindByName(string name) => this.FirstOrDefault(x => x.Name == name);
         protected override void InsertItem(int index, ChartArea item) { item.Chart = mChart; base.InsertItem(index, item); mChart.Invalidate(); }
         protected override void ClearItems() { base.ClearItems(); mChart.Invalidate(); }
     }

@@ -250,15 +250,18 @@ namespace brilavio
             bool axisYISecondaryUse = false;
             ChartArea areaBase = mCtlMeasureGraphChart.ChartAreas[0];
             var lstUnits = GetActualUnits(lstSeries);
-            bool PrimaryAxisYUse = false;
-            bool SecondaryAxisYUse = false;
+            bool PrimaryAxisYUse = areaBase.AxisY.Enabled == AxisEnabled.True;
+            bool SecondaryAxisYUse = areaBase.AxisY2.Enabled == AxisEnabled.True;
             foreach (string unit in lstUnits.ToList())
             {
                 // если ось оуже есть, то пропустить её
                 if (mCtlMeasureGraphChart.ChartAreas.Any(x =>
                     (x.AxisY.Enabled == AxisEnabled.True && x.AxisY.Tag != null && x.AxisY.Tag.ToString().Equals(unit)) ||
                     (x.AxisY2.Enabled == AxisEnabled.True && x.AxisY2.Tag != null && x.AxisY2.Tag.ToString().Equals(unit))))
+                {
+                    AddSeriesToExistingAxis(mCtlMeasureGraphChart, lstSeries, unit);
                     continue;
+                }
 
                 // Основная ось Y
                 if (!PrimaryAxisYUse)
@@ -285,6 +288,33 @@ namespace brilavio
             // Only the creation of an extra axis reports a change, because only that step needs
             // areas repositioned afterwards.
             return axisYISecondaryUse;
+        }
+
+        private void AddSeriesToExistingAxis(Chart chart, List<System.Windows.Forms.DataVisualization.Charting.Series> lstSeries, string unit)
+        {
+            ChartArea areaBase = chart.ChartAreas[0];
+            if (areaBase.AxisY.Enabled == AxisEnabled.True && areaBase.AxisY.Tag != null && areaBase.AxisY.Tag.ToString().Equals(unit))
+            {
+                FillChartArea(chart, areaBase, true, lstSeries, unit);
+                return;
+            }
+            if (areaBase.AxisY2.Enabled == AxisEnabled.True && areaBase.AxisY2.Tag != null && areaBase.AxisY2.Tag.ToString().Equals(unit))
+            {
+                FillChartArea(chart, areaBase, false, lstSeries, unit);
+                return;
+            }
+            ChartArea area = chart.ChartAreas.FindByName("ChartArea_Series_" + unit);
+            ChartArea areaAxis = chart.ChartAreas.FindByName("AxisY_ChartArea_Series_" + unit);
+            if (area == null)
+                return;
+            foreach (var s in lstSeries.Where(x => ((GraphSett)x.Tag).Unit.Equals(unit)).ToList())
+            {
+                s.ChartArea = area.Name;
+                s.YAxisType = AxisType.Secondary;
+                chart.Series.Add(s);
+                if (areaAxis != null)
+                    CreateCopySeries(chart, areaAxis, s);
+            }
         }
 
         private void FillChartArea(Chart chart, ChartArea charArea, bool PrimaryAxis, List<System.Windows.Forms.DataVisualization.Charting.Series> lstSeries, string unit)
