@@ -255,6 +255,7 @@ namespace brilavio
 			}
 			return null;
 		}
+		private readonly HashSet<string> calcInEvaluating = new HashSet<string>();
 		public double? GetFormulaPartA_Value(string currUin, string srcA, double value, int formula, DateTime dt)
 		{
 			// "-" returns the neutral operand: 0 for sum and difference, 1 for product and
@@ -294,7 +295,16 @@ namespace brilavio
 				string keyGraphSett = string.Format("{0}_{1}", uin, param);
 				if (!dictGraphSettValues.ContainsKey(keyGraphSett))
 					return null;
-				return GetFormulaValue(dictGraphSettValues[keyGraphSett], dt);
+				if (!calcInEvaluating.Add(keyGraphSett))
+					return null;
+				try
+				{
+					return GetFormulaValue(dictGraphSettValues[keyGraphSett], dt);
+				}
+				finally
+				{
+					calcInEvaluating.Remove(keyGraphSett);
+				}
 			}
 			else
 			{
