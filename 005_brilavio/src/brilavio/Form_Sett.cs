@@ -436,9 +436,9 @@ namespace brilavio
                     if (dict.ContainsKey("ServerMailPort") && int.TryParse(dict["ServerMailPort"], out int tmp_ServerMailPort)) { cfgMessageService.ServerMailPort = tmp_ServerMailPort; }
                     if (dict.ContainsKey("ServerMailSSL") && bool.TryParse(dict["ServerMailSSL"], out bool tmp_ServerMailSSL)) { cfgMessageService.ServerMailSSL = tmp_ServerMailSSL; }
                     if (dict.ContainsKey("ServerMailUserName")) { cfgMessageService.ServerMailUserName = dict["ServerMailUserName"]; }
-                    // An empty stored password is ignored, so the constructor value stays in
-                    // place.
-                    if (dict.ContainsKey("ServerMailPassword")) { if (dict["ServerMailPassword"] != string.Empty) { cfgMessageService.ServerMailPassword = dict["ServerMailPassword"]; } }
+                    // An empty stored password is kept as well, so it selects the "no password"
+                    // mode.
+                    if (dict.ContainsKey("ServerMailPassword")) { cfgMessageService.ServerMailPassword = dict["ServerMailPassword"]; }
                     if (dict.ContainsKey("ServerMailDefaultCredentials") && bool.TryParse(dict["ServerMailDefaultCredentials"], out bool tmp_ServerMailDefaultCredentials)) { cfgMessageService.ServerMailDefaultCredentials = tmp_ServerMailDefaultCredentials; }
                 }
             }
@@ -1270,7 +1270,7 @@ namespace brilavio
             string passCode = string.Empty;
             bool isDefaultCredentials = false;
             // A password is encoded and saved only in login mode. Windows and no-password modes
-            // save an empty password, which the next load then ignores.
+            // save an empty password, which the next load then keeps.
             if (windowsRadioButton.Checked) { isDefaultCredentials = true; }
             else
             if (loginRadioButton.Checked) { passCode = Coder.encode(passwordTextBox.Text); }
