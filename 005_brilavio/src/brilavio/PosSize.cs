@@ -26,7 +26,8 @@ namespace brilavio
 
         public void GetFromIni(string value)
         {
-            int[] array = value?.Split(';').Select(x => int.Parse(x)).ToArray();
+            string[] parts = value?.Split(';');
+            int[] array = parts != null && parts.All(x => int.TryParse(x, out _)) ? parts.Select(x => int.Parse(x)).ToArray() : null;
             if (array != null && array.Length == 4)
             {
                  Left = array[0];
