@@ -131,7 +131,8 @@ namespace brilavio.Controls.RegSettings
         {
             dataCb.SelectedIndex = Math.Max(0, Array.IndexOf(sDataBits, dataBits));
             parityCb.Text = parity >= 0 && parity < sUartParity.Length ? sUartParity[parity] : sUartParity[0];
-            stopCb.Text = stopBits.ToString();
+            // The pages store two stop bits as 3 (0b11); the presets pass 2.
+            stopCb.Text = (stopBits == 3 ? 2 : stopBits).ToString();
         }
 
         /// <summary>
