@@ -145,6 +145,17 @@ namespace Tests.P005.Config
         }
 
         [Fact]
+        public void TimePage_RefusesANonNumericSntpPort()
+        {
+            string err = Refused("mCtlRgTimeSettingPanel", p =>
+            {
+                Field<ComboBox>(p, "mCtlTimeSrcVal").Text = GlobalParam.dictTimeSrc[1];
+                Field<Control>(p, "mCtlTimeSntp1Port").Text = "12a";
+            });
+            Assert.Contains("SNTP", err);
+        }
+
+        [Fact]
         public void SmsAlarmPage_RefusesABadBrigadePhone()
         {
             string err = Refused("mCtlSmsAlarmSettingsPanel", p => Field<TextBox>(p, "mCtlSmsAcPhone2Val").Text = "89001234567");
@@ -173,6 +184,45 @@ namespace Tests.P005.Config
                 Field<TextBox>(ch, "mCtlMaxValue").Text = "5";
             });
             Assert.Contains("Min > Max", err);
+        }
+
+        [Fact]
+        public void AnalogPage_InARemoteTemplate_StoresTheOneDayPeriodInSeconds()
+        {
+            var pas = new Registrator.RgPassport();
+            pas.Default();
+            var rg = new Registrator(pas, RemoteCfgTemplateTypeDevice.Logger, null);
+            var panel = new RgConfigPanel();
+            var host = new Form();
+            host.Controls.Add(panel);
+            host.Show();
+            try
+            {
+                // a remote logger template has no device of its own: it takes the model 0x120
+                panel.Init(rg, new RgConfig(0x120, 0, false), 0x120, 0, 40);
+                panel.CfgVersionChanged(FwId);
+                panel.FillUI();
+                var period = Field<ComboBox>(Field<UserControl>(panel, "mCtlRgAnalogPanel"), "mCtlPeriodVal");
+                period.Text = AdcSettings.AngPeriodDict[86400];
+                Assert.Equal("86400", rg.cfgTemplateParams.GetValue("angPeriod"));
+            }
+            finally { host.Dispose(); }
+        }
+
+        [Fact]
+        public void ModbusPage_ShowsTwoStopBits_AndStoresThemBack()
+        {
+            RgConfig cfg = MakeConfig();
+            cfg.modbusCommon.uartStopbits = 3;                        // two stop bits, as the pages store them
+            RgConfigPanel panel = Fill(cfg, out Form host);
+            try
+            {
+                var stopBits = Field<ComboBox>(Field<UserControl>(panel, "modbusSettings1"), "mCtlUartStopBitsVal");
+                Assert.Equal("2", stopBits.Text);
+                Assert.True(panel.VerifyAndSet(out RgConfig back, true, FwId, false), panel.ValidatingError);
+                Assert.Equal(3, back.modbusCommon.uartStopbits);
+            }
+            finally { host.Dispose(); }
         }
     }
 }
