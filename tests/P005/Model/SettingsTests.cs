@@ -54,5 +54,35 @@ namespace Tests.P005.Model
                 Settings.FilePath = old;
             }
         }
+
+        [Fact]
+        public void Load_EmptyFormPosition_KeepsDefaultPosition_AndReadsWhatFollows()
+        {
+            string old = Settings.FilePath;
+            Settings.FilePath = Path.Combine(Path.GetTempPath(), $"settings_{System.Guid.NewGuid():N}.ini");
+            try
+            {
+                File.WriteAllText(Settings.FilePath,
+                    "[main]\nTableColSortName=ID\n" +
+                    "[position]\nForm_Main=\nForm_Archive=10;20;300;200\n" +
+                    "[devices]\n12501123456=1\n" +
+                    "[report_archive_csv]\n125*=1;0;CT1;A1\n");
+                Settings.Form_Main.Left = -1; Settings.Form_Main.Top = -1; Settings.Form_Main.Width = -1; Settings.Form_Main.Height = -1;
+                Settings.Form_Archive.Width = 1;
+                Settings.DeviceSetts.Clear();
+                Settings.ReportArchiveCsvDict.Clear();
+                Settings.Load();
+
+                Assert.Equal("-1;-1;-1;-1", Settings.Form_Main.ToString());
+                Assert.Equal("10;20;300;200", Settings.Form_Archive.ToString());
+                Assert.Equal(1, Assert.Contains("12501123456", Settings.DeviceSetts).InfoViewNoShowVersion);
+                Assert.Equal(new[] { "1", "0", "CT1", "A1" }, Assert.Contains("125*", Settings.ReportArchiveCsvDict));
+            }
+            finally
+            {
+                File.Delete(Settings.FilePath);
+                Settings.FilePath = old;
+            }
+        }
     }
 }
