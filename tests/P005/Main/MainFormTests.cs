@@ -310,6 +310,42 @@ namespace Tests.P005.Main
             }
         }
 
+        [Fact]
+        public void Upload_WithoutTheFirmwareFile_DoesNotMarkTheConfigSent()
+        {
+            AddDevice(DeviceUin, "Main Устройство", "P005 Main G1", 95, 1);
+            Directory.CreateDirectory(GlobalParam.ConfigPath);
+            var cfg = Path.Combine(GlobalParam.ConfigPath, "1200100077140951");
+            File.WriteAllBytes(cfg, new byte[64]);
+            using (var device = new DeviceStandIn(PortName("up"), DeviceIdent, null))
+            {
+                var f = Open();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                try
+                {
+                    Connect(f, device.PortName);
+                    Assert.False(File.Exists(Path.Combine(GlobalParam.FwPath, GlobalParam.GetActualFwName(DeviceUin, 95) + ".bin")));
+                    Func<bool> ended = () => Get<object>(f, "mLoadBlockOperation").ToString() == "None";
+                    // the upload's progress window is closed once the upload has ended
+                    timer.Tick += (s, e) =>
+                    {
+                        if (ended()) foreach (var p in Application.OpenForms.OfType<Form_Progress>().ToList()) p.Close();
+                    };
+                    timer.Start();
+                    Click(f, "mCtlMdmUploadFwConfigNew_Click", "mCtlMdmUploadFwConfigNew");
+                    Pump(() => ended() && Get<object>(f, "mProgressForm") == null, "upload ended");
+                    Assert.NotEqual("2", Scalar("SELECT up FROM rg_config_base WHERE uin = ? AND ss = 95 AND n = 1", DeviceUin));
+                    Assert.False(Get<RegistratorListViewItem>(f, "mConnectedItem").Rg.SendedCfg);
+                }
+                finally
+                {
+                    timer.Dispose();
+                    File.Delete(cfg);
+                    Disconnect(f);
+                }
+            }
+        }
+
         /// <summary>The file is there and written to its end (the window writes it on a worker).</summary>
         static bool Closed(string path)
         {

@@ -135,6 +135,26 @@ namespace Tests.P005.Measuring
         }
 
         [Fact]
+        public void CalculatedInputWithItselfAsOperand_ShowsNoValue()
+        {
+            var key = Uid + "_R1";
+            Settings.GraphSetts[key] = new GraphSett { Active = 1, CalcIn = new CalcInSett { A1 = "R1" } };
+            try
+            {
+                using (var f = new Form_Measuring())
+                {
+                    f.Prepare(UidFrame.Create(Ident), Item());
+                    f.Show();
+                    f.ProcessFrame(Measure(100, 1234), null, false);
+                    var table = Find<DataGridView>(f, "mCtlMeasureGraphTable");
+                    Assert.Equal("", table.Rows[0].Cells[key].Value);
+                    f.Close();
+                }
+            }
+            finally { Settings.GraphSetts.Remove(key); }
+        }
+
+        [Fact]
         public void EraseArchive_AsksFirst_AndDaSendsTheEraseFrame()
         {
             using (var f = new Form_Measuring())
