@@ -410,8 +410,8 @@ namespace brilavio.Controls
         {
             byte typeInText = (byte)dictTypeD8.GetKey(mCtlTypeInVal.Text); 
 
-            // The transition lists are refilled on every type change, which clears their
-            // selection.
+            // The transition lists are refilled on every type change, which selects their
+            // first item.
             string[] ItemsNoEvents = (typeInText == 0x00) ? dictEvent.Select(x => x.Value).ToArray() : dictEvent.Where(x => x.Key < 2).Select(x => x.Value).ToArray();
 
             ServiceInternal.FillCombobox(ItemsNoEvents, mCtlLeadingVal);
