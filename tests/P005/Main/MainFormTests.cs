@@ -101,6 +101,34 @@ namespace Tests.P005.Main
         static void Click(Form_Main f, string handler, string sender = null) =>
             Call(f, handler, sender == null ? f : Get<object>(f, sender), EventArgs.Empty);
 
+        /// <summary>Posts to the window's own thread, as a post on the program's one window thread is handled there.</summary>
+        sealed class WindowContext : SynchronizationContext
+        {
+            readonly Control mWindow;
+            public WindowContext(Control window) { mWindow = window; }
+            public override void Post(SendOrPostCallback d, object state) => mWindow.BeginInvoke(d, state);
+            public override void Send(SendOrPostCallback d, object state) => mWindow.Invoke(d, state);
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        /// <summary>
+        /// Calls a handler whose BackgroundWorker reports back (progress, end) to the window's thread. Mono sends every
+        /// WindowsFormsSynchronizationContext post to the thread that made the process's first control, while the tests
+        /// run on changing pool threads, so for this call the window's thread posts to the window itself.
+        /// </summary>
+        static void ClickPostingToWindow(Form_Main f, string handler, string sender)
+        {
+            var previous = SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new WindowContext(f));
+            try { Click(f, handler, sender); }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
         static Form_Main Open()
         {
             var f = new Form_Main();
@@ -332,7 +360,7 @@ namespace Tests.P005.Main
                         if (ended()) foreach (var p in Application.OpenForms.OfType<Form_Progress>().ToList()) p.Close();
                     };
                     timer.Start();
-                    Click(f, "mCtlMdmUploadFwConfigNew_Click", "mCtlMdmUploadFwConfigNew");
+                    ClickPostingToWindow(f, "mCtlMdmUploadFwConfigNew_Click", "mCtlMdmUploadFwConfigNew");
                     Pump(() => ended() && Get<object>(f, "mProgressForm") == null, "upload ended");
                     Assert.NotEqual("2", Scalar("SELECT up FROM rg_config_base WHERE uin = ? AND ss = 95 AND n = 1", DeviceUin));
                     Assert.False(Get<RegistratorListViewItem>(f, "mConnectedItem").Rg.SendedCfg);
