@@ -61,7 +61,11 @@ namespace Tests.P005.Link
                     Assert.True(changes.TryTake(out bool up, 5000) && up, "pipe not connected");
 
                     pipe.SendMessage(RgAddFrame.Create("1200100000140").ToBytes());
-                    Assert.True(service.Received.TryTake(out var got, 5000), "no frame at the data service");
+                    // The inspector is the program's one pipe: windows of tests run beside this one send on it too
+                    // (RgUpdt when a configuration is saved), so the service's other frames are passed over.
+                    MidFrame got;
+                    do Assert.True(service.Received.TryTake(out got, 5000), "no frame at the data service");
+                    while (got.FrameId != RgAddFrame.frameId);
                     Assert.Equal(new byte[] { 0x10, 0x12, 0x00, 0x10, 0x00, 0x00, 0x14, 0x00, 0x00 }, got.ToBytes());
 
                     service.Send(RgArcFrame.Create("1200100000140"));
