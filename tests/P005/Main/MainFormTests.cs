@@ -107,7 +107,6 @@ namespace Tests.P005.Main
             readonly Control mWindow;
             public WindowContext(Control window) { mWindow = window; }
             public override void Post(SendOrPostCallback d, object state) => mWindow.BeginInvoke(d, state);
-            public override void Send(SendOrPostCallback d, object state) => mWindow.Invoke(d, state);
             public override SynchronizationContext CreateCopy() => this;
         }
 
