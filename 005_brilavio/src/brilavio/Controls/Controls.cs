@@ -128,7 +128,7 @@ namespace brilavio.Controls
       this.mStat = new int[4];
 
       DateTime dt = DateTime.Now;
-      this.mStart = new DateTime(dt.Year, dt.Month, 1);
+      this.Start = new DateTime(dt.Year, dt.Month, 1);
       this.mSelectedDay = this.mStart;
     }
 
@@ -296,7 +296,7 @@ namespace brilavio.Controls
       var date = new DateTime(dt.Year, dt.Month, 1);
       var dayOfFirst = (int)date.DayOfWeek;
       var dayOfFirstWeek = (int)(CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
-      var add = dayOfFirstWeek <= dayOfFirst ? dayOfFirst - dayOfFirstWeek : 7 - dayOfFirstWeek - dayOfFirst;
+      var add = dayOfFirstWeek <= dayOfFirst ? dayOfFirst - dayOfFirstWeek : 7 - dayOfFirstWeek + dayOfFirst;
       var doy = (int)((dt - date).TotalDays + add); // 0-based index
       var width = this.Width / 8;
       var height = this.Height / 8;
@@ -312,7 +312,7 @@ namespace brilavio.Controls
       var date = new DateTime(mStart.Year, mStart.Month, 1);
       var dayOfFirst = (int)date.DayOfWeek;
       var dayOfFirstWeek = (int)(CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
-      var add = dayOfFirstWeek <= dayOfFirst ? dayOfFirst - dayOfFirstWeek : 7 - dayOfFirstWeek - dayOfFirst;
+      var add = dayOfFirstWeek <= dayOfFirst ? dayOfFirst - dayOfFirstWeek : 7 - dayOfFirstWeek + dayOfFirst;
       var width = this.Width / 8;
       var height = this.Height / 8;
       // Inverse of DateRect.
@@ -351,7 +351,7 @@ namespace brilavio.Controls
       var culture = CultureInfo.CurrentCulture;
       var dayOfFirstWeek = (int)(culture.DateTimeFormat.FirstDayOfWeek);
       var dayOfDisplay = dayOfFirstWeek + index;
-      if (dayOfDisplay == 7) dayOfDisplay = 0;
+      if (dayOfDisplay >= 7) dayOfDisplay -= 7;
       return culture.DateTimeFormat.GetAbbreviatedDayName((DayOfWeek)dayOfDisplay);
     }
 
