@@ -165,6 +165,7 @@ namespace brilavio
         private readonly List<string> MeasureDataCache = new List<string>();
         private bool firstMeasureCache = true;
         private string CaptionMeasure = "";
+        private bool[] CaptionMeasureSlots;
         private string filePathCsvArchive = "";
         private DateTime startDateTimeCsvArchive = DateTime.MinValue;
 

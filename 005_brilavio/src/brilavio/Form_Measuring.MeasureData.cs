@@ -674,8 +674,8 @@ namespace brilavio
                         for (int i = 0; i < p.Value.Length; i++)
                         {
                             // A column index i always maps to GlobalParam.AllParamArchiveCsv[i].
-                            // Null slots are left out of both the header and the data lines, so
-                            // the two only line up if the same slots are filled in every sample.
+                            // Slots that are null in this sample are left out of the header, and
+                            // every data line keeps to the header's slots.
                             if (p.Value[i] != null)
                                 if (string.IsNullOrEmpty(p.Value[i].Unit.Trim()))
                                     dataLine += String.Format(";{0}", GlobalParam.AllParamArchiveCsv[i]);
@@ -683,12 +683,13 @@ namespace brilavio
                                     dataLine += String.Format(";{0} ({1})", GlobalParam.AllParamArchiveCsv[i], p.Value[i].Unit);
                         }
                         CaptionMeasure = dataLine;
+                        CaptionMeasureSlots = p.Value.Select(x => x != null).ToArray();
                     }
 
                     dataLine = String.Format("{0:dd.MM.yyyy HH:mm:ss}", p.Key);
                     for (int i = 0; i < p.Value.Length; i++)
                     {
-                        if (p.Value[i] != null)
+                        if (CaptionMeasureSlots[i])
                             dataLine += String.Format(";{0}", p.Value[i]?.Value ?? "");
                     }
                     MeasureDataCache.Add(dataLine);

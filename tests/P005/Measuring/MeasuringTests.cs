@@ -74,15 +74,15 @@ namespace Tests.P005.Measuring
         /// <summary>
         /// A measurement: D1 closed, counter C1 (m3, scale 0.5) and analog A1 (mA, ka + kb * code).
         /// </summary>
-        private static MuxFrame Measure(uint c1, ushort a1, float kb = 0.01f)
+        private static MuxFrame Measure(uint c1, ushort a1, float kb = 0.01f, bool a11 = true)
         {
             var ms = new MemoryStream();
             var w = new BinaryWriter(ms);
             w.Write(MeasureResFrame.frameId);
             w.Write((ushort)1); w.Write((ushort)1);                            // D1 on
             w.Write((ushort)1); w.Write((byte)0); w.Write((byte)1); w.Write(0.5f); w.Write(c1);
-            w.Write((ushort)(1 << 0 | 1 << 10));                               // A1 and A11
-            foreach (var n in new[] { 0, 10 })
+            w.Write((ushort)(1 << 0 | (a11 ? 1 << 10 : 0)));                   // A1 and A11
+            foreach (var n in a11 ? new[] { 0, 10 } : new[] { 0 })
             {
                 w.Write((byte)1); w.Write((byte)2); w.Write(0f); w.Write(kb); w.Write(a1);
             }
@@ -285,6 +285,26 @@ namespace Tests.P005.Measuring
             Assert.EndsWith(";50;1;" + 12.34 + ";" + 12.34, lines[1]);
             Assert.EndsWith(";52;1;13;13", lines[2]);
             Assert.True(DateTime.TryParseExact(lines[1].Split(';')[0], "dd.MM.yyyy HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out _));
+        }
+
+        [Fact]
+        public void CsvArchive_ALaterSampleWithMoreValues_KeepsToTheHeadersColumns()
+        {
+            Directory.CreateDirectory(GlobalParam.CsvPath);
+            foreach (var old in Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv"))
+                File.Delete(old);
+            var f = new Form_Measuring();
+            f.Prepare(UidFrame.Create(Ident), Item());
+            f.Show();
+            // A11 is not in the first answer, so the header has no column for it
+            f.ProcessFrame(Measure(100, 1234, a11: false), null, false);
+            f.ProcessFrame(Measure(104, 1300), null, false);
+            f.Close();
+
+            var lines = File.ReadAllLines(Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv").Single());
+            Assert.Equal("дата время;CT1 (м3);D1;A1 (мА)", lines[0]);
+            Assert.Equal(4, lines[2].Split(';').Length);
+            Assert.EndsWith(";52;1;13", lines[2]);
         }
     }
 }
