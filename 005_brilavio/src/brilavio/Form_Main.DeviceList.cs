@@ -50,8 +50,8 @@ namespace brilavio
                     Registrator.RgConnector[] connectors = Singleton<DataBaseOperator>.Instance.GetRgConnectors(item.Rg.mPassport.uid);
                     RegSettings.RgConfig config = Singleton<DataBaseOperator>.Instance.GetRgConfig(item.Rg.mPassport.uid);
 
-                    // The copy shares the source passport object. Setting uid and name below also
-                    // changes that passport, which is the one the selected item holds.
+                    // RgPassport is a struct, so the copy gets its own passport. Setting uid and
+                    // name below leaves the selected item's passport as it is.
                     rg = new Registrator(RemoteCfgTemplateTypeDevice.None) { mPassport = item.Rg.mPassport, mCSD = logger.CSD };
 
                     rg.IdNcfg = item.Rg.IdNcfg;
@@ -110,8 +110,8 @@ namespace brilavio
                 {
                     RegSettings.RgConfig config = Form_RgConfiguration.GetConfigFromFile(GlobalParam.TemplatePath, rgSrc.mPassport.uid);
 
-                    // As in CreateRgCopy, the passport object is shared with rgSrc, so the uid and
-                    // name writes below apply to rgSrc as well.
+                    // As in CreateRgCopy, the passport is copied from rgSrc, so the uid and name
+                    // writes below leave rgSrc as it is.
                     templateRG = new Registrator(RemoteCfgTemplateTypeDevice.None) { mPassport = rgSrc.mPassport, mCSD = logger.CSD };
 
                     templateRG.IdNcfg = rgSrc.IdNcfg;

@@ -133,8 +133,8 @@ namespace brilavio
                                 // clbLow is minus half the low reading, and clbH is the gain
                                 // scaled by 2^21 so that the averaged high reading plus that
                                 // offset reaches 32000 counts. For example, low = 100 and high =
-                                // 31000 give clbLow = -50 and clbH = (31950*2/31000 - 1) *
-                                // 2097152, which is about 2225616.
+                                // 63000 give clbLow = -50 and clbH = (31950*2/63000 - 1) *
+                                // 2097152, which is about 29959.
                                 var clbH = ((32000 + clbLow) * 2 / mClbAngValH - 1) * (1 << 21);
 
                                 mClbAngState = CalibAngState.WriteClbH;

@@ -161,8 +161,8 @@ namespace brilavio.SvcSettings {
 
             if (parsedData != null)
             {
-                // A key that is absent falls back to the default shown, but a missing section
-                // leaves the field as it was.
+                // A key that is absent falls back to the default shown, and so does a missing
+                // section, which the parser gives as an empty one.
                 OdbcConStr = parsedData["db"]["connection_string"] ?? "";
                 SntpServer = parsedData["time"]["sntpServer"] ?? "";
                 logLvl = parsedData["manager"]["logLvl"] ?? "0";
