@@ -265,8 +265,8 @@ namespace Tests.P005.Measuring
             }
         }
 
-        [Fact]
-        public void Measurements_AreWrittenToTheCsvArchiveOnClose()
+        /// <summary>The CSV archive a measuring window writes for these answers, closed after them.</summary>
+        private static string[] ArchiveOf(params MuxFrame[] answers)
         {
             Directory.CreateDirectory(GlobalParam.CsvPath);
             foreach (var old in Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv"))
@@ -274,12 +274,16 @@ namespace Tests.P005.Measuring
             var f = new Form_Measuring();
             f.Prepare(UidFrame.Create(Ident), Item());
             f.Show();
-            f.ProcessFrame(Measure(100, 1234), null, false);
-            f.ProcessFrame(Measure(104, 1300), null, false);
+            foreach (var answer in answers)
+                f.ProcessFrame(answer, null, false);
             f.Close();
+            return File.ReadAllLines(Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv").Single());
+        }
 
-            var file = Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv").Single();
-            var lines = File.ReadAllLines(file);
+        [Fact]
+        public void Measurements_AreWrittenToTheCsvArchiveOnClose()
+        {
+            var lines = ArchiveOf(Measure(100, 1234), Measure(104, 1300));
             Assert.Equal(3, lines.Length);
             Assert.Equal("дата время;CT1 (м3);D1;A1 (мА);A11 (мА)", lines[0]);
             Assert.EndsWith(";50;1;" + 12.34 + ";" + 12.34, lines[1]);
@@ -290,18 +294,8 @@ namespace Tests.P005.Measuring
         [Fact]
         public void CsvArchive_ALaterSampleWithMoreValues_KeepsToTheHeadersColumns()
         {
-            Directory.CreateDirectory(GlobalParam.CsvPath);
-            foreach (var old in Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv"))
-                File.Delete(old);
-            var f = new Form_Measuring();
-            f.Prepare(UidFrame.Create(Ident), Item());
-            f.Show();
             // A11 is not in the first answer, so the header has no column for it
-            f.ProcessFrame(Measure(100, 1234, a11: false), null, false);
-            f.ProcessFrame(Measure(104, 1300), null, false);
-            f.Close();
-
-            var lines = File.ReadAllLines(Directory.GetFiles(GlobalParam.CsvPath, "measure_data_*.csv").Single());
+            var lines = ArchiveOf(Measure(100, 1234, a11: false), Measure(104, 1300));
             Assert.Equal("дата время;CT1 (м3);D1;A1 (мА)", lines[0]);
             Assert.Equal(4, lines[2].Split(';').Length);
             Assert.EndsWith(";52;1;13", lines[2]);
